@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+
+namespace com.bribevex.Common
+{
+    /// <summary>
+    /// Calls registered actions when a daily or weekly reset time passes, using the centre server's
+    /// clock.
+    /// </summary>
+    public class CentreServerDailyRefreshTimeManager
+    {
+        public void OnLoadTable()
+        {
+            
+        }
+        public class RefreshData
+        {
+            public WeekTimeSpanOfDayArray TimeSpans;
+            public List<RefreshAction> ActionPairs;
+            public bool IsDaily = false;
+
+            /// <summary>
+            /// Tick and the next-time queries skip observers that are not valid.
+            /// </summary>
+            public bool Valid => TimeSpans != null && ActionPairs != null;
+
+            /// <summary>
+            /// Removes the actions but keeps the observer, so it stays valid and Tick just finds
+            /// nothing to run.
+            /// </summary>
+            public void OnHumanLogout()
+            {
+                ActionPairs.Clear();
+            }
+
+            public class RefreshAction
+            {
+                public long LastRefreshTime;
+                public Action Action;
+            }
+        }
+        private readonly Dictionary<string, RefreshData> _observers = new Dictionary<string, RefreshData>();
+        public void OnHumanLogout()
+        {
+            foreach (var t in _observers)
+            {
+                t.Value.OnHumanLogout();
+            }
+        }
+
+        /// <summary>
+        /// Each call makes a fresh observer name, so the branch that adds to an existing entry is
+        /// never reached. Passing Int32.MaxValue for the last refresh time means "now".
+        /// </summary>
+        public void AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        {
+            string observerName = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
+            // Int32.MaxValue as server time means the server time has not been set yet, so
+            // registering now would store a wrong last refresh time.
+            if (Int32.MaxValue == ManagerMediator.CentreServerSystemTimeManager.ServerTime)
+            {
+                LogManager.LogError("服务器时间未初始化，说明还未登陆，那你不能在这个时刻注册，改到OnHumanLogin去注册");
+                return;
+            }
+
+            long lastRefreshTime = lastRefreshTimeFunc != Int32.MaxValue ? lastRefreshTimeFunc : ManagerMediator.CentreServerSystemTimeManager.ServerTime;
+            // Throws a FormatException if the string is not a valid time span, such as "00:00:03".
+            TimeSpan refreshTimeSpan = TimeSpan.Parse(timeString);
+            var timeSpanArray = new TimeSpanOfDayArray(new List<TimeSpanOfDayArrayElement>
+            {
+                new TimeSpanOfDayArrayElement { TimeSpan = refreshTimeSpan, Valid = true }
+            });
+            var action = new RefreshData.RefreshAction { LastRefreshTime = lastRefreshTime, Action = refreshAction };
+            if (!_observers.ContainsKey(observerName))
+            {
+                _observers.Add(observerName, new RefreshData
+                {
+                    TimeSpans = new WeekTimeSpanOfDayArray(timeSpanArray),
+                    ActionPairs = new List<RefreshData.RefreshAction> { action }
+                });
+                return;
+            }
+
+            _observers[observerName].TimeSpans = new WeekTimeSpanOfDayArray(timeSpanArray);
+            _observers[observerName].ActionPairs.Add(action);
+        }
+
+        public void AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        {
+            // Three seconds after midnight, so the refresh comes after the server's own midnight
+            // reset.
+            AddObserver("00:00:03", refreshAction, lastRefreshTimeFunc);
+        }
+        public void Tick()
+        {
+            foreach (var item in _observers)
+            {
+                var timeSpans = item.Value;
+                if (!timeSpans.Valid)
+                {
+                    continue;
+                }
+
+                foreach (var timeSpan in timeSpans.TimeSpans.Elements)
+                {
+                    foreach (var actionPairs in timeSpans.ActionPairs)
+                    {
+                        // Weekly entries need both a weekday and a time of day to pass; daily
+                        // entries need only the time of day.
+                        if (timeSpan.IsWeek && !ManagerMediator.CentreServerSystemTimeManager.NeedReset(timeSpan.WeekDay, timeSpan.TimeSpan,actionPairs.LastRefreshTime)) 
+                            continue;
+                        if (!timeSpan.IsWeek && !ManagerMediator.CentreServerSystemTimeManager.NeedReset(timeSpan.TimeSpan, actionPairs.LastRefreshTime))
+                            continue;
+                        actionPairs.Action();
+                        // Storing the current server time makes each action fire once per reset.
+                        actionPairs.LastRefreshTime = ManagerMediator.CentreServerSystemTimeManager.ServerTime;
+                    }
+                }
+            }
+        }
+
+        public long GetNextRefreshTime(string observerName)
+        {
+            if (!_observers.TryGetValue(observerName, out var refreshData) || !refreshData.Valid)
+            {
+                // Int32.MaxValue means there is no known refresh time.
+                return Int32.MaxValue;
+            }
+
+            foreach (var timeSpan in refreshData.TimeSpans.Elements)
+            {
+                var lastResetServerTime = ManagerMediator.CentreServerSystemTimeManager.GetLastResetTime(timeSpan.TimeSpan);
+                foreach (var row in refreshData.ActionPairs)
+                {
+                    // Gives the last reset time only if it came after some action's last refresh
+                    // and before now, meaning a refresh is still owed.
+                    if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime < ManagerMediator.CentreServerSystemTimeManager.ServerTime)
+                    {
+                        return lastResetServerTime;
+                    }
+                }
+            }
+
+            return int.MaxValue;
+        }
+
+        public long GetNextRefreshIntervalTime(string observerName)
+        {
+            if (!_observers.TryGetValue(observerName, out var refreshData) || !refreshData.Valid)
+            {
+                return Int32.MaxValue;
+            }
+
+            foreach (var timeSpan in refreshData.TimeSpans.Elements)
+            {
+                if(ManagerMediator.CentreServerSystemTimeManager.TryGetTodayResetTime(timeSpan.TimeSpan, out var lastResetServerTime))
+                {
+                    foreach (var row in refreshData.ActionPairs)
+                    {
+                        if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime < ManagerMediator.CentreServerSystemTimeManager.ServerTime)
+                            return (long)(lastResetServerTime * 0.001f);
+                    }
+                }
+            }
+            // Throws if there are no elements, but every entry made by AddObserver has exactly
+            // one.
+            return ManagerMediator.CentreServerSystemTimeManager.GetCurrentTimeToTargerTime(refreshData.TimeSpans.Elements.First().TimeSpan);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace com.bribevex.Common
+{
+    /// <summary>
+    /// Row of the wrong-text table; it holds a single content column.
+    /// </summary>
+    public class TableTemplateWrongTextDict : TableTemplateBase
+    {
+        public string Content;
+        public TableTemplateWrongTextDict(int lineIndex) : base(lineIndex) { }
+        public override void MapData(ITableSerializer s)
+        {
+            base.MapData(s);
+            s.Parse(LineIndex, ref Content);
+        }
+
+        public override void PostImportData()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.bribevex.Context
+{
+    public enum ContextTag
+    {
+        SceneMask = 0,
+    }
+}
