@@ -5,8 +5,8 @@ using System.Net;
 using System.Text;
 using UnityEngine;
 using com.bribevex.Common;
-using com.bribevex.ManagerMediator;
-using com.bribevex.Common.ConfigManager;
+using com.bribevex;
+using static com.bribevex.Common.ConfigManager;
 using com.bribevex.SDK;
 using com.bribevex.Context.SSS;
 using com.bribevex.Context.UI;
@@ -38,14 +38,14 @@ public class IOSCallBack
     // platform为渠道标识
     // token 用guest 账号是没有token的，代表渠道的token
     string param = "";
-    long time = SystemTimeManager.ServerTime;
+    long time = ManagerMediator.SystemTimeManager.ServerTime;
     Dictionary<string, string> dic = new Dictionary<string, string>();
     dic.Add("platform", "quicksdk");
     dic.Add("token", token);
     dic.Add("pid", code);
-    dic.Add("f", AppInfoConfig.GetAppFValue());
+    dic.Add("f", ConfigManager.AppInfoConfig.GetAppFValue());
     dic.Add("timestamp", time.ToString());
-    dic.Add("gameid", ConfigManager.ChannelConfig.EvmeRioThirdRegGameId.ToString());
+    dic.Add("gameid", ManagerMediator.ConfigManager.ChannelConfig.FeiDouThirdRegGameId.ToString());
     dic.Add("uid", uid);
     dic.Add("channel_code", "");
     param = paramBuilder(dic);
@@ -139,7 +139,7 @@ public class IOSCallBack
   public void onExit()
   {
     MessageBoxDictType msgType = (MessageBoxDictType) (MessageBoxDictType.ExitTishi);
-    TableTemplateMessageBox data = DataManager.GetTableData<TableTemplateMessageBox>((int) msgType);
+    TableTemplateMessageBox data = ManagerMediator.DataManager.GetTableData<TableTemplateMessageBox>((int) msgType);
     Singleton<UISignalManager>.Instance.OpenMessageBoxSignal.Dispatch(
       new OpenMessageBoxCommand.CommandParam(msgType, () => { Application.Quit(); }, null, data.Title, data.Content1,
         data.WarningContent, data.ConfirmText, data.CancelText,

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using com.bribevex.ManagerMediator;
+using static com.bribevex.ManagerMediator;
 using com.bribevex.SDK;
 
 public class LotteryControl : MonoBehaviour
@@ -39,21 +39,23 @@ public class LotteryControl : MonoBehaviour
   {
     Spinning = true;
     var delta = 0f;
-    var time = SystemTimeManager.ServerTime;
+    var step = 0;
+    var time = Time.time;
     while (delta < randomTime)
     {
-      if (_currentIndex <= maxIndex && SystemTimeManager.ServerTime - time > delta)
+      if (step < maxIndex && Time.time - time > delta)
       {
+        _currentIndex++;
+        step++;
         for (var i = 0; i < Selects.Length; i++)
         {
           GameObjectHelper.SetActiveSilent(Selects[i], _currentIndex % _totalCount == i);
         }
 
-        _currentIndex++;
-        time = SystemTimeManager.ServerTime;
+        time = Time.time;
       }
 
-      delta = randomTime / maxIndex * _currentIndex;
+      delta = randomTime / maxIndex * step;
       yield return null;
     }
 
@@ -77,12 +79,12 @@ public class LotteryControl : MonoBehaviour
       active = !active;
       GameObjectHelper.SetActiveSilent(Selects[_index], active);
 
-      if (index == 5)
+      if (index == 6)
       {
         Spinning = false;
         TaskQueueManager.StopGroup("SelectActive");
         if (null != _endAction) _endAction(_index);
       }
-    }, () => { return 0.2f; }, group: "SelectActive");
+    }, () => { return 0.2f; }, groupName: "SelectActive");
   }
 }

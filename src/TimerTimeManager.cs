@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using com.bribevex.ManagerMediator;
+using static com.bribevex.ManagerMediator;
 using com.bribevex.Common;
-using com.bribevex.Common.ConfigManager;
+using static com.bribevex.Common.ConfigManager;
 using com.bribevex.SDK;
 using com.bribevex.Context.SSS;
 using com.bribevex.Context.UI;

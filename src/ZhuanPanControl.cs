@@ -31,15 +31,12 @@ public class ZhuanPanControl : MonoBehaviour
     /// </summary>
     public void StartTurn(int randomTime, int index, int count)
     {
-        _index = index;
-        _count = count;
-
-        // _index and _count are stored before this check, so a call made during a spin changes the
-        // index the running spin reports when it ends.
         if (Spinning)
         {
             return;
         }
+        _index = index;
+        _count = count;
         _everyAngle = 360f / count;
         // randomTime is both the number of full turns and the spin time. With count 8, each
         // segment is 45 degrees, and randomTime 3 with index 2 gives -1080 - 90 = -1170.
@@ -54,7 +51,7 @@ public class ZhuanPanControl : MonoBehaviour
         Spinning = true;
         var timer = 0f;
         var startAngle = transform.eulerAngles.z;
-        var nextAngle = startAngle;//预估目标Angle
+        var nextAngle = 0f;//预估目标Angle（相对 startAngle）
         while (timer < time)
         {
             var angle = (maxAngle - startAngle) * AnimationCurve.Evaluate(timer / time);
@@ -64,8 +61,8 @@ public class ZhuanPanControl : MonoBehaviour
             if (offset >= _everyAngle)//当超过VAngle要切换时
             {
                 //预估
-                nextAngle = -_currentIndex * _everyAngle;
-                transform.eulerAngles = new Vector3(0, 0, nextAngle);
+                nextAngle -= _everyAngle;
+                transform.eulerAngles = new Vector3(0, 0, startAngle + nextAngle);
                 _currentIndex++;
                 if (_currentIndex >= _count)
                 {
@@ -79,8 +76,8 @@ public class ZhuanPanControl : MonoBehaviour
         }
         
         _currentIndex = _index;
-        // The stepped angles inside the loop do not follow maxAngle, so this final snap is what
-        // lands the wheel on the chosen segment.
+        // The stepped angle trails the eased one by up to a segment, so this final snap lands the
+        // wheel exactly on the chosen segment.
         transform.eulerAngles = new Vector3(0, 0, maxAngle);
         Spinning = false;
         _endAction?.Invoke(_index);

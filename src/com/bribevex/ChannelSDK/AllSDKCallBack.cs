@@ -9,7 +9,6 @@ using com.bribevex.Context.Game.Map.Event;
 using com.bribevex.Context.Game.Event;
 using com.bribevex.Context.Game.Role.Player;
 using com.bribevex.Context.UI;
-using com.bribevex.Context.Game.Time;
 using com.bribevex.SDK.RedPacket;
 using IFix;
 

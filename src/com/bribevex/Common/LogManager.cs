@@ -9,6 +9,7 @@ using com.bribevex.Context.UI;
 using com.bribevex.Framework.FrameWork;
 using com.bribevex.SDK;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 

@@ -7,7 +7,7 @@ namespace com.bribevex.Common
     /// Ordered variant of the two-key dictionary, where the pair of keys is stored as one Pair key
     /// and enumeration follows the order of the pairs.
     /// </summary>
-    public class OrderredPairKeyDictionary<TKey1, TKey2, TValue> : OrderedDictionary<Pair<TKey1, TKey2>, TValue>, IPairKeyDictionary<TKey1, TKey2, TValue>
+    public class OrderredPairKeyDictionary<TKey1, TKey2, TValue> : Wintellect.PowerCollections.OrderedDictionary<Pair<TKey1, TKey2>, TValue>, IPairKeyDictionary<TKey1, TKey2, TValue>
     {
         /// <summary>
         /// Copies every entry of another two-key dictionary, overwriting values for keys already

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using DataPacker;
 using UnityEngine;
 using Wintellect.PowerCollections;
-using com.bribevex.Context.UI.UIDefine;
+using static com.bribevex.Context.UI.UIDefine;
 using com.bribevex.Context.Game.GuangBo;
 
 namespace com.bribevex.Common
@@ -101,7 +101,7 @@ namespace com.bribevex.Common
                                 continue;
                             }
 
-                            OrderedDictionary<int, IData> orderTables = new OrderedDictionary<int, IData>();
+                            Wintellect.PowerCollections.OrderedDictionary<int, IData> orderTables = new Wintellect.PowerCollections.OrderedDictionary<int, IData>();
                             for (int line = 0; line < rowCount; line++)
                             {
                                 if(tableContent != null && line >= 0 && tableSerializer.CheckRow(line))

@@ -1,4 +1,4 @@
-using com.bribevex.Context.UI.UIDefine;
+using com.bribevex.Context.UI;
 
 namespace com.bribevex.Common
 {
@@ -14,7 +14,7 @@ namespace com.bribevex.Common
             base.MapData(s);
             s.Parse(LineIndex, ref _enumString);
             // If the column cannot be parsed into a UI name, the enum's invalid value is used.
-            s.Parse(LineIndex, ref this.UIName, TypeUtils.GetEnumInvalid<Name>());
+            s.Parse(LineIndex, ref this.UIName, TypeUtils.GetEnumInvalid<UIDefine.Name>());
             s.SkipField(LineIndex);
             s.Parse(LineIndex, ref TitleId);
             s.SkipField(LineIndex);
@@ -34,7 +34,7 @@ namespace com.bribevex.Common
 
             s.Parse(LineIndex, ref IsClose);
         }
-        public Name UIName;
+        public UIDefine.Name UIName;
         public int TitleId;
         /// <summary>
         /// Text is looked up on each access, so it follows the current language.

@@ -62,8 +62,8 @@ namespace com.bribevex.Common
         }
         
         /// <summary>
-        /// Each pass schedules a fresh queue in the same group, so stopping the group ends the
-        /// loop.
+        /// Each pass schedules a fresh queue in the same group only while the group still holds the
+        /// current one, so stopping the group ends the loop, also from inside the action.
         /// </summary>
         public void LoopAction(Action action, float totalTimeInSeconds, bool doActionFirst = true, string groupName = null)
         {
@@ -77,10 +77,12 @@ namespace com.bribevex.Common
             {
                 action();
             }
-            Create(groupName).AddTaskQueue(null, null, () =>
+            TaskQueue queue = Create(groupName);
+            queue.AddTaskQueue(null, null, () =>
             {
                 action();
-                LoopAction(action, totalTimeInSeconds, false, groupName);
+                if (string.IsNullOrEmpty(groupName) || _groupDictionary.Contains(groupName, queue.Guid))
+                    LoopAction(action, totalTimeInSeconds, false, groupName);
             }, null, totalTimeInSeconds).Start();
         }
         
@@ -105,7 +107,8 @@ namespace com.bribevex.Common
                     }
                 }
             }
-            Create(groupName).AddTaskQueue(null, null, () =>
+            TaskQueue queue = Create(groupName);
+            queue.AddTaskQueue(null, null, () =>
             {
                 action?.Invoke();
                 
@@ -120,8 +123,9 @@ namespace com.bribevex.Common
                 }
                 
                 // The period is read again on each pass, so a changed value applies to the next
-                // wait.
-                LoopAction(action, getTotalTimeInSeconds, false, groupName, times);
+                // wait. A StopGroup made by the action ends the loop.
+                if (string.IsNullOrEmpty(groupName) || _groupDictionary.Contains(groupName, queue.Guid))
+                    LoopAction(action, getTotalTimeInSeconds, false, groupName, times);
             }, null, getTotalTimeInSeconds()).Start();
         }
         

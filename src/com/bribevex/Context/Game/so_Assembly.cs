@@ -143,10 +143,6 @@ namespace com.bribevex.Context.Game {
     }
 
     public class GameRoot : ContextRoot<GameRoot, GameContext> {
-        bool _isPause;
-
-        bool _isFocus;
-
         static bool _isApplicationQuited;
 
         public static bool IsApplicationQuited {
@@ -203,55 +199,26 @@ namespace com.bribevex.Context.Game {
         }
 
         /// <summary>
-        /// Both flags restart false each time the component is enabled, so the first pause callback
-        /// always counts as the first.
-        /// </summary>
-        void OnEnable() {
-            _isPause = false;
-            _isFocus = false;
-        }
-
-        /// <summary>
         /// Only mobile platforms drive the active/inactive events; in the editor and on desktop
         /// these callbacks return early.
         /// </summary>
-        void OnApplicationPause() {
+        void OnApplicationPause(bool paused) {
             if (!Application.isMobilePlatform)
                 return;
-            LogManager.Log("OnApplicationPause isPause " + _isPause + " isFocus " + _isFocus);
-            // The first pause callback after OnEnable fires WhenAppActive; a later one only marks
-            // _isFocus, so WhenAppInactive can fire on the next focus change.
-            if (!_isPause) {
-                if (null != WhenAppActive) {
-                    WhenAppActive();
-                }
+            LogManager.Log("OnApplicationPause isPause " + paused);
+            // Going to the background fires WhenAppInactive, coming back fires WhenAppActive.
+            if (paused) {
+                WhenAppInactive?.Invoke();
             }
             else {
-                _isFocus = true;
+                WhenAppActive?.Invoke();
             }
-            _isPause = true;
         }
 
-        void OnApplicationFocus() {
+        void OnApplicationFocus(bool focus) {
             if (!Application.isMobilePlatform)
                 return;
-            LogManager.Log("OnApplicationPause isPause " + _isPause + " isFocus " + _isFocus);
-            // Focus after a pause that already saw a second pause call counts as going inactive;
-            // both flags reset so the next cycle starts clean.
-            if (_isFocus && _isPause) {
-                if (null != WhenAppInactive) {
-                    WhenAppInactive();
-                }
-                _isPause = false;
-                _isFocus = false;
-            }
-            // A focus change while still paused arms _isFocus, so the next focus change can raise
-            // WhenAppInactive.
-            if (_isPause) {
-                _isFocus = true;
-            }
-            // Runs on every focus change on mobile, whether or not an active/inactive event was
-            // raised.
+            // Runs on every focus change on mobile.
             IOSNotificationManager.ResetNotification();
             Singleton<AntiAddictionManager>.Instance.Init();
         }

@@ -1,3 +1,4 @@
+using com.bribevex.Common;
 using com.bribevex.SDK;
 using com.bribevex.SDK.UI;
 using UnityEngine;

@@ -216,13 +216,12 @@ namespace com.bribevex.Context.UI
                 }
             }
 
-            // A null entry or view stops the whole loop with return, so later screens miss this
-            // tick and TickCached is not run this frame.
+            // A null entry or view (a screen still loading) is skipped; later screens still tick.
             foreach (var activeUIView in ActiveUIViews)
             {
                 if (null == activeUIView || null == activeUIView.UIView)
                 {
-                    return;
+                    continue;
                 }
                 activeUIView.UIView.OnTickSignal.Dispatch(deltaTimeInSecond);
             }
@@ -266,7 +265,7 @@ namespace com.bribevex.Context.UI
             // The layer canvas is cloned as the screen's own root, then emptied, so the screen
             // keeps the canvas settings and layer of its sorting layer without the canvas's
             // existing children.
-            var instantiateGo = GameObjectHelper.Instantiate(canvas.gameObject, kv.Value.transform);
+            var instantiateGo = GameObjectHelper.Instantiate(canvas.gameObject, canvas.transform.parent);
             if (null == instantiateGo)
             {
                 LogManager.LogError(uiName, "无法得到Canvas");

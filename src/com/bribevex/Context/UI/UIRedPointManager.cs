@@ -51,8 +51,8 @@ namespace com.bribevex.Context.UI
         }
 
         /// <summary>
-        /// Clears this node and its whole subtree, but stops at a node that is already hidden, so
-        /// hidden descendants under it are not visited.
+        /// Clears this node and its whole subtree, then recomputes its ancestors from their
+        /// children, as SetRedPoint(id, false) does.
         /// </summary>
         public void SetAllRedPointFalseFromSelfId(int id)
         {
@@ -61,14 +61,13 @@ namespace com.bribevex.Context.UI
             RedPointsDictionary.TryGetValue(id, out redPoint);
             if (null != redPoint)
             {
-                if (!redPoint.IsShow)
-                    return;
                 redPoint.IsShow = false;
                 for (var i=0;i<redPoint.NodeIdList.Count;i++)
                 {
                     var child = redPoint.NodeIdList[i];
                     SetAllRedPointFalseFromSelfId(child);
                 }
+                SetRedPointFalse(redPoint.LastId);
             }
         }
         

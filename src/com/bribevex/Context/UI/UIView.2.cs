@@ -547,16 +547,8 @@ namespace com.bribevex.Context.UI
                 }
             }
 
-            foreach (var item in this.UIActorGroups)
-            {
-                if (item != null)
-                {
-                    item.Clear();
-                }
-            }
-
-            // When newGroup is given, it is added to the Default slot after the type range check,
-            // and all slots are cleared before it is added. The children are not rescanned.
+            // When newGroup is given, it is added to the slot of its type after the type range
+            // check; the other groups are kept and the children are not rescanned.
             if (null != newGroup)
             {
                 // Types outside 0..2 are logged and skipped so they cannot index past the slot
@@ -568,12 +560,12 @@ namespace com.bribevex.Context.UI
                         newGroup.name);
                     return;
                 }
-                if (this.UIActorGroups[(int)UIActorGroupType.Default] == null)
+                if (this.UIActorGroups[(int)newGroup.UiActorGroupType] == null)
                 {
-                    this.UIActorGroups[(int)UIActorGroupType.Default] = new UIActorGroupList();
+                    this.UIActorGroups[(int)newGroup.UiActorGroupType] = new UIActorGroupList();
                 }
 
-                this.UIActorGroups[(int)UIActorGroupType.Default].UIActorGroups.Add(newGroup);
+                this.UIActorGroups[(int)newGroup.UiActorGroupType].UIActorGroups.Add(newGroup);
                 return;
             }
 
@@ -796,6 +788,10 @@ namespace com.bribevex.Context.UI
         {
             private readonly List<object> _params;
 
+            public ShowParam() : this(null)
+            {
+            }
+
             public ShowParam(object[] param)
             {
                 if (param == null)
@@ -811,6 +807,8 @@ namespace com.bribevex.Context.UI
                 // Indexing past the list throws, unlike GetParam.
                 return _params[index] is T;
             }
+
+            public T GetParam<T>(int index = 0) => GetParam(index, default(T));
 
             public T GetParam<T>(int index, T defaultValue)
             {

@@ -102,7 +102,25 @@ namespace com.bribevex.Context.UI
             SceneLoading = 29,
 
             // 编辑器编译界面
-            EditorBuilder = 30
+            EditorBuilder = 30,
+
+            // 以下界面不可重复打开 (UIView.CanBackOpenTo)
+            AchievementNew = 31,
+            NewLogin = 32,
+            NewStore = 33,
+            NewBag = 34,
+            NewSetting = 35,
+            HelpNew = 36,
+            NewFormation = 37
+        }
+
+        /// <summary>
+        /// 界面缓存时长，值为缓存秒数
+        /// </summary>
+        public enum ChacheType
+        {
+            ShortTimeCache = 0,
+            NormalTimeCache = 60
         }
 
         /// <summary>

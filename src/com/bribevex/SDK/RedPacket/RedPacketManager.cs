@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using com.bribevex.Common;
 using com.bribevex.SDK.Http;
 using com.bribevex.Context.Game.Brick;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using com.bribevex.Context.UI;
 using com.bribevex.Context.Game.Message;
 using com.bribevex.ChannelSDK;
@@ -599,7 +599,7 @@ namespace com.bribevex.SDK.RedPacket
             BrickSignalManager.Instance.ViewSignalManager.BallMainUIRedPacketRefreshSignal.Dispatch(new RedPacketButtonParameter
             {
                 IsCanPlayRedPacketAnimation = isCanPlayRedPacketAnimation,
-                IsRefreshButton = true
+                IsRefreshButton = isRefreshButton
             });
         }
         void ShowWaitOpen(bool isClick = false)
@@ -644,6 +644,7 @@ namespace com.bribevex.SDK.RedPacket
 
         void CloseRedEnvelope()
         {
+            bool wasHaveOpen = haveOpen.activeSelf;
             ManagerMediator.AudioManager.PlayAudio(AudioId.Close);
             if (haveOpen.activeSelf)
             {
@@ -680,7 +681,7 @@ namespace com.bribevex.SDK.RedPacket
             }
 
             RefreshState(true, false);
-            if (haveOpen.activeSelf && UIModel.Instance.IsUIActive(UIDefine.Name.BrickMain))
+            if (wasHaveOpen && UIModel.Instance.IsUIActive(UIDefine.Name.BrickMain))
             {
                 BrickModel.Instance.RestartCheckRedPackageTime();
                 
@@ -887,7 +888,7 @@ namespace com.bribevex.SDK.RedPacket
                 return;
             }
             isHaveSub = true;
-            CGRedPackDraw msg = new CGRedPackDraw((int)(playerMoney * 100), acountInput.text, nameInput.text, phoneInput.text);
+            CGRedPackDraw msg = new CGRedPackDraw(Mathf.RoundToInt(playerMoney * 100), acountInput.text, nameInput.text, phoneInput.text);
             msg.SendMessage();
         }
 
@@ -898,14 +899,14 @@ namespace com.bribevex.SDK.RedPacket
             ObjShowAnim(cashRecord.transform, true);
             recordID.text = "订单号:" + lastCashRecord.cashID;
             recordDate.text = "日期:" + lastCashRecord.cashDate;
-            recordCashNum.text = "金额:" + canGetCashLimit + "元";
+            recordCashNum.text = "金额:" + lastCashRecord.cashNum / 100f + "元";
             CashRecordShenHeZhong.gameObject.SetActive(!lastCashRecord.isShenHe);
         }
 
         void CloseCashRecord()
         {
             mask.SetActive(false);
-            ObjShowAnim(cashTipsObj, false).OnComplete(() => cashRecord.SetActive(false));
+            ObjShowAnim(cashRecord.transform, false).OnComplete(() => cashRecord.SetActive(false));
         }
         #endregion
         #region 工具方法

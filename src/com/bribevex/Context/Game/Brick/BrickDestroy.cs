@@ -18,7 +18,7 @@ namespace com.bribevex.Context.Game.Brick {
         void OnTriggerExit(Collider other){
             if (other.tag == "Cube" &&
                 other.transform.parent.GetComponent<BrickCube>() != null) {
-                SingletonMonoBehaviour<BrickManager>.Instance.CubeDesyroy(other.gameObject, true);   
+                SingletonMonoBehaviour<BrickManager>.Instance.CubeDesyroy(other.transform.parent.gameObject, true);   
             }
         }
     }

@@ -39,6 +39,9 @@ namespace com.bribevex.Context.Game.Brick
 			
 			Level.text = Model.Level.ToString();
 			Score.text = Model.CurrentScore.ToString();
+			Gift1.gameObject.SetActive(true);
+			Gift2.gameObject.SetActive(true);
+			Gift3.gameObject.SetActive(true);
 			if (bribevex.SDK.RedPacket.RedPacketManager.Instance != null && bribevex.SDK.RedPacket.RedPacketManager.Instance.isHaveRedCash)
 			{
 				// Range(1, 3) on ints returns 1 or 2, so with red cash available Gift1 or Gift2 is
@@ -125,9 +128,6 @@ namespace com.bribevex.Context.Game.Brick
 					bribevex.ChannelSDK.IdiomSDKManager.loadInterstitialAd(null);
 				}
 			}
-			
-			// Reached only on the interstitial paths; the early-return branch above skips it.
-			Model.DoNextAction();
 		}
 
 		/// <summary>
@@ -257,6 +257,7 @@ namespace com.bribevex.Context.Game.Brick
 		protected override void OnHide()
 		{
 			base.OnHide();
+			Model.DoNextAction();
 			Model.RestartCheckRedPackageTime();
 			Model.IsNeedShowNative = false;
 			if (bribevex.ChannelSDK.IdiomSDKManager.isShowNative)

@@ -166,6 +166,7 @@ namespace com.bribevex.Context.Game.Brick
 			SignalManager.ViewSignalManager.BallSetPanelBeginnerGuidSignal.RemoveListener(View.SetBeginnerGuid);
 			SignalManager.ViewSignalManager.BallSetPanelShowStatusSignal.RemoveListener(View.SetPanelShowStatus);
 			
+			SignalManager.ViewSignalManager.CommboGoldSignal.RemoveListener(View.CommboGold);
 			SignalManager.ViewSignalManager.BrickRedPackGainSignal.RemoveListener(View.SetMoneyNum);
 			SignalManager.ViewSignalManager.TurnTableSignal.RemoveListener(View.SetTurnNum);
 			SignalManager.ViewSignalManager.PhoneRewardSignal.RemoveListener(View.RefreshPhone);

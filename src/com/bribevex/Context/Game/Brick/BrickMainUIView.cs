@@ -4,7 +4,7 @@ using com.bribevex.SDK.RedPacket;
 using UnityEngine;
 using UnityEngine.UI;
 using com.bribevex.Context.UI;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using com.bribevex.SDK.UI;
 using com.bribevex.Context.Game.Activity;
 using com.bribevex.Server;
@@ -77,6 +77,10 @@ namespace com.bribevex.Context.Game.Brick
         /// </summary>
         private int isShineRotate;  
         /// <summary>
+        /// The broadcast column's y before the notch shift; static, so a recreated view keeps it.
+        /// </summary>
+        private static float? _guangBoColumnY;
+        /// <summary>
         /// The order matters here. The notch offset and the visibility of the money, phone and
         /// wheel controls are set before the Set* refresh calls fill them in. The light loop starts
         /// last.
@@ -85,11 +89,12 @@ namespace com.bribevex.Context.Game.Brick
         {
             base.InitAfterShow();
             // Moves the broadcast column down by the configured edge distance so it clears the
-            // notch. It runs on every show, so each repeated show shifts the column again.
+            // notch. The shift is taken from the original y, so repeated shows do not add up.
             if(ManagerMediator.ScreenDevice.IsNotchInScreen)
             {
                 float v = ManagerMediator.ConfigManager.ClientConfig.LiuHaiScreenEdgeDistance;
-                Singleton<UIModel>.Instance.GuangBoColumn.gameObject.transform.localPosition = new Vector3(0,Singleton<UIModel>.Instance.GuangBoColumn.gameObject.transform.localPosition.y-v,0);
+                _guangBoColumnY = _guangBoColumnY ?? Singleton<UIModel>.Instance.GuangBoColumn.gameObject.transform.localPosition.y;
+                Singleton<UIModel>.Instance.GuangBoColumn.gameObject.transform.localPosition = new Vector3(0,_guangBoColumnY.Value-v,0);
             }
             // The money, pass red packet, phone and wheel controls are hidden whenever
             // IsNextVersion is true.

@@ -1,7 +1,7 @@
 using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using com.bribevex.SDK;
 using com.bribevex.SDK.RedPacket;
 using DG.Tweening;
@@ -122,7 +122,6 @@ namespace com.bribevex.Context.Game.Brick
         {
             GamePoint = new Point(Singleton<BrickModel>.Instance.Stage);
             StartCoroutine(GameInit());
-            isInitFinished = true;
             _afterInitCallback.Invoke();
         }
 
@@ -217,9 +216,45 @@ namespace com.bribevex.Context.Game.Brick
                     CloseContain();
                 }
             }
+            else if (gameState == GameState.Common)
+            {
+                CheckDeadLine();
+            }
 
             BallDatasResetAuto();
             ShowRedPacketDelay();
+        }
+
+        /// <summary>
+        /// 死亡线：静止的方块在TopEdge之上停留超过3秒则游戏结束；EnterDeadLine记录进入时间（合成时重新计时）。
+        /// </summary>
+        void CheckDeadLine()
+        {
+            float deadline = cubeContain.transform.Find("TopEdge").position.y;
+            bool isOver = false;
+            foreach (var cube in cubeList)
+            {
+                if (cube.Prefab.transform.position.y <= deadline || cube.Prefab.GetComponent<Rigidbody>().velocity.magnitude > 0.1f)
+                {
+                    cube.CubeInfo.EnterDeadLine = 0;
+                }
+                else if (cube.CubeInfo.EnterDeadLine == 0)
+                {
+                    cube.CubeInfo.EnterDeadLine = Time.time;
+                }
+                else if (Time.time - cube.CubeInfo.EnterDeadLine > 3f)
+                {
+                    isOver = true;
+                }
+            }
+            if (isOver)
+            {
+                foreach (var cube in cubeList)
+                {
+                    cube.CubeInfo.EnterDeadLine = 0;
+                }
+                GameOver();
+            }
         }
 
         /// <summary>
@@ -468,6 +503,7 @@ namespace com.bribevex.Context.Game.Brick
             yield return new WaitForSeconds(1);
             CreateReadyCube();
             gameState = GameState.Common;
+            isInitFinished = true;
         }
 
         IEnumerator GetNumberTexture(bool isReady = false, IEnumerator callback = null)
@@ -484,10 +520,9 @@ namespace com.bribevex.Context.Game.Brick
                 RenderTexture.active = numberCamera.targetTexture;
                 t2d.ReadPixels(new Rect(0, 0, width, height), 0, 0);
                 t2d.Apply();
-                // Textures fill the tail of the 13-slot array: the slot is Length - NumberMax - 2
-                // + i, so i = NumberMax + 1 always lands in the last slot. Example: stage 1 has
-                // NumberMin 0 and NumberMax 8, so i runs 1..9 into slots 4..12.
-                NumberTexture2Ds[NumberTexture2Ds.Length - GamePoint.NumberMax - 2 + i] = t2d;
+                // The slot is i - NumberMin - 1, the index BrickCube.SetCube reads for number i.
+                // Example: stage 1 has NumberMin 0 and NumberMax 8, so i runs 1..9 into slots 0..8.
+                NumberTexture2Ds[i - GamePoint.NumberMin - 1] = t2d;
             }
 
             if (isReady)
@@ -784,7 +819,7 @@ namespace com.bribevex.Context.Game.Brick
                     Time.timeScale = 0;
                 }
 
-                cubeTransform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
+                cubeTransform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 
                 // Merges less than 0.5 seconds apart build a combo. The third merge in a row sends
                 // the gold reward and plays the extra sound; any slower merge resets the count to
@@ -903,8 +938,8 @@ namespace com.bribevex.Context.Game.Brick
             cubeContain.transform.Find("Door").GetComponent<Animation>().Play("Unlock");
             GameStart();
             //升级完成
-            SavePrgress();
             gameState = GameState.Common;
+            SavePrgress();
         }
 
         /// <summary>
@@ -1275,6 +1310,7 @@ namespace com.bribevex.Context.Game.Brick
             }
             setIsPause(false);
             bGameOver = false;
+            gameState = GameState.Common;
         }
 
         public void GameRestart()

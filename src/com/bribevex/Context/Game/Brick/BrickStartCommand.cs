@@ -5,6 +5,11 @@ using com.bribevex.SDK;
 using DataPacker;
 using com.bribevex.Scripts.GamePBMsg;
 using UnityEngine;
+using System.Collections;
+using com.bribevex.ChannelSDK;
+using com.bribevex.Context.UI;
+using com.bribevex.SDK.Http;
+using com.bribevex.SDK.RedPacket;
 
 namespace com.bribevex.Context.Game.Brick
 {
@@ -15,7 +20,27 @@ namespace com.bribevex.Context.Game.Brick
     {
         public override void Execute()
         {
-            
+            ContextEntranceUtils.StaticStartCoroutine(Run());
+        }
+
+        /// <summary>
+        /// 等数据读完后初始化红包和砖块场景，场景初始化后打开主界面（需要强更时再弹更新提示）
+        /// </summary>
+        IEnumerator Run()
+        {
+            yield return new WaitUntil(() => Singleton<BrickModel>.Instance.IsLoaded);
+            RedPacketManager.Instance.SetFakerPackName(SDKConfig.GetRedPackageName());
+            RedPacketManager.Instance.Init(new BrickRedPacketListener());
+            var bm = SingletonMonoBehaviour<BrickManager>.Instance;
+            bm.SetAfterInitCallback(() =>
+            {
+                Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.BrickMain });
+                if (ConfigManager.AppInfoConfig.IsForceUpdate())
+                {
+                    Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.BrickUpdateVersion });
+                }
+            });
+            bm.Init();
         }
     }
 }

@@ -106,7 +106,8 @@ namespace com.bribevex.Context.Game.Brick
             var isHaveTable = Model.HaveTable.Contains(_selectIndex);
 
             UnOpen.SetActiveSilent(!isUnLock);
-            Opened.SetActiveSilent(isUnLock);
+            Open.SetActiveSilent(isUnLock && !isHaveTable);
+            Opened.SetActiveSilent(isUnLock && isHaveTable);
             if (!isUnLock)
             {
                 UnOpenTip.text = StringUtils.TransformString(

@@ -183,13 +183,12 @@ namespace com.bribevex.Context.Game.GuangBo
         }
 
         /// <summary>
-        /// Acts as a toggle: a call while a notice plays stops the banner instead of restarting it.
+        /// Starts the banner; a call while a notice plays just returns.
         /// </summary>
         public void PlayGuangBo()
         {
             if (_isPlayingGuangBo)
             {
-                StopGuangBo();
                 return;
             }
             // Cancels any pending delayed start so repeated calls schedule only one first notice.

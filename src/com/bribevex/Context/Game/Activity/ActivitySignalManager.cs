@@ -1,0 +1,31 @@
+using com.bribevex.Common;
+using strange.extensions.signal.impl;
+
+namespace com.bribevex.Context.Game.Activity
+{
+    /// <summary>
+    /// 活动消息管理；
+    /// 消息分类：
+    /// 1.指令signal;
+    /// 2.ui显示消息signal;
+    /// 3.服务器交互消息signal;
+    /// </summary>
+    public class ActivitySignalManager : Singleton<ActivitySignalManager>
+    {
+        public readonly CommandManager CommandSignalManager = new CommandManager();
+        public readonly ViewManager ViewSignalManager = new ViewManager();
+        public readonly ServiceManager ServiceSignalManager = new ServiceManager();
+
+        public class CommandManager
+        {
+        }
+
+        public class ViewManager
+        {
+        }
+
+        public class ServiceManager
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace com.bribevex.Context.Game
+{
+    /// <summary>
+    /// 网络服务
+    /// </summary>
+    public interface IGSService
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using com.bribevex.Common;
+
+namespace com.bribevex.Context.Game.Player
+{
+    /// <summary>
+    /// 玩家数据
+    /// </summary>
+    public class PlayerModel : Singleton<PlayerModel>, IModelSingleton
+    {
+        public void Init()
+        {
+        }
+
+        public void Clear()
+        {
+        }
+
+        public void OnLoadData()
+        {
+        }
+
+        public void OnHumanLoginBefore()
+        {
+        }
+
+        public void OnHumanLogin()
+        {
+        }
+
+        public void OnHumanLoginAfter()
+        {
+        }
+
+        public void AfterEnterHallScene()
+        {
+        }
+
+        public void Tick(float deltaTimeInSecond)
+        {
+        }
+    }
+}

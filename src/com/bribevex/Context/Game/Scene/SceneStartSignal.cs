@@ -1,0 +1,11 @@
+using strange.extensions.signal.impl;
+
+namespace com.bribevex.Context.Game.Scene
+{
+    /// <summary>
+    /// Start signal for the scene context; it carries no data.
+    /// </summary>
+    public class SceneStartSignal : Signal
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace com.bribevex.SDK
+{
+    /// <summary>
+    /// 模型旋转信息（3D 模型遗留，砖块游戏不使用）
+    /// </summary>
+    public class RotateInfo
+    {
+    }
+}

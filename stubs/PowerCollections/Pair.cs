@@ -1,0 +1,77 @@
+// Replacement for Wintellect.PowerCollections.Pair<TFirst,TSecond> (Power Collections library): a value pair.
+using System;
+using System.Collections.Generic;
+
+namespace Wintellect.PowerCollections
+{
+    /// <summary>Two values held together; equal when both members are equal, ordered by First then Second.</summary>
+    [Serializable]
+    public struct Pair<TFirst, TSecond> : IComparable<Pair<TFirst, TSecond>>, IComparable
+    {
+        public TFirst First;
+        public TSecond Second;
+
+        public Pair(TFirst first, TSecond second)
+        {
+            First = first;
+            Second = second;
+        }
+
+        public Pair(KeyValuePair<TFirst, TSecond> keyAndValue)
+        {
+            First = keyAndValue.Key;
+            Second = keyAndValue.Value;
+        }
+
+        public bool Equals(Pair<TFirst, TSecond> other)
+        {
+            return EqualityComparer<TFirst>.Default.Equals(First, other.First)
+                && EqualityComparer<TSecond>.Default.Equals(Second, other.Second);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Pair<TFirst, TSecond> other && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            int first = First == null ? 0x61E04917 : First.GetHashCode();
+            int second = Second == null ? 0x198ED6A3 : Second.GetHashCode();
+            return unchecked(first * 397) ^ second;
+        }
+
+        public int CompareTo(Pair<TFirst, TSecond> other)
+        {
+            int result = Comparer<TFirst>.Default.Compare(First, other.First);
+            if (result != 0)
+            {
+                return result;
+            }
+            return Comparer<TSecond>.Default.Compare(Second, other.Second);
+        }
+
+        int IComparable.CompareTo(object obj)
+        {
+            if (obj is Pair<TFirst, TSecond> other)
+            {
+                return CompareTo(other);
+            }
+            throw new ArgumentException("Object is not a Pair of the same type", nameof(obj));
+        }
+
+        public override string ToString()
+        {
+            return string.Format("First: {0}, Second: {1}", First == null ? "null" : First.ToString(), Second == null ? "null" : Second.ToString());
+        }
+
+        public KeyValuePair<TFirst, TSecond> ToKeyValuePair()
+        {
+            return new KeyValuePair<TFirst, TSecond>(First, Second);
+        }
+
+        public static bool operator ==(Pair<TFirst, TSecond> a, Pair<TFirst, TSecond> b) => a.Equals(b);
+
+        public static bool operator !=(Pair<TFirst, TSecond> a, Pair<TFirst, TSecond> b) => !a.Equals(b);
+    }
+}

@@ -1,0 +1,162 @@
+// Stand-in for UnityEngine.Application and RuntimePlatform (Unity engine): paths, app identity, OpenURL/Quit records, log event
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// Paths: dataPath = env UNITY_DATA_PATH, else the nearest "Assets" folder upward from the working directory
+    /// (then from this assembly's folder); persistentDataPath = env UNITY_PERSISTENT_DATA_PATH, else
+    /// ~/.local/share/brickgame; temporaryCachePath = env UNITY_TEMPORARY_CACHE_PATH, else persistentDataPath/cache.
+    /// The env variables are read on every call, so a test can point them at a temporary folder.
+    /// Host/test API: LastOpenedURL (set by OpenURL), QuitRequested (set by Quit); identifier, version,
+    /// platform, isMobilePlatform and isEditor are settable.
+    /// </summary>
+    public static class Application
+    {
+        static string s_DataPath;
+
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        public static event LogCallback logMessageReceived;
+        public static event LogCallback logMessageReceivedThreaded;
+        public static event Action quitting;
+        public static event Action<bool> focusChanged;
+
+        public static string identifier { get; set; } = "com.bribevex.brickgame";
+        public static string version { get; set; } = "1.0.0";
+        public static string productName { get; set; } = "BrickGame";
+        public static string companyName { get; set; } = "bribevex";
+        public static string unityVersion => "2019.4.0f1";
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+        public static bool isMobilePlatform { get; set; }
+        public static bool isEditor { get; set; }
+        public static bool isPlaying => true;
+        public static bool isFocused => true;
+        public static bool runInBackground { get; set; }
+        public static int targetFrameRate { get; set; } = -1;
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+
+        /// <summary>The last URL passed to OpenURL (null if none).</summary>
+        public static string LastOpenedURL { get; private set; }
+
+        /// <summary>Set once Quit() has been called.</summary>
+        public static bool QuitRequested { get; private set; }
+
+        public static string dataPath
+        {
+            get
+            {
+                string env = Environment.GetEnvironmentVariable("UNITY_DATA_PATH");
+                if (!string.IsNullOrEmpty(env)) return env;
+                if (s_DataPath == null)
+                {
+                    s_DataPath = FindAssets(Directory.GetCurrentDirectory()) ?? FindAssets(AppContext.BaseDirectory)
+                        ?? Path.Combine(Directory.GetCurrentDirectory(), "Assets");
+                }
+                return s_DataPath;
+            }
+        }
+
+        static string FindAssets(string dir)
+        {
+            for (DirectoryInfo d = new DirectoryInfo(dir); d != null; d = d.Parent)
+            {
+                string candidate = Path.Combine(d.FullName, "Assets");
+                if (Directory.Exists(candidate)) return candidate;
+            }
+            return null;
+        }
+
+        public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
+
+        public static string persistentDataPath
+        {
+            get
+            {
+                string env = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+                string path = !string.IsNullOrEmpty(env) ? env
+                    : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "brickgame");
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
+        public static string temporaryCachePath
+        {
+            get
+            {
+                string env = Environment.GetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH");
+                string path = !string.IsNullOrEmpty(env) ? env : Path.Combine(persistentDataPath, "cache");
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
+        public static void OpenURL(string url)
+        {
+            LastOpenedURL = url;
+            Debug.Log("Application.OpenURL: " + url);
+        }
+
+        public static void Quit()
+        {
+            QuitRequested = true;
+            Debug.Log("Application.Quit");
+        }
+
+        public static void Quit(int exitCode) => Quit();
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        {
+            logMessageReceived?.Invoke(condition, stackTrace, type);
+            logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
+        }
+
+        internal static void RaiseFocus(bool focus) => focusChanged?.Invoke(focus);
+
+        internal static void RaiseQuitting() => quitting?.Invoke();
+
+        internal static void ResetState()
+        {
+            LastOpenedURL = null;
+            QuitRequested = false;
+            logMessageReceived = null;
+            logMessageReceivedThreaded = null;
+            quitting = null;
+            focusChanged = null;
+            s_DataPath = null;
+            targetFrameRate = -1;
+        }
+    }
+
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16,
+        WebGLPlayer = 17
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable = 0,
+        ReachableViaCarrierDataNetwork = 1,
+        ReachableViaLocalAreaNetwork = 2
+    }
+
+    public enum SystemLanguage
+    {
+        Chinese = 6,
+        English = 10,
+        ChineseSimplified = 40,
+        ChineseTraditional = 41,
+        Unknown = 42
+    }
+}

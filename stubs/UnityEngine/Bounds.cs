@@ -1,0 +1,37 @@
+// Stand-in for UnityEngine.Bounds (Unity engine): axis-aligned box value type
+using System;
+
+namespace UnityEngine
+{
+    [Serializable]
+    public struct Bounds
+    {
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            this.center = center;
+            extents = size * 0.5f;
+        }
+
+        public Vector3 center { get; set; }
+        public Vector3 extents { get; set; }
+        public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
+        public Vector3 min => center - extents;
+        public Vector3 max => center + extents;
+
+        public bool Contains(Vector3 p) =>
+            p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
+
+        public bool Intersects(Bounds b) =>
+            min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
+
+        public void Encapsulate(Vector3 point)
+        {
+            Vector3 mn = Vector3.Min(min, point);
+            Vector3 mx = Vector3.Max(max, point);
+            center = (mn + mx) * 0.5f;
+            extents = (mx - mn) * 0.5f;
+        }
+
+        public override string ToString() => "Center: " + center + ", Extents: " + extents;
+    }
+}

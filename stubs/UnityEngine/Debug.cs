@@ -1,0 +1,68 @@
+// Stand-in for UnityEngine.Debug and LogType (Unity engine): console logging that feeds Application.logMessageReceived
+using System;
+
+namespace UnityEngine
+{
+    /// <summary>Unity's values; the game indexes arrays by them.</summary>
+    public enum LogType
+    {
+        Error = 0,
+        Assert = 1,
+        Warning = 2,
+        Log = 3,
+        Exception = 4
+    }
+
+    /// <summary>
+    /// Writes to the console (warnings and errors to stderr) and raises Application.logMessageReceived.
+    /// Host/test API: isDebugBuild is settable (default false); Quiet = true keeps Log lines off the console.
+    /// </summary>
+    public static class Debug
+    {
+        public static bool isDebugBuild { get; set; }
+
+        /// <summary>When true, plain Log messages are not written to the console (still raised as events).</summary>
+        public static bool Quiet { get; set; }
+
+        public static bool developerConsoleVisible { get; set; }
+
+        public static void Log(object message) => Write(LogType.Log, message, null);
+        public static void Log(object message, Object context) => Write(LogType.Log, message, null);
+        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args), null);
+        public static void LogWarning(object message) => Write(LogType.Warning, message, null);
+        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message, null);
+        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args), null);
+        public static void LogError(object message) => Write(LogType.Error, message, null);
+        public static void LogError(object message, Object context) => Write(LogType.Error, message, null);
+        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args), null);
+        public static void LogException(Exception exception) => Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.ToString());
+        public static void LogException(Exception exception, Object context) => LogException(exception);
+
+        public static void LogAssertion(object message) => Write(LogType.Assert, message, null);
+
+        public static void Assert(bool condition)
+        {
+            if (!condition) Write(LogType.Assert, "Assertion failed", null);
+        }
+
+        public static void Assert(bool condition, object message)
+        {
+            if (!condition) Write(LogType.Assert, message, null);
+        }
+
+        static void Write(LogType type, object message, string stackTrace)
+        {
+            string text = message == null ? "Null" : message.ToString();
+            string trace = stackTrace ?? (type == LogType.Log ? "" : Environment.StackTrace);
+            if (type == LogType.Log)
+            {
+                if (!Quiet) Console.WriteLine(text);
+            }
+            else
+            {
+                Console.Error.WriteLine("[" + type + "] " + text + (type == LogType.Exception ? "\n" + trace : ""));
+            }
+            Application.RaiseLog(text, trace, type);
+        }
+    }
+}

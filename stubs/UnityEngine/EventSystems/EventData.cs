@@ -1,0 +1,140 @@
+// Stand-in for UnityEngine.EventSystems.BaseEventData, PointerEventData and RaycastResult (Unity UI event system): the data an event carries.
+using System.Collections.Generic;
+
+namespace UnityEngine.EventSystems
+{
+    public abstract class AbstractEventData
+    {
+        protected bool m_Used;
+
+        public virtual bool used => m_Used;
+
+        public virtual void Use()
+        {
+            m_Used = true;
+        }
+
+        public virtual void Reset()
+        {
+            m_Used = false;
+        }
+    }
+
+    public class BaseEventData : AbstractEventData
+    {
+        private readonly EventSystem m_EventSystem;
+
+        public BaseEventData(EventSystem eventSystem)
+        {
+            m_EventSystem = eventSystem;
+        }
+
+        public GameObject selectedObject
+        {
+            get { return m_EventSystem == null ? null : m_EventSystem.currentSelectedGameObject; }
+            set
+            {
+                if (m_EventSystem != null)
+                {
+                    m_EventSystem.SetSelectedGameObject(value, this);
+                }
+            }
+        }
+    }
+
+    /// <summary>One pointer (finger or mouse button) event: where it is, where it pressed, what it hit.</summary>
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton
+        {
+            Left = 0,
+            Right = 1,
+            Middle = 2,
+        }
+
+        public GameObject pointerEnter { get; set; }
+        public GameObject lastPress { get; private set; }
+        public GameObject rawPointerPress { get; set; }
+        public GameObject pointerDrag { get; set; }
+        public RaycastResult pointerCurrentRaycast { get; set; }
+        public RaycastResult pointerPressRaycast { get; set; }
+        public List<GameObject> hovered = new List<GameObject>();
+        public bool eligibleForClick { get; set; }
+        public int pointerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 delta { get; set; }
+        public Vector2 pressPosition { get; set; }
+        public float clickTime { get; set; }
+        public int clickCount { get; set; }
+        public Vector2 scrollDelta { get; set; }
+        public bool useDragThreshold { get; set; }
+        public bool dragging { get; set; }
+        public InputButton button { get; set; }
+
+        private GameObject m_PointerPress;
+
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem)
+        {
+            eligibleForClick = false;
+            pointerId = -1;
+            useDragThreshold = true;
+        }
+
+        /// <summary>The object that took the press (the down handler, or the click handler when none).</summary>
+        public GameObject pointerPress
+        {
+            get { return m_PointerPress; }
+            set
+            {
+                if (m_PointerPress == value)
+                {
+                    return;
+                }
+                lastPress = m_PointerPress;
+                m_PointerPress = value;
+            }
+        }
+
+        public Vector3 worldPosition => pointerCurrentRaycast.worldPosition;
+
+        public bool IsPointerMoving() => delta.x * delta.x + delta.y * delta.y > 0f;
+
+        public override string ToString()
+        {
+            return "<b>Position</b>: " + position + "\n<b>pointerId</b>: " + pointerId + "\n<b>pointerPress</b>: " + pointerPress + "\n<b>pointerEnter</b>: " + pointerEnter;
+        }
+    }
+
+    /// <summary>One object hit by a UI raycast.</summary>
+    public struct RaycastResult
+    {
+        private GameObject m_GameObject;
+
+        public GameObject gameObject
+        {
+            get { return m_GameObject; }
+            set { m_GameObject = value; }
+        }
+
+        public float distance;
+        public float index;
+        public int depth;
+        public int sortingLayer;
+        public int sortingOrder;
+        public Vector3 worldPosition;
+        public Vector3 worldNormal;
+        public Vector2 screenPosition;
+
+        public bool isValid => m_GameObject != null;
+
+        public void Clear()
+        {
+            this = default(RaycastResult);
+        }
+
+        public override string ToString()
+        {
+            return isValid ? "Name: " + m_GameObject.name : "";
+        }
+    }
+}

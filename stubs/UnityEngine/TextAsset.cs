@@ -1,0 +1,52 @@
+// Stand-in for UnityEngine.TextAsset and ScriptableObject (Unity engine): text/bytes loaded from Resources
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] m_Bytes;
+
+        public TextAsset()
+            : this("")
+        {
+        }
+
+        public TextAsset(string text)
+        {
+            m_Bytes = Encoding.UTF8.GetBytes(text);
+        }
+
+        internal TextAsset(byte[] bytes, string name)
+        {
+            m_Bytes = bytes;
+            this.name = name;
+        }
+
+        /// <summary>UTF-8 text (a leading byte-order mark is dropped).</summary>
+        public string text
+        {
+            get
+            {
+                int skip = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+                return Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
+            }
+        }
+
+        public byte[] bytes => (byte[])m_Bytes.Clone();
+
+        public override string ToString() => text;
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+
+        public static ScriptableObject CreateInstance(System.Type type)
+        {
+            ScriptableObject so = (ScriptableObject)Cloner.New(type);
+            so.name = "";
+            return so;
+        }
+    }
+}

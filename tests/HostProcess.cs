@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the host as the start command does, in its own process with a fresh temporary
+    /// persistentDataPath, feeding it typed commands and returning what it printed.
+    /// </summary>
+    public sealed class HostProcess : IDisposable
+    {
+        public readonly string DataPath = Path.Combine(Path.GetTempPath(), "brick-test-" + Guid.NewGuid().ToString("N"));
+
+        public static string RepoRoot
+        {
+            get
+            {
+                var dir = new DirectoryInfo(AppContext.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(dir.FullName, "Assets")))
+                {
+                    dir = dir.Parent;
+                }
+                return dir.FullName;
+            }
+        }
+
+        public string Run(params string[] commands)
+        {
+            Directory.CreateDirectory(DataPath);
+            var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll"))
+            {
+                WorkingDirectory = RepoRoot,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false,
+            };
+            start.Environment["UNITY_PERSISTENT_DATA_PATH"] = DataPath;
+            using (var process = Process.Start(start))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                process.StandardInput.WriteLine(string.Join("\n", commands));
+                process.StandardInput.Close();
+                var output = process.StandardOutput.ReadToEnd();
+                Assert.True(process.WaitForExit(120000), "host did not stop");
+                return output + error.Result;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(DataPath))
+            {
+                Directory.Delete(DataPath, true);
+            }
+        }
+    }
+}
