@@ -71,6 +71,25 @@ namespace Host
             }
         }
 
+        /// <summary>
+        /// Runs the frames that the seconds take, paced in real time, so that replies from the
+        /// servers arrive while the game waits, as they would on a device.
+        /// </summary>
+        public void Wait(float seconds)
+        {
+            var frames = (int)Math.Ceiling(seconds * 60f - 0.001f);
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            for (var i = 1; i <= frames && !Quitted; i++)
+            {
+                Frames(1);
+                var ahead = i * 1000 / 60 - (int)clock.ElapsedMilliseconds;
+                if (ahead > 0)
+                {
+                    System.Threading.Thread.Sleep(ahead);
+                }
+            }
+        }
+
         public void Quit()
         {
             if (Quitted)
@@ -100,7 +119,7 @@ namespace Host
                     Frames(int.Parse(arg));
                     break;
                 case "wait":
-                    Frames((int)Math.Ceiling(float.Parse(arg, CultureInfo.InvariantCulture) * 60f - 0.001f));
+                    Wait(float.Parse(arg, CultureInfo.InvariantCulture));
                     break;
                 case "show":
                     Show();

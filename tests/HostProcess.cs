@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,17 +16,11 @@ namespace Tests
     {
         public readonly string DataPath = Path.Combine(Path.GetTempPath(), "brick-test-" + Guid.NewGuid().ToString("N"));
 
-        public static string RepoRoot
+        public static string RepoRoot => Path.GetDirectoryName(Path.GetDirectoryName(SourcePath()));
+
+        static string SourcePath([CallerFilePath] string path = "")
         {
-            get
-            {
-                var dir = new DirectoryInfo(AppContext.BaseDirectory);
-                while (!Directory.Exists(Path.Combine(dir.FullName, "Assets")))
-                {
-                    dir = dir.Parent;
-                }
-                return dir.FullName;
-            }
+            return path;
         }
 
         public string Run(params string[] commands)
