@@ -45,6 +45,7 @@ namespace Host
             Spawn(RedPacketManagerPrefab, "RedPacketManager");
             new GameObject("AllSDKCallBack", typeof(com.bribevex.ChannelSDK.AllSDKCallBack));
             new GameObject("AllIOSSDKCallBack", typeof(AllIOSSDKCallBack));
+            new GameObject("IOSCallBack", typeof(IOSCallBack));
             new GameObject("GameRoot", typeof(GameRoot));
         }
 

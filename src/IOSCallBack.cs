@@ -13,7 +13,7 @@ using com.bribevex.Context.UI;
 using com.bribevex.ChannelSDK;
 
 
-public class IOSCallBack
+public class IOSCallBack : MonoBehaviour
 {
   private const string server = "http://login.supertank.example:61821/supertank/";
 
