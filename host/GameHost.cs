@@ -185,23 +185,40 @@ namespace Host
         }
 
         /// <summary>
-        /// An active object by full path, or by a path suffix that is unique among active objects.
+        /// An active object by full path, or by a path suffix that is unique among active objects;
+        /// PATH#N picks the N-th of objects that share a path (cubes all share theirs), as `show`
+        /// numbers them.
         /// </summary>
         public GameObject Find(string path)
         {
-            var all = PlayerLoop.SceneObjects().Where(go => go.activeInHierarchy).Select(go => go.transform).ToList();
-            var exact = all.Where(t => PathOf(t) == path).ToList();
-            if (exact.Count == 1)
+            var index = 0;
+            var hash = path.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(path.Substring(hash + 1), out index))
             {
-                return exact[0].gameObject;
+                path = path.Substring(0, hash);
             }
-            var found = all.Where(t => PathOf(t).EndsWith("/" + path)).ToList();
-            if (found.Count == 1)
+            var all = PlayerLoop.SceneObjects().Where(go => go.activeInHierarchy).Select(go => go.transform).ToList();
+            var found = all.Where(t => PathOf(t) == path).ToList();
+            if (found.Count == 0 || (found.Count > 1 && index == 0))
+            {
+                found = all.Where(t => PathOf(t).EndsWith("/" + path)).ToList();
+            }
+            if (index > 0 && index <= found.Count)
+            {
+                return found[index - 1].gameObject;
+            }
+            if (found.Count == 1 && index == 0)
             {
                 return found[0].gameObject;
             }
             _out.WriteLine(found.Count == 0 ? "no active object " + path : "ambiguous " + path + ": " + string.Join(", ", found.Select(PathOf)));
             return null;
+        }
+
+        static int IndexOf(Transform t)
+        {
+            var path = PathOf(t);
+            return PlayerLoop.SceneObjects().Where(go => go.activeInHierarchy && PathOf(go.transform) == path).Select(go => go.transform).ToList().IndexOf(t) + 1;
         }
 
         void Show()
@@ -216,7 +233,7 @@ namespace Host
             {
                 var p = cube.transform.position;
                 var flags = (cube.freedom ? " free" : " held") + (cube.isHammer ? " hammer" : "") + (cube.isColorfull ? " rainbow" : "") + (cube.isRedPacketCube ? " redpacket" : "");
-                _out.WriteLine(string.Format(CultureInfo.InvariantCulture, "  cube {0} (level {1}) at ({2:0.##}, {3:0.##}, {4:0.##}){5}", cube.number, cube.level, p.x, p.y, p.z, flags));
+                _out.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {6}#{7}: cube {0} (level {1}) at ({2:0.##}, {3:0.##}, {4:0.##}){5}", cube.number, cube.level, p.x, p.y, p.z, flags, PathOf(cube.transform), IndexOf(cube.transform)));
             }
         }
 
@@ -376,7 +393,7 @@ namespace Host
         {
             for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                var m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                var m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
                 if (m != null)
                 {
                     return m;

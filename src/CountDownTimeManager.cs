@@ -201,7 +201,7 @@ public class CountDownTimeManager : Singleton<CountDownTimeManager>
 
   public void Tick(float deltaTimeInSecond)
   {
-    if (Time.realtimeSinceStartup - _timeCalcLastTime <= 1)
+    if (Time.realtimeSinceStartup - _timeCalcLastTime < 1)
     {
       return;
     }

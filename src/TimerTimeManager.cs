@@ -196,7 +196,7 @@ public class TimerTimeManager : Singleton<TimerTimeManager>
 
   public void Tick(float deltaTimeInSecond)
   {
-    if (Time.realtimeSinceStartup - _timeCalcLastTime <= 1)
+    if (Time.realtimeSinceStartup - _timeCalcLastTime < 1)
     {
       return;
     }

@@ -11,7 +11,7 @@ namespace Server
 {
     /// <summary>
     /// Answers POST /redPack.htm?action=redPackInfo|redPackRand|redPackGain|redPackDraw|redPackDrawRecord
-    /// (JSON in, JSON out, money in cents) and POST .../log/upload. Usage: Server [port [seed]].
+    /// (JSON in, JSON out, money in cents) and POST .../log/upload. Usage: Server [port [seed [start balance in cents]]].
     /// </summary>
     public static class Program
     {
@@ -33,6 +33,7 @@ namespace Server
 
         static readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
         static Random _random;
+        static int _startBalance;
         static int _orderCount;
         static int _logCount;
         static string _logDir;
@@ -41,6 +42,7 @@ namespace Server
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8765;
             _random = new Random(args.Length > 1 ? int.Parse(args[1]) : 1);
+            _startBalance = args.Length > 2 ? int.Parse(args[2]) : 0;
             _logDir = Path.Combine(Path.GetTempPath(), "bribevex-server-logs");
             string prefix = "http://127.0.0.1:" + port + "/";
             var listener = new HttpListener();
@@ -128,7 +130,7 @@ namespace Server
         {
             if (!Players.TryGetValue(id, out Player p))
             {
-                p = new Player();
+                p = new Player { Balance = _startBalance };
                 Players[id] = p;
             }
             switch (action)

@@ -1,4 +1,6 @@
-// Stand-in for the Android channel SDK (outside service): vibration, store review and analytics reports do nothing.
+// Stand-in for the Android channel SDK (outside service): vibration and store review do nothing; analytics reports are only listed.
+using System.Collections.Generic;
+
 namespace com.bribevex.ChannelSDK
 {
     /// <summary>
@@ -8,6 +10,11 @@ namespace com.bribevex.ChannelSDK
     {
         public static Platform PlatformId = Platform.NONE;
         public static bool haveLogin = false;
+
+        /// <summary>
+        /// Host/test API: the reports sent so far, as "Method key value".
+        /// </summary>
+        public static readonly List<string> Reports = new List<string>();
 
         public static void InitSDK()
         {
@@ -23,14 +30,17 @@ namespace com.bribevex.ChannelSDK
 
         public static void RewardReport(string key, string value)
         {
+            Reports.Add("RewardReport " + key + " " + value);
         }
 
         public static void FullScreenReport(string key, string value)
         {
+            Reports.Add("FullScreenReport " + key + " " + value);
         }
 
         public static void RewardHudongReport(string key, string value)
         {
+            Reports.Add("RewardHudongReport " + key + " " + value);
         }
 
         public static void CloseRedReport()

@@ -272,13 +272,13 @@ namespace com.bribevex.Common
             string curVersion = ConfigManager.AppInfoConfig.GetAppNextVersion();
             string curVersions = ConfigManager.AppInfoConfig.GetAppNextVersions();
             bool flag = false;
-            // A match with NextVersion comes first. After that, NextVersions is searched as plain
-            // text, so "1.0.1" also matches within "1.0.10".
+            // A match with NextVersion comes first. After that, NextVersions is split on commas
+            // and only a whole entry matches, so "1.0.1" does not match "1.0.10".
             if (appVersion.Equals(curVersion))
             {
                 flag = true;
             }
-            else if (curVersions.Contains(appVersion))
+            else if (Array.Exists(curVersions.Split(StringUtils.CommaChar), v => v.Trim() == appVersion))
             {
                 flag = true;
             }

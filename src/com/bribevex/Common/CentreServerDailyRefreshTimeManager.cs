@@ -50,10 +50,10 @@ namespace com.bribevex.Common
         }
 
         /// <summary>
-        /// Each call makes a fresh observer name, so the branch that adds to an existing entry is
-        /// never reached. Passing Int32.MaxValue for the last refresh time means "now".
+        /// Each call makes a fresh observer name and returns it, so the branch that adds to an
+        /// existing entry is never reached. Passing Int32.MaxValue for the last refresh time means "now".
         /// </summary>
-        public void AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
         {
             string observerName = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
             // Int32.MaxValue as server time means the server time has not been set yet, so
@@ -61,7 +61,7 @@ namespace com.bribevex.Common
             if (Int32.MaxValue == ManagerMediator.CentreServerSystemTimeManager.ServerTime)
             {
                 LogManager.LogError("服务器时间未初始化，说明还未登陆，那你不能在这个时刻注册，改到OnHumanLogin去注册");
-                return;
+                return null;
             }
 
             long lastRefreshTime = lastRefreshTimeFunc != Int32.MaxValue ? lastRefreshTimeFunc : ManagerMediator.CentreServerSystemTimeManager.ServerTime;
@@ -79,18 +79,19 @@ namespace com.bribevex.Common
                     TimeSpans = new WeekTimeSpanOfDayArray(timeSpanArray),
                     ActionPairs = new List<RefreshData.RefreshAction> { action }
                 });
-                return;
+                return observerName;
             }
 
             _observers[observerName].TimeSpans = new WeekTimeSpanOfDayArray(timeSpanArray);
             _observers[observerName].ActionPairs.Add(action);
+            return observerName;
         }
 
-        public void AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
         {
             // Three seconds after midnight, so the refresh comes after the server's own midnight
             // reset.
-            AddObserver("00:00:03", refreshAction, lastRefreshTimeFunc);
+            return AddObserver("00:00:03", refreshAction, lastRefreshTimeFunc);
         }
         public void Tick()
         {
@@ -158,8 +159,8 @@ namespace com.bribevex.Common
                 {
                     foreach (var row in refreshData.ActionPairs)
                     {
-                        if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime < ManagerMediator.CentreServerSystemTimeManager.ServerTime)
-                            return (long)(lastResetServerTime * 0.001f);
+                        if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime > ManagerMediator.CentreServerSystemTimeManager.ServerTime)
+                            return (lastResetServerTime - ManagerMediator.CentreServerSystemTimeManager.ServerTime) / SystemTimeManager.MilliSecondsPerSecond;
                     }
                 }
             }

@@ -42,10 +42,10 @@ namespace com.bribevex.Common
             }
         }
         /// <summary>
-        /// A new observer name is made on every call, and a Int32.MaxValue last refresh time means
-        /// the current server time.
+        /// A new observer name is made and returned on every call, and a Int32.MaxValue last refresh
+        /// time means the current server time.
         /// </summary>
-        public void AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
         {
             string observerName = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
             // Int32.MaxValue as server time means the server time is not set yet, so registering
@@ -53,7 +53,7 @@ namespace com.bribevex.Common
             if (Int32.MaxValue == ManagerMediator.SystemTimeManager.ServerTime)
             {
                 LogManager.LogError("服务器时间未初始化，说明还未登陆，那你不能在这个时刻注册，改到OnHumanLogin去注册");
-                return;
+                return null;
             }
 
             long lastRefreshTime = lastRefreshTimeFunc != Int32.MaxValue ? lastRefreshTimeFunc : ManagerMediator.SystemTimeManager.ServerTime;
@@ -70,16 +70,17 @@ namespace com.bribevex.Common
                     TimeSpans = new WeekTimeSpanOfDayArray(timeSpanArray),
                     ActionPairs = new List<RefreshData.RefreshAction> { action }
                 });
-                return;
+                return observerName;
             }
 
             _observers[observerName].TimeSpans = new WeekTimeSpanOfDayArray(timeSpanArray);
             _observers[observerName].ActionPairs.Add(action);
+            return observerName;
         }
-        public void AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
         {
             // Exactly midnight on the main server clock.
-            AddObserver("00:00:00", refreshAction, lastRefreshTimeFunc);
+            return AddObserver("00:00:00", refreshAction, lastRefreshTimeFunc);
         }
         public void Tick()
         {
@@ -121,9 +122,9 @@ namespace com.bribevex.Common
                 {
                     foreach (var row in refreshData.ActionPairs)
                     {
-                        // The value comes from a float multiply, so large times lose precision.
-                        if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime < ManagerMediator.SystemTimeManager.ServerTime)
-                            return (long)(lastResetServerTime * 0.001f);
+                        // Seconds until today's reset, which is still ahead.
+                        if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime > ManagerMediator.SystemTimeManager.ServerTime)
+                            return (lastResetServerTime - ManagerMediator.SystemTimeManager.ServerTime) / SystemTimeManager.MilliSecondsPerSecond;
                     }
                 }
             }

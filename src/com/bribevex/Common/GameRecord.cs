@@ -107,7 +107,7 @@ namespace com.bribevex.Common
         [IDTag(1)]
         public void SaveAccoundInfo(string account, string password)
         {
-            SaveAccoundInfo(account, password, _account.LastChannel, _account.SDKData);
+            SaveAccoundInfo(account, password, Account.LastChannel, Account.SDKData);
         }
 
         [IDTag(0)]
@@ -124,6 +124,7 @@ namespace com.bribevex.Common
             if (this.System.LastAccount != account)
             {
                 this.System.LastAccount = account;
+                LoadAccount(account);
 
                 if (_role != null)
                 {

@@ -280,8 +280,7 @@ namespace com.bribevex.Common
             // Monitoring follows the UI switch, not a switch of its own.
             if (!IsPrintUIStopWatch && stopWatchType == StopWatchType.Monitoring) return; //暂时由UI统计的开关控制
 
-            // StopAllWatch clears this dictionary, and after that every typed watch call returns
-            // early. AssetBuildPipeLine never has an entry.
+            // AssetBuildPipeLine never has an entry.
             if (!_stopwatchDict.TryGetValue(stopWatchType, out var stopwatch)) return;
             if (stopWatchType == StopWatchType.Monitoring)
             {
@@ -341,9 +340,8 @@ namespace com.bribevex.Common
         {
             foreach (var item in _stopwatchDict)
             {
-                if (item.Value != null) item.Value.Stop();
+                if (item.Value != null) item.Value.Reset();
             }
-            _stopwatchDict.Clear();
         }
         public void StopWatch()
         {
@@ -672,12 +670,11 @@ namespace com.bribevex.Common
                         // Error_1.log, and so on.
                         if (logFile.Length > 1024 * 1024)
                         {
-                            // Path.ChangeExtension(path, "") leaves a trailing dot, so the name is
-                            // built as "Error." plus "_0", and the "log" extension is then
-                            // appended. The counter restarts at zero only after a successful
-                            // compression pass, so an existing rotated file of the same name is
-                            // deleted by FileMove.
-                            FileMove(_logFilePath[(int)type], Path.ChangeExtension(string.Format("{0}_{1}", Path.ChangeExtension(_logFilePath[(int)type], ""), _logFileCount[(int)type]++), "log"));
+                            // The rotated file sits beside it as "Error_0.log". The counter restarts
+                            // at zero only after a successful compression pass, so an existing
+                            // rotated file of the same name is deleted by FileMove.
+                            string logPath = _logFilePath[(int)type];
+                            FileMove(logPath, Path.Combine(Path.GetDirectoryName(logPath), Path.GetFileNameWithoutExtension(logPath) + "_" + _logFileCount[(int)type]++ + ".log"));
                         }
                         break;
                     default:
@@ -713,9 +710,25 @@ namespace com.bribevex.Common
             }
         }
 
+        /// <summary>
+        /// Appends every file of the folder, in name order, to one new temporary file and returns
+        /// its path; an empty string when the folder does not exist.
+        /// </summary>
         private string MergeAllLogFileIntoOne(string filePath)
         {
             string temExportFilePath = string.Empty;
+            if (!Directory.Exists(filePath)) return temExportFilePath;
+            string[] files = Directory.GetFiles(filePath);
+            Array.Sort(files, StringComparer.Ordinal);
+            using (FileStream tempFile = GetTempFile())
+            {
+                temExportFilePath = tempFile.Name;
+                foreach (string file in files)
+                {
+                    byte[] bytes = File.ReadAllBytes(file);
+                    tempFile.Write(bytes, 0, bytes.Length);
+                }
+            }
             return temExportFilePath;
         }
 

@@ -250,11 +250,10 @@ namespace com.bribevex.Common
         [MethodImpl(256)]
         public static bool IsShortAddOverflow(this Int16 a, Int16 b)
         {
-            var result = a + b;
-            // The sum is computed in int because short operands promote, so it cannot wrap here.
-            // Overflow is reported only when a and b share a sign and the sum's sign differs from
-            // a's. For example, 30000 + 10000 = 40000 makes the sign bit differ once read as 16
-            // bits.
+            var result = (short)(a + b);
+            // The sum is cast back to short so it wraps as 16 bits. Overflow is reported only when
+            // a and b share a sign and the sum's sign differs from a's. For example, 30000 + 10000
+            // wraps to -25536.
             return ((a ^ b) >= 0) && ((a ^ result) < 0);
         }
 

@@ -4474,9 +4474,8 @@ namespace com.bribevex.Common
         /// </summary>
         public static string GetArchivePathFromAssetPath(string assetPath)
         {
-            // The whole path is lower-cased, including the archive root, so lookups must use the
-            // same lower-cased form.
-            return CombinePath(DownloadArchivePath, assetPath).ToLower();
+            // Only the asset part is lower-cased; the archive root keeps its case.
+            return CombinePath(DownloadArchivePath, assetPath.ToLower());
         }
 
         /// <summary>
@@ -5187,10 +5186,11 @@ namespace com.bribevex.Common
         /// </summary>
         public static void DeleteUnityDirectory(string path)
         {
-            // The Unity ".meta" companion is removed as well. Path.ChangeExtension replaces any
-            // existing extension, so "A.png" targets "A.meta" rather than "A.png.meta".
+            // A folder or a file is deleted, and its Unity ".meta" companion ("A.png.meta" for
+            // "A.png") as well.
             DirectoryDelete(path);
-            FileUtils.FileDelete(Path.ChangeExtension(path, "meta"));
+            FileUtils.FileDelete(path);
+            FileUtils.FileDelete(path + ".meta");
         }
 
 

@@ -148,7 +148,7 @@ namespace com.bribevex.Common
         
         public const string Green = "#00FF00";    //在游戏里会随着主题配色的改变而改变
         public const string Red = "#FF0000";       //在游戏里会随着主题配色的改变而改变
-        public const string Yellow = "#0000FF";    //在游戏里会随着主题配色的改变而改变
+        public const string Yellow = "#FFFF00";    //在游戏里会随着主题配色的改变而改变
         public const string White = "#FFFFFF";     //在游戏里会随着主题配色的改变而改变
         public const string Black = "#000000";     //在游戏里会随着主题配色的改变而改变
         
@@ -944,7 +944,7 @@ namespace com.bribevex.Common
         public static float ToFloat(this string str)
 		{
 			// Digits after '.' are added with weights 0.1, 0.01, and so on. Parsing stops once the
-			// weight reaches about 1e-6, so only about six decimals are read. For example, "-2.5"
+			// weight falls below 1e-6, so only six decimals are read. For example, "-2.5"
 			// gives -2.5.
 			float result = 0.0f;
 			bool isPositive = true;
@@ -983,7 +983,7 @@ namespace com.bribevex.Common
 					{
 						result += difference * iDivideNumber;
 						iDivideNumber = iDivideNumber * 0.1f;
-						if (MathUtils.IsEqual(iDivideNumber, 0.000001f))
+						if (iDivideNumber < 0.000001f)
 						{
 							break;
 						}
@@ -1338,11 +1338,11 @@ namespace com.bribevex.Common
         /// <param name="arab"></param>
         public static string ArabNumberToChn(decimal arab)
         {
-	        // The inner regex rewrites the invariant-culture digit string into an intermediate
-	        // form, and the outer pass maps each remaining character through the character table
-	        // by its offset from '-'. Because of that offset, every character left by the inner
-	        // pass must fall inside the table's range.
-	        return Regex.Replace(Regex.Replace(arab.ToString(CultureInfo.InvariantCulture), "((?<=-|^)[^1-9]*)|((?'z'0)[0A-E]*((?=[1-9])|(?'-z'(?=[F-L\\.]|$))))|((?'b'[F-L])(?'z'0)[0A-L]*((?=[1-9])|(?'-z'(?=[\\.]|$))))", "${b}${z}"), ".", m => "负 空零一二三四五六七八九空空空空空空空分角十百千万亿兆京垓秭穰"[m.Value[0] - '-'].ToString());
+	        // The custom format puts the unit letters of the character table between the digits
+	        // (C..E = 十百千 in each group of four, F..L = 万..穰 between groups, B/A = 角/分 after
+	        // the point); the inner regex drops the zeros and units that are not read, and the
+	        // outer pass maps each remaining character through the table by its offset from '-'.
+	        return Regex.Replace(Regex.Replace(arab.ToString("#L#E#D#C#K#E#D#C#J#E#D#C#I#E#D#C#H#E#D#C#G#E#D#C#F#E#D#C#.0B0A", CultureInfo.InvariantCulture), "((?<=-|^)[^1-9]*)|((?'z'0)[0A-E]*((?=[1-9])|(?'-z'(?=[F-L\\.]|$))))|((?'b'[F-L])(?'z'0)[0A-L]*((?=[1-9])|(?'-z'(?=[\\.]|$))))", "${b}${z}"), ".", m => "负 空零一二三四五六七八九空空空空空空空分角十百千万亿兆京垓秭穰"[m.Value[0] - '-'].ToString());
         }
 
         public static int GetEncoderLength(this string str)

@@ -135,9 +135,9 @@ namespace com.bribevex.Common
 
         public static long GetTimeStampBeforeGetServerTime()
         {
-            // Returns the local clock in seconds, not milliseconds, and takes no account of the
-            // server offset.
-            return (long)(ConvertDateTimeToUTC(DateTime.Now) * SecondsPerMilliSecond);
+            // Returns the local clock in whole seconds, not milliseconds, and takes no account of
+            // the server offset.
+            return ConvertDateTimeToUTC(DateTime.Now) / MilliSecondsPerSecond;
         }
 
         public long GetStartTimeOfToday()
@@ -259,7 +259,7 @@ namespace com.bribevex.Common
                 // 7200.
                 res += MilliSecondsPerDay;
             }
-            return (int)(res * SecondsPerMilliSecond);
+            return (int)(res / MilliSecondsPerSecond);
         }
 
         /// <summary> targetTime是此刻ms,单位秒 </summary>
@@ -272,7 +272,7 @@ namespace com.bribevex.Common
                 // A target in the past gives 0, never a negative number.
                 return 0;
             }
-            return (int)(res * SecondsPerMilliSecond);
+            return (int)(res / MilliSecondsPerSecond);
         }
 
         /// <summary> 获取配置时间距离现在过去的时间，单位毫秒 </summary>
@@ -443,7 +443,7 @@ namespace com.bribevex.Common
             long existTime = ManagerMediator.SystemTimeManager.GetTargetTimeToCurrentTime(startTimeMilliseconds);
             // Converts the minutes to seconds, subtracts the time already elapsed and clamps at 0.
             // Example: 10 minutes with 125,000 ms elapsed gives 600 - 125 = 475.
-            float remainTime = existTimeMinutes * 60L - existTime * SecondsPerMilliSecond;
+            long remainTime = (existTimeMinutes * MilliSecondsPerMinute - existTime) / MilliSecondsPerSecond;
             return (int)Math.Max(0, remainTime);
         }
 
@@ -455,11 +455,6 @@ namespace com.bribevex.Common
             TimeSpan rhs = TimeSpan.MaxValue;
             foreach (var timeSpan in timeSpans)
             {
-                if (rhs > timeSpan)
-                {
-                       rhs = timeSpan;
-                }
-
                 if (!IsArriveTargerTime(timeSpan))
                 {
                     if (rhs > timeSpan)
@@ -479,8 +474,7 @@ namespace com.bribevex.Common
             {
                 res += MilliSecondsPerDay;
             }
-            // Integer division truncates toward zero. The TimeSpan overload reaches the same whole
-            // seconds through a float multiply.
+            // Integer division truncates toward zero, as in the TimeSpan overload.
             return (int)(res / 1000);
         }
 

@@ -61,9 +61,9 @@ namespace com.bribevex.Common
         }
 
         /// <summary>
-        /// Fills loadedTables with one ordered dictionary per template type, keeping row order so
-        /// later passes can walk rows in file order. A null unpacker returns early and never sets
-        /// IsRegisterComplete.
+        /// Fills loadedTables with one ordered dictionary per template type, kept sorted by
+        /// TemplateId so later passes walk rows in id order. A null unpacker returns early and never
+        /// sets IsRegisterComplete.
         /// </summary>
         public static void LoadTables(TableUnPacker tableUnPacker, IDictionary<Type, IDictionary<int, IData>> loadedTables)
         {

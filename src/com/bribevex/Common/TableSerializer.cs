@@ -643,9 +643,9 @@ namespace com.bribevex.Common
 
         /// <summary>
         /// A Color field is read as three 0–255 numbers separated by '|' and scaled into 0..1; for
-        /// example "255|128|0" gives r=1, g≈0.502, b=0. Alpha is never written, so the caller's
-        /// value keeps its alpha. The inner Vector3 read advances the column, which is why this
-        /// method has no finally of its own.
+        /// example "255|128|0" gives r=1, g≈0.502, b=0. Alpha is set to 1, so the colour is opaque.
+        /// The inner Vector3 read advances the column, which is why this method has no finally of
+        /// its own.
         /// </summary>
         private void Set(int lineIndex, ref Color value)
         {
@@ -661,6 +661,7 @@ namespace com.bribevex.Common
                 value.r = color.x;
                 value.g = color.y;
                 value.b = color.z;
+                value.a = 1f;
             }
             catch (Exception ex)
             {

@@ -66,7 +66,7 @@ namespace com.bribevex.Common
 
         public bool Remove(KeyValuePair<TKey, TValue> item)
         {
-            return Remove(item.Key);
+            return Contains(item) && Remove(item.Key);
         }
 
         public int Count
@@ -83,8 +83,10 @@ namespace com.bribevex.Common
         #region IDictionary<K, V>
         public void Add(TKey key, TValue value)
         {
-            // The forward map is written first. If the value already exists, Reverse.Add throws
-            // after Forward has taken the entry, and the two maps then disagree.
+            // A value that another key holds throws before either map is written, as a duplicate
+            // key does in Forward.Add, so the two maps stay in step.
+            if (Reverse.ContainsKey(value))
+                throw new System.ArgumentException("An item with the same value has already been added.");
             Forward.Add(key, value);
             Reverse.Add(value, key);
         }
@@ -119,10 +121,11 @@ namespace com.bribevex.Common
             }
             set
             {
-                // The old pair is removed first so its reverse entry is cleared before the new
-                // value is mapped back to the key.
+                // The old pair of this key, and the pair of any other key holding the value, are
+                // removed first so the new value is mapped back to this key only.
                 if (ContainsKey(key))
                     Remove(key);
+                RemoveValue(value);
 
                 Add(key, value);
             }

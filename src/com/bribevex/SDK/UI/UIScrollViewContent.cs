@@ -49,6 +49,8 @@ namespace com.bribevex.SDK.UI
                 {
                     continue;
                 }
+                // 元素按数据下标命名，以便按路径找到（如 List/0）
+                go.name = dataIndex.ToString();
                 Elements.Add(new UIContentElement { GameObject = go, DataIndex = dataIndex });
                 if (null != InitializeElement)
                 {

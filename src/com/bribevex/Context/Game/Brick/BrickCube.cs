@@ -16,6 +16,7 @@ namespace com.bribevex.Context.Game.Brick {
     /// </summary>
     public class BrickCube : MonoBehaviour {
         public float EnterDeadLine = 0; //加上物体大小作为进入死亡区的判定线
+        public bool isInContain = false; //底部（位置减半个方块大小）到过TopEdge之下：已落进容器，才参与死亡线判定
         public BrickManager brickManager;
         public bool freedom = false;
         Rigidbody rigidbody;

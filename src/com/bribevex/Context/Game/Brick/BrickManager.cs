@@ -226,7 +226,8 @@ namespace com.bribevex.Context.Game.Brick
         }
 
         /// <summary>
-        /// 死亡线：静止的方块在TopEdge之上停留超过3秒则游戏结束；EnterDeadLine记录进入时间（合成时重新计时）。
+        /// 死亡线：已落进容器的方块（底部到过TopEdge之下，见BrickCube.isInContain）静止在TopEdge之上超过3秒则游戏结束；
+        /// 刚放下还没落进容器的方块不算。EnterDeadLine记录进入时间（合成时重新计时）。
         /// </summary>
         void CheckDeadLine()
         {
@@ -234,7 +235,11 @@ namespace com.bribevex.Context.Game.Brick
             bool isOver = false;
             foreach (var cube in cubeList)
             {
-                if (cube.Prefab.transform.position.y <= deadline || cube.Prefab.GetComponent<Rigidbody>().velocity.magnitude > 0.1f)
+                if (cube.Prefab.transform.position.y - cube.CubeInfo.Box.localScale.y / 2 <= deadline)
+                {
+                    cube.CubeInfo.isInContain = true;
+                }
+                if (!cube.CubeInfo.isInContain || cube.Prefab.transform.position.y <= deadline || cube.Prefab.GetComponent<Rigidbody>().velocity.magnitude > 0.1f)
                 {
                     cube.CubeInfo.EnterDeadLine = 0;
                 }
