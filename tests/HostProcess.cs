@@ -37,12 +37,16 @@ namespace Tests
             start.Environment["UNITY_PERSISTENT_DATA_PATH"] = DataPath;
             using (var process = Process.Start(start))
             {
+                var output = process.StandardOutput.ReadToEndAsync();
                 var error = process.StandardError.ReadToEndAsync();
                 process.StandardInput.WriteLine(string.Join("\n", commands));
                 process.StandardInput.Close();
-                var output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(120000), "host did not stop");
-                return output + error.Result;
+                if (!process.WaitForExit(120000))
+                {
+                    process.Kill(true);
+                    Assert.Fail("host did not stop");
+                }
+                return output.Result + error.Result;
             }
         }
 

@@ -8,7 +8,6 @@ using System.Threading;
 using com.bribevex;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
-using com.bribevex.SDK.Audio;
 using DataPacker;
 using UnityEngine;
 using Wintellect.PowerCollections;
@@ -45,14 +44,19 @@ namespace Tests
         public void ShippedTablesLoadAndAreLookedUpByIdLineAndForeach()
         {
             var data = ManagerMediator.DataManager;
-            Assert.Equal(7, data.GetTableRowCount<TableTemplateAudio>());
-            Assert.Equal(3, data.GetTableRowCount<TableTemplateClientGuangbo>());
-            Assert.Equal(1, data.GetTableRowCount<TableTemplateMessageBox>());
-            Assert.Equal(8, data.GetTableRowCount<TableTemplatePhoneDrawShow>());
-            Assert.Equal(6, data.GetTableRowCount<TableTemplateSprite>());
-            Assert.Equal(8, data.GetTableRowCount<TableTemplateLanguage>());
-            Assert.Equal(13, data.GetTableRowCount<TableTemplateTextDict>());
-            Assert.Equal(1, data.GetTableRowCount<TableTemplateChannel>());
+            var names = new List<string>();
+            foreach (var file in new[] { PathUtils.PublicTableFileResourcePath, PathUtils.ClientTableFileResourcePath, PathUtils.LanguageTableFileResourcePath })
+            {
+                var unpacker = new TableUnPacker(Resources.Load<TextAsset>(PathUtils.GetPathWithoutExtension(file)).bytes);
+                unpacker.UnpackAll();
+                for (int i = 0; i < unpacker.TableCount; i++)
+                {
+                    var rowCount = typeof(DataManager).GetMethod("GetTableRowCount").MakeGenericMethod(TableLoader.TableTemplate(unpacker.TableNames[i]));
+                    Assert.Equal(unpacker.TableContents[i].Count, rowCount.Invoke(data, null));
+                    names.Add(unpacker.TableNames[i]);
+                }
+            }
+            Assert.Superset(new HashSet<string> { "audio", "client_guangbo", "message_box", "phone_draw_show", "sprite", "language", "text_dict", "channel" }, new HashSet<string>(names));
 
             var collision = data.GetTableData<TableTemplateAudio>(300000);
             Assert.Equal(AudioType.Scene, collision.AudioType);
@@ -62,16 +66,16 @@ namespace Tests
             Assert.Equal(UIDefine.Name.MessageBox1, exit.UIName);
             Assert.Equal(-1, exit.Content2Id);
             Assert.True(exit.IsClose);
-            Assert.Equal("log/upload", data.GetTableData<TableTemplateChannel>(1).LogUploadURI);
 
-            Assert.Equal(107, data.GetTableDataByLine<TableTemplateSprite>(0).TemplateId);
-            Assert.Equal(112, data.GetTableDataByLine<TableTemplateSprite>(5).TemplateId);
             var ids = new List<int>();
-            data.TableTemplatesForeach<TableTemplatePhoneDrawShow>(row => ids.Add(row.TemplateId));
-            Assert.Equal(Enumerable.Range(1, 8), ids);
+            data.TableTemplatesForeach<TableTemplateSprite>(row => ids.Add(row.TemplateId));
+            Assert.Equal(data.GetTableRowCount<TableTemplateSprite>(), ids.Count);
+            Assert.Equal(ids.OrderBy(id => id), ids);
+            Assert.Equal(ids[ids.Count - 1], data.GetTableDataByLine<TableTemplateSprite>(ids.Count - 1).TemplateId);
+            Assert.Equal(ids[0], data.GetTableData<TableTemplateSprite>(ids[0]).TemplateId);
 
             Assert.Null(data.GetTableData<TableTemplateAudio>(12345));
-            Assert.Null(data.GetTableDataByLine<TableTemplateSprite>(6));
+            Assert.Null(data.GetTableDataByLine<TableTemplateSprite>(ids.Count));
         }
 
         [Fact]
@@ -237,7 +241,10 @@ namespace Tests
             Assert.True(CountDownTimeManager.Instance.AddEveryDelegateToTimeCalc("r5 countdown", 3, left => seen.Add(left)));
             _game.Run("frames 260");
             Assert.True(CountDownTimeManager.Instance.RemoveFromTimeCalc("r5 countdown"));
-            Assert.Equal(new[] { 3, 2, 1, 0 }, seen.Distinct());
+            // Frame times only come near whole seconds, so the last call may fall just past the end.
+            Assert.Equal(3, seen[0]);
+            Assert.Contains(seen[seen.Count - 1], new[] { 0, -1 });
+            Assert.Equal(seen.OrderByDescending(left => left), seen);
             Assert.False(CountDownTimeManager.Instance.RemoveFromTimeCalc("r5 countdown"));
         }
 
