@@ -81,36 +81,5 @@ namespace DG.Tweening
                 _ticking = false;
             }
         }
-
-        /// <summary>Kills every tween (with complete true each first jumps to its end); returns how many.</summary>
-        public static int KillAll(bool complete = false)
-        {
-            List<Tween> current = _tweens;
-            _tweens = new List<Tween>();
-            int count = 0;
-            foreach (Tween tween in current)
-            {
-                if (tween.active && !tween.isSequenced)
-                {
-                    tween.Kill(complete);
-                    count++;
-                }
-            }
-            return count;
-        }
-
-        /// <summary>Number of live tweens that are playing (nested tweens not counted).</summary>
-        public static int TotalPlayingTweens()
-        {
-            int count = 0;
-            foreach (Tween tween in _tweens)
-            {
-                if (tween.active && tween.isPlaying && !tween.isSequenced)
-                {
-                    count++;
-                }
-            }
-            return count;
-        }
     }
 }

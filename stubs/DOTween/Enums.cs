@@ -36,10 +36,6 @@ namespace DG.Tweening
         InBounce,
         OutBounce,
         InOutBounce,
-        Flash,
-        InFlash,
-        OutFlash,
-        InOutFlash,
     }
 
     /// <summary>How a looping tween starts its next loop.</summary>

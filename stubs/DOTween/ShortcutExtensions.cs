@@ -1,4 +1,4 @@
-// Stand-in for DG.Tweening.ShortcutExtensions (DOTween library): the Transform tween shortcuts (DOMove, DOLocalMove(Y), DORotate, DOLocalRotate, DOScale).
+// Stand-in for DG.Tweening.ShortcutExtensions (DOTween library): the Transform tween shortcuts (DOMove, DOLocalMoveY, DORotate, DOScale).
 using UnityEngine;
 
 namespace DG.Tweening
@@ -11,12 +11,6 @@ namespace DG.Tweening
         {
             Vector3 start = Vector3.zero;
             return new Tweener(target, duration, () => start = target.position, e => target.position = start + (endValue - start) * e);
-        }
-
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
-        {
-            Vector3 start = Vector3.zero;
-            return new Tweener(target, duration, () => start = target.localPosition, e => target.localPosition = start + (endValue - start) * e);
         }
 
         /// <summary>Tweens only the local y; x and z stay as they are.</summary>
@@ -37,20 +31,10 @@ namespace DG.Tweening
             return Rotate(target, endValue, duration, mode, false);
         }
 
-        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
-        {
-            return Rotate(target, endValue, duration, mode, true);
-        }
-
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 start = Vector3.zero;
             return new Tweener(target, duration, () => start = target.localScale, e => target.localScale = start + (endValue - start) * e);
-        }
-
-        public static Tweener DOScale(this Transform target, float endValue, float duration)
-        {
-            return target.DOScale(new Vector3(endValue, endValue, endValue), duration);
         }
 
         private static Tweener Rotate(Transform target, Vector3 endValue, float duration, RotateMode mode, bool local)

@@ -30,9 +30,6 @@ namespace DG.Tweening
         /// <summary>The object the tween changes (a Transform for the shortcuts), or null.</summary>
         public object Target => target;
 
-        /// <summary>Time of one loop in seconds, delay not included.</summary>
-        public float Duration => duration;
-
         /// <summary>Delay plus every loop; infinite when the loops are infinite.</summary>
         internal float FullDuration => loops < 0 ? float.PositiveInfinity : delay + duration * loops;
 

@@ -16,16 +16,6 @@ namespace DG.Tweening
             return t;
         }
 
-        /// <summary>Plays loops times (-1: forever).</summary>
-        public static T SetLoops<T>(this T t, int loops) where T : Tween
-        {
-            if (!t.isSequenced)
-            {
-                t.loops = loops == 0 ? 1 : loops;
-            }
-            return t;
-        }
-
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             if (!t.isSequenced)
@@ -42,18 +32,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween
-        {
-            t.onUpdate = action;
-            return t;
-        }
-
-        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
-        {
-            t.onKill = action;
-            return t;
-        }
-
         /// <summary>Adds t at the end of the sequence.</summary>
         public static Sequence Append(this Sequence s, Tween t)
         {
@@ -65,12 +43,6 @@ namespace DG.Tweening
         public static Sequence Join(this Sequence s, Tween t)
         {
             s.JoinChild(t);
-            return s;
-        }
-
-        public static Sequence Insert(this Sequence s, float atPosition, Tween t)
-        {
-            s.InsertChild(atPosition, t);
             return s;
         }
 
@@ -107,11 +79,5 @@ namespace DG.Tweening
         {
             t.Kill(complete);
         }
-
-        public static bool IsActive(this Tween t) => t.active;
-
-        public static bool IsPlaying(this Tween t) => t.active && t.isPlaying;
-
-        public static bool IsComplete(this Tween t) => t.isComplete;
     }
 }

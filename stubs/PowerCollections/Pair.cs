@@ -65,11 +65,6 @@ namespace Wintellect.PowerCollections
             return string.Format("First: {0}, Second: {1}", First == null ? "null" : First.ToString(), Second == null ? "null" : Second.ToString());
         }
 
-        public KeyValuePair<TFirst, TSecond> ToKeyValuePair()
-        {
-            return new KeyValuePair<TFirst, TSecond>(First, Second);
-        }
-
         public static bool operator ==(Pair<TFirst, TSecond> a, Pair<TFirst, TSecond> b) => a.Equals(b);
 
         public static bool operator !=(Pair<TFirst, TSecond> a, Pair<TFirst, TSecond> b) => !a.Equals(b);

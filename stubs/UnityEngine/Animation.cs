@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine animation (Unity engine): Animation, AnimationClip, AnimationState, Animator, AnimationCurve, Keyframe
+// Stand-in for UnityEngine animation (Unity engine): Animation, AnimationClip, AnimationState, AnimationCurve, Keyframe
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +17,6 @@ namespace UnityEngine
 
     public enum PlayMode
     {
-        StopSameLayer = 0,
         StopAll = 4
     }
 
@@ -29,8 +28,6 @@ namespace UnityEngine
     {
         public float length { get; set; } = 1f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
-        public float frameRate { get; set; } = 60f;
     }
 
     public sealed class AnimationState
@@ -39,9 +36,7 @@ namespace UnityEngine
         public AnimationClip clip { get; internal set; }
         public bool enabled { get; set; }
         public float time { get; set; }
-        public float normalizedTime { get; set; }
         public float speed { get; set; } = 1f;
-        public float weight { get; set; } = 1f;
         public float length => clip != null ? clip.length : 0f;
         public WrapMode wrapMode { get; set; }
     }
@@ -53,7 +48,6 @@ namespace UnityEngine
     public class Animation : Behaviour, IEnumerable
     {
         public AnimationClip clip;
-        public bool playAutomatically = true;
         public WrapMode wrapMode;
         public AnimationClip[] clips = new AnimationClip[0];
 
@@ -100,23 +94,12 @@ namespace UnityEngine
         }
 
         public bool Play(string animation, PlayMode mode) => Play(animation);
-        public void CrossFade(string animation) => Play(animation);
-        public void CrossFade(string animation, float fadeLength) => Play(animation);
-        public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
 
         public void Stop() => m_Playing = null;
 
         public void Stop(string name)
         {
             if (m_Playing == name) m_Playing = null;
-        }
-
-        public void Rewind()
-        {
-        }
-
-        public void Sample()
-        {
         }
 
         public bool isPlaying => m_Playing != null && IsPlaying(m_Playing);
@@ -139,15 +122,6 @@ namespace UnityEngine
             }
         }
 
-        public int GetClipCount() => clips.Length;
-
-        public void AddClip(AnimationClip c, string newName)
-        {
-            AnimationClip named = new AnimationClip { name = newName, length = c.length, wrapMode = c.wrapMode };
-            List<AnimationClip> list = new List<AnimationClip>(clips) { named };
-            clips = list.ToArray();
-        }
-
         public IEnumerator GetEnumerator()
         {
             List<AnimationState> states = new List<AnimationState>();
@@ -157,48 +131,6 @@ namespace UnityEngine
             }
             return states.GetEnumerator();
         }
-    }
-
-    /// <summary>Records parameters and the last Play/trigger; no state machine runs.</summary>
-    public class Animator : Behaviour
-    {
-        readonly Dictionary<string, object> m_Parameters = new Dictionary<string, object>();
-
-        public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-
-        /// <summary>The last state given to Play or trigger set (for tests).</summary>
-        public string LastPlayed { get; private set; }
-
-        public void SetTrigger(string name)
-        {
-            m_Parameters[name] = true;
-            LastPlayed = name;
-        }
-
-        public void ResetTrigger(string name) => m_Parameters.Remove(name);
-        public void SetBool(string name, bool value) => m_Parameters[name] = value;
-        public bool GetBool(string name) => m_Parameters.TryGetValue(name, out object v) && v is bool b && b;
-        public void SetInteger(string name, int value) => m_Parameters[name] = value;
-        public int GetInteger(string name) => m_Parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
-        public void SetFloat(string name, float value) => m_Parameters[name] = value;
-        public float GetFloat(string name) => m_Parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
-        public void Play(string stateName) => LastPlayed = stateName;
-        public void Play(string stateName, int layer) => LastPlayed = stateName;
-        public void Play(string stateName, int layer, float normalizedTime) => LastPlayed = stateName;
-        public void CrossFade(string stateName, float normalizedTransitionDuration) => LastPlayed = stateName;
-        public void Rebind()
-        {
-        }
-
-        public void Update(float deltaTime)
-        {
-        }
-    }
-
-    public class RuntimeAnimatorController : Object
-    {
     }
 
     [Serializable]
@@ -244,16 +176,6 @@ namespace UnityEngine
 
         public int length => keys.Length;
         public Keyframe this[int index] => keys[index];
-        public WrapMode preWrapMode { get; set; }
-        public WrapMode postWrapMode { get; set; }
-
-        public int AddKey(float time, float value)
-        {
-            List<Keyframe> list = new List<Keyframe>(keys) { new Keyframe(time, value) };
-            list.Sort((a, b) => a.time.CompareTo(b.time));
-            keys = list.ToArray();
-            return list.FindIndex(k => k.time == time);
-        }
 
         public float Evaluate(float time)
         {
@@ -288,8 +210,5 @@ namespace UnityEngine
 
         public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd) =>
             new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
-
-        public static AnimationCurve Constant(float timeStart, float timeEnd, float value) =>
-            new AnimationCurve(new Keyframe(timeStart, value, 0f, 0f), new Keyframe(timeEnd, value, 0f, 0f));
     }
 }

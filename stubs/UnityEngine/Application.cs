@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Application and RuntimePlatform (Unity engine): paths, app identity, OpenURL/Quit records, log event
+// Stand-in for UnityEngine.Application (Unity engine): paths, app identity, OpenURL/Quit records, log event
 using System;
 using System.IO;
 
@@ -25,18 +25,9 @@ namespace UnityEngine
 
         public static string identifier { get; set; } = "com.bribevex.brickgame";
         public static string version { get; set; } = "1.0.0";
-        public static string productName { get; set; } = "BrickGame";
-        public static string companyName { get; set; } = "bribevex";
-        public static string unityVersion => "2019.4.0f1";
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static bool isMobilePlatform { get; set; }
-        public static bool isEditor { get; set; }
         public static bool isPlaying => true;
-        public static bool isFocused => true;
-        public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
         /// <summary>The last URL passed to OpenURL (null if none).</summary>
         public static string LastOpenedURL { get; private set; }
@@ -114,8 +105,6 @@ namespace UnityEngine
             logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
         }
 
-        internal static void RaiseFocus(bool focus) => focusChanged?.Invoke(focus);
-
         internal static void RaiseQuitting() => quitting?.Invoke();
 
         internal static void ResetState()
@@ -129,34 +118,5 @@ namespace UnityEngine
             s_DataPath = null;
             targetFrameRate = -1;
         }
-    }
-
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16,
-        WebGLPlayer = 17
-    }
-
-    public enum NetworkReachability
-    {
-        NotReachable = 0,
-        ReachableViaCarrierDataNetwork = 1,
-        ReachableViaLocalAreaNetwork = 2
-    }
-
-    public enum SystemLanguage
-    {
-        Chinese = 6,
-        English = 10,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41,
-        Unknown = 42
     }
 }

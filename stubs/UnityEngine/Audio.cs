@@ -1,13 +1,9 @@
-// Stand-in for UnityEngine audio (Unity engine): AudioClip, AudioSource, AudioListener; calls recorded, no sound
+// Stand-in for UnityEngine audio (Unity engine): AudioClip, AudioSource; calls recorded, no sound
 namespace UnityEngine
 {
     public sealed class AudioClip : Object
     {
         public float length { get; internal set; } = 1f;
-        public int samples => (int)(length * frequency);
-        public int channels => 2;
-        public int frequency => 44100;
-        public bool LoadAudioData() => true;
     }
 
     /// <summary>A non-looping clip counts as playing for its length (unscaled time) after Play.</summary>
@@ -19,11 +15,8 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
         public float time { get; set; }
-        public float spatialBlend { get; set; }
         public int priority { get; set; } = 128;
 
         /// <summary>The last clip started by Play or PlayOneShot, and how many were started (for tests).</summary>
@@ -42,7 +35,6 @@ namespace UnityEngine
         }
 
         public void Play(ulong delay) => Play();
-        public void PlayDelayed(float delay) => Play();
 
         public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
 
@@ -54,16 +46,5 @@ namespace UnityEngine
 
         public void Stop() => m_Playing = false;
         public void Pause() => m_Playing = false;
-        public void UnPause() => m_Playing = true;
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
-        {
-        }
-    }
-
-    public class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 }

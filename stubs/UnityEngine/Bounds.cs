@@ -21,17 +21,6 @@ namespace UnityEngine
         public bool Contains(Vector3 p) =>
             p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
 
-        public bool Intersects(Bounds b) =>
-            min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
-
-        public void Encapsulate(Vector3 point)
-        {
-            Vector3 mn = Vector3.Min(min, point);
-            Vector3 mx = Vector3.Max(max, point);
-            center = (mn + mx) * 0.5f;
-            extents = (mx - mn) * 0.5f;
-        }
-
         public override string ToString() => "Center: " + center + ", Extents: " + extents;
     }
 }

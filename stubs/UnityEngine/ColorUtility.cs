@@ -11,12 +11,6 @@ namespace UnityEngine
             return string.Format("{0:X2}{1:X2}{2:X2}", c.r, c.g, c.b);
         }
 
-        public static string ToHtmlStringRGBA(Color color)
-        {
-            Color32 c = color;
-            return string.Format("{0:X2}{1:X2}{2:X2}{3:X2}", c.r, c.g, c.b, c.a);
-        }
-
         /// <summary>#RGB, #RGBA, #RRGGBB, #RRGGBBAA or a colour name (red, cyan, blue, darkblue, lightblue, purple, yellow, lime, fuchsia, white, silver, grey, black, orange, brown, maroon, green, olive, navy, teal, aqua, magenta).</summary>
         public static bool TryParseHtmlString(string htmlString, out Color color)
         {

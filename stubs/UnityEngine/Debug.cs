@@ -24,21 +24,14 @@ namespace UnityEngine
         /// <summary>When true, plain Log messages are not written to the console (still raised as events).</summary>
         public static bool Quiet { get; set; }
 
-        public static bool developerConsoleVisible { get; set; }
-
         public static void Log(object message) => Write(LogType.Log, message, null);
         public static void Log(object message, Object context) => Write(LogType.Log, message, null);
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args), null);
         public static void LogWarning(object message) => Write(LogType.Warning, message, null);
         public static void LogWarning(object message, Object context) => Write(LogType.Warning, message, null);
-        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args), null);
         public static void LogError(object message) => Write(LogType.Error, message, null);
         public static void LogError(object message, Object context) => Write(LogType.Error, message, null);
-        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args), null);
         public static void LogException(Exception exception) => Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.ToString());
         public static void LogException(Exception exception, Object context) => LogException(exception);
-
-        public static void LogAssertion(object message) => Write(LogType.Assert, message, null);
 
         public static void Assert(bool condition)
         {

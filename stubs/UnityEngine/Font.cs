@@ -16,10 +16,7 @@ namespace UnityEngine
         }
 
         public int fontSize { get; set; } = 16;
-        public int lineHeight => fontSize;
-        public bool dynamic => true;
         public Material material { get; set; }
-        public CharacterInfo[] characterInfo { get; set; } = new CharacterInfo[0];
 
         public static event Action<Font> textureRebuilt;
 
@@ -30,8 +27,6 @@ namespace UnityEngine
         {
         }
 
-        public bool HasCharacter(char c) => true;
-
         public bool GetCharacterInfo(char ch, out CharacterInfo info) => GetCharacterInfo(ch, out info, 0, FontStyle.Normal);
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) => GetCharacterInfo(ch, out info, size, FontStyle.Normal);
 
@@ -41,17 +36,11 @@ namespace UnityEngine
             info = new CharacterInfo { index = ch, size = s, style = style, advance = s, glyphWidth = s, glyphHeight = s };
             return true;
         }
-
-        public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font(fontname) { fontSize = size };
-
-        internal static void RaiseRebuilt(Font f) => textureRebuilt?.Invoke(f);
     }
 
     public enum FontStyle
     {
         Normal = 0,
-        Bold = 1,
-        Italic = 2,
         BoldAndItalic = 3
     }
 
@@ -63,10 +52,5 @@ namespace UnityEngine
         public int advance { get; set; }
         public int glyphWidth { get; set; }
         public int glyphHeight { get; set; }
-        public int bearing { get; set; }
-        public int minX => 0;
-        public int maxX => glyphWidth;
-        public int minY => 0;
-        public int maxY => glyphHeight;
     }
 }

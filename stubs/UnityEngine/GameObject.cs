@@ -71,8 +71,6 @@ namespace UnityEngine
             set { SetActive(value); }
         }
 
-        public bool isStatic { get; set; }
-
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value) return;
@@ -351,18 +349,6 @@ namespace UnityEngine
                 if (go.m_Tag == tag && go.activeInHierarchy) return go;
             }
             return null;
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> result = new List<GameObject>();
-            foreach (GameObject go in PlayerLoop.SceneObjects())
-            {
-                if (go.m_Tag == tag && go.activeInHierarchy) result.Add(go);
-            }
-            return result.ToArray();
         }
     }
 

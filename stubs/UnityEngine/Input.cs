@@ -27,8 +27,6 @@ namespace UnityEngine
 
     public enum TouchType
     {
-        Direct = 0,
-        Indirect = 1,
         Stylus = 2
     }
 
@@ -61,29 +59,17 @@ namespace UnityEngine
         static Vector3 s_MousePosition;
         static Vector2 s_MouseDelta;
 
-        public static bool multiTouchEnabled { get; set; } = true;
         public static bool simulateMouseWithTouches { get; set; } = true;
-        public static bool touchSupported => true;
-        public static bool mousePresent => true;
-        public static bool compensateSensors { get; set; }
-        public static Vector3 acceleration => Vector3.zero;
-        public static string inputString => "";
 
         public static int touchCount => s_Touches.Count;
-        public static Touch[] touches => s_Touches.ToArray();
         public static Touch GetTouch(int index) => s_Touches[index];
 
         public static Vector3 mousePosition => s_MousePosition;
-        public static Vector2 mouseScrollDelta => Vector2.zero;
         public static bool GetMouseButton(int button) => s_MouseHeld[button];
         public static bool GetMouseButtonDown(int button) => s_MouseDown[button];
         public static bool GetMouseButtonUp(int button) => s_MouseUp[button];
 
-        public static bool GetKey(KeyCode key) => s_KeysHeld.Contains(key);
         public static bool GetKeyDown(KeyCode key) => s_KeysDown.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => s_KeysUp.Contains(key);
-        public static bool anyKey => s_KeysHeld.Count > 0 || s_MouseHeld[0] || s_MouseHeld[1] || s_MouseHeld[2];
-        public static bool anyKeyDown => s_KeysDown.Count > 0 || s_MouseDown[0] || s_MouseDown[1] || s_MouseDown[2];
 
         public static float GetAxis(string axisName)
         {
@@ -91,11 +77,6 @@ namespace UnityEngine
             if (axisName == "Mouse Y" && s_MouseDelta.y != 0f) return s_MouseDelta.y * 0.1f;
             return s_Axes.TryGetValue(axisName, out float v) ? v : 0f;
         }
-
-        public static float GetAxisRaw(string axisName) => GetAxis(axisName);
-        public static bool GetButton(string buttonName) => GetAxis(buttonName) != 0f;
-        public static bool GetButtonDown(string buttonName) => false;
-        public static bool GetButtonUp(string buttonName) => false;
 
         public static void SetTouch(Vector2 position, TouchPhase phase) => SetTouch(0, position, phase);
 
@@ -153,20 +134,7 @@ namespace UnityEngine
             s_KeysTapped.Add(key);
         }
 
-        public static void SetKey(KeyCode key, bool held)
-        {
-            if (held && !s_KeysHeld.Contains(key)) s_KeysDown.Add(key);
-            if (!held && s_KeysHeld.Contains(key)) s_KeysUp.Add(key);
-            if (held) s_KeysHeld.Add(key);
-            else s_KeysHeld.Remove(key);
-        }
-
         public static void SetAxis(string axisName, float value) => s_Axes[axisName] = value;
-
-        public static void ResetInputAxes()
-        {
-            s_Axes.Clear();
-        }
 
         /// <summary>Called by PlayerLoop at the end of every frame.</summary>
         internal static void EndFrame()
@@ -221,36 +189,17 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Backspace = 8,
         Tab = 9,
-        Return = 13,
         Escape = 27,
         Space = 32,
-        Alpha0 = 48,
-        Alpha1 = 49,
-        Alpha2 = 50,
-        Alpha3 = 51,
-        Alpha4 = 52,
-        Alpha5 = 53,
-        Alpha6 = 54,
-        Alpha7 = 55,
         Alpha8 = 56,
-        Alpha9 = 57,
         A = 97,
         B = 98,
         C = 99,
         D = 100,
-        S = 115,
         W = 119,
         Delete = 127,
-        UpArrow = 273,
-        DownArrow = 274,
-        RightArrow = 275,
-        LeftArrow = 276,
-        Home = 278,
         Menu = 319,
-        Mouse0 = 323,
-        Mouse1 = 324,
         Mouse2 = 325
     }
 }

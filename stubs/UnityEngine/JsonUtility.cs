@@ -62,12 +62,6 @@ namespace UnityEngine
             return Overwrite(json, obj);
         }
 
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (string.IsNullOrWhiteSpace(json)) return;
-            Overwrite(json, objectToOverwrite);
-        }
-
         static object Overwrite(string json, object obj)
         {
             using (JsonDocument doc = JsonDocument.Parse(json, s_ReadOptions))

@@ -18,8 +18,6 @@ namespace UnityEngine
             return s;
         }
 
-        public static int PropertyToID(string name) => name.GetHashCode();
-        public bool isSupported => true;
         public int renderQueue { get; set; } = 2000;
     }
 
@@ -80,16 +78,10 @@ namespace UnityEngine
         public float GetFloat(string name) => m_Floats.TryGetValue(name, out float f) ? f : 0f;
         public void SetInt(string name, int value) => m_Floats[name] = value;
         public int GetInt(string name) => (int)GetFloat(name);
-        public void SetVector(string name, Vector4 value) => m_Vectors[name] = value;
-        public Vector4 GetVector(string name) => m_Vectors.TryGetValue(name, out Vector4 v) ? v : Vector4.zero;
         public void SetTexture(string name, Texture value) => m_Textures[name] = value;
         public Texture GetTexture(string name) => m_Textures.TryGetValue(name, out Texture t) ? t : null;
         public void SetTextureOffset(string name, Vector2 value) => m_Offsets[name] = value;
         public Vector2 GetTextureOffset(string name) => m_Offsets.TryGetValue(name, out Vector2 v) ? v : Vector2.zero;
-        public bool HasProperty(string name) => true;
-        public void EnableKeyword(string keyword) => m_Keywords.Add(keyword);
-        public void DisableKeyword(string keyword) => m_Keywords.Remove(keyword);
-        public bool IsKeywordEnabled(string keyword) => m_Keywords.Contains(keyword);
 
         public void CopyPropertiesFromMaterial(Material mat)
         {

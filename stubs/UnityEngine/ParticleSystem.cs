@@ -5,14 +5,9 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         internal MinMaxGradient m_StartColor = new MinMaxGradient(Color.white);
-        internal MinMaxCurve m_StartSize = new MinMaxCurve(1f);
-        internal MinMaxCurve m_StartSpeed = new MinMaxCurve(5f);
-        internal MinMaxCurve m_StartLifetime = new MinMaxCurve(5f);
         internal float m_Duration = 5f;
         internal bool m_Loop = true;
         internal bool m_PlayOnAwake = true;
-        internal float m_SimulationSpeed = 1f;
-        internal int m_MaxParticles = 1000;
         bool m_Playing;
         bool m_Paused;
 
@@ -20,12 +15,7 @@ namespace UnityEngine
         public int PlayCount { get; private set; }
 
         public MainModule main => new MainModule(this);
-        public EmissionModule emission => new EmissionModule(this);
         public bool isPlaying => m_Playing && !m_Paused;
-        public bool isStopped => !m_Playing;
-        public bool isPaused => m_Paused;
-        public bool isEmitting => m_Playing && !m_Paused;
-        public int particleCount => 0;
         public float time { get; set; }
 
         public void Play() => Play(true);
@@ -60,19 +50,6 @@ namespace UnityEngine
         {
         }
 
-        public void Simulate(float t)
-        {
-            time += t;
-        }
-
-        public void Simulate(float t, bool withChildren, bool restart = true)
-        {
-            time = restart ? t : time + t;
-        }
-
-        public bool IsAlive() => m_Playing;
-        public bool IsAlive(bool withChildren) => m_Playing;
-
         void ForChildren(System.Action<ParticleSystem> action)
         {
             foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>(true))
@@ -91,27 +68,9 @@ namespace UnityEngine
             }
 
             public MinMaxGradient startColor { get { return m_System.m_StartColor; } set { m_System.m_StartColor = value; } }
-            public MinMaxCurve startSize { get { return m_System.m_StartSize; } set { m_System.m_StartSize = value; } }
-            public MinMaxCurve startSpeed { get { return m_System.m_StartSpeed; } set { m_System.m_StartSpeed = value; } }
-            public MinMaxCurve startLifetime { get { return m_System.m_StartLifetime; } set { m_System.m_StartLifetime = value; } }
             public float duration { get { return m_System.m_Duration; } set { m_System.m_Duration = value; } }
             public bool loop { get { return m_System.m_Loop; } set { m_System.m_Loop = value; } }
             public bool playOnAwake { get { return m_System.m_PlayOnAwake; } set { m_System.m_PlayOnAwake = value; } }
-            public float simulationSpeed { get { return m_System.m_SimulationSpeed; } set { m_System.m_SimulationSpeed = value; } }
-            public int maxParticles { get { return m_System.m_MaxParticles; } set { m_System.m_MaxParticles = value; } }
-        }
-
-        public struct EmissionModule
-        {
-            readonly ParticleSystem m_System;
-
-            internal EmissionModule(ParticleSystem system)
-            {
-                m_System = system;
-            }
-
-            public bool enabled { get; set; }
-            public MinMaxCurve rateOverTime { get; set; }
         }
 
         public struct MinMaxGradient
@@ -166,16 +125,13 @@ namespace UnityEngine
 
     public enum ParticleSystemStopBehavior
     {
-        StopEmittingAndClear = 0,
         StopEmitting = 1
     }
 
     public enum ParticleSystemGradientMode
     {
         Color = 0,
-        Gradient = 1,
         TwoColors = 2,
-        TwoGradients = 3,
         RandomColor = 4
     }
 }

@@ -6,7 +6,6 @@ namespace UnityEngine
     public enum ForceMode
     {
         Force = 0,
-        Acceleration = 5,
         Impulse = 1,
         VelocityChange = 2
     }
@@ -15,30 +14,7 @@ namespace UnityEngine
     public enum RigidbodyConstraints
     {
         None = 0,
-        FreezePositionX = 2,
-        FreezePositionY = 4,
-        FreezePositionZ = 8,
-        FreezePosition = 14,
-        FreezeRotationX = 16,
-        FreezeRotationY = 32,
-        FreezeRotationZ = 64,
-        FreezeRotation = 112,
         FreezeAll = 126
-    }
-
-    public enum RigidbodyInterpolation
-    {
-        None = 0,
-        Interpolate = 1,
-        Extrapolate = 2
-    }
-
-    public enum CollisionDetectionMode
-    {
-        Discrete = 0,
-        Continuous = 1,
-        ContinuousDynamic = 2,
-        ContinuousSpeculative = 3
     }
 
     public enum QueryTriggerInteraction
@@ -52,19 +28,9 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
         public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }
         public RigidbodyConstraints constraints { get; set; }
         public float mass { get; set; } = 1f;
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
-        public bool freezeRotation { get; set; }
-        public RigidbodyInterpolation interpolation { get; set; }
-        public CollisionDetectionMode collisionDetectionMode { get; set; }
-        public Vector3 centerOfMass { get; set; }
-        public float maxAngularVelocity { get; set; } = 7f;
-        public bool detectCollisions { get; set; } = true;
 
         public Vector3 position
         {
@@ -96,7 +62,6 @@ namespace UnityEngine
         }
 
         public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) => AddForce(transform.TransformDirection(force), mode);
         public void AddTorque(Vector3 torque) => AddTorque(torque, ForceMode.Force);
 
         public void AddTorque(Vector3 torque, ForceMode mode)
@@ -117,21 +82,12 @@ namespace UnityEngine
             Vector3 dir = transform.position - explosionPosition;
             AddForce(dir.normalized * explosionForce, mode);
         }
-
-        public void MovePosition(Vector3 position) => transform.position = position;
-        public void MoveRotation(Quaternion rot) => transform.rotation = rot;
-        public void Sleep() => m_Sleeping = true;
-        public void WakeUp() => m_Sleeping = false;
-        public bool IsSleeping() => m_Sleeping;
     }
 
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public PhysicMaterial material { get; set; }
-        public PhysicMaterial sharedMaterial { get; set; }
-        public float contactOffset { get; set; } = 0.01f;
 
         public Rigidbody attachedRigidbody => Object.IsNull(m_GameObject) ? null : m_GameObject.GetComponentInParent<Rigidbody>(true);
 
@@ -164,34 +120,12 @@ namespace UnityEngine
         internal override Vector3 LocalSize => size;
     }
 
-    public class SphereCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
-        internal override Vector3 LocalCenter => center;
-        internal override Vector3 LocalSize => Vector3.one * (radius * 2f);
-    }
-
-    public class MeshCollider : Collider
-    {
-        public Mesh sharedMesh { get; set; }
-        public bool convex { get; set; }
-    }
-
-    public class PhysicMaterial : Object
-    {
-        public float bounciness { get; set; }
-        public float dynamicFriction { get; set; } = 0.6f;
-        public float staticFriction { get; set; } = 0.6f;
-    }
-
     public struct ContactPoint
     {
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
         public Collider thisCollider { get; internal set; }
         public Collider otherCollider { get; internal set; }
-        public float separation { get; internal set; }
     }
 
     /// <summary>What OnCollisionEnter/Stay/Exit receive: the other collider and its object.</summary>
@@ -222,12 +156,8 @@ namespace UnityEngine
         public Collider collider { get; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
         public Vector3 relativeVelocity { get; }
-        public Vector3 impulse => Vector3.zero;
         public ContactPoint[] contacts { get; }
-        public int contactCount => contacts.Length;
-        public ContactPoint GetContact(int index) => contacts[index];
     }
 
     /// <summary>
@@ -238,9 +168,7 @@ namespace UnityEngine
     /// </summary>
     public static class Physics
     {
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
         public static bool queriesHitTriggers { get; set; } = true;
-        public const int DefaultRaycastLayers = -5;
         public const int AllLayers = -1;
 
         static IEnumerable<Collider> ActiveColliders()
@@ -269,44 +197,6 @@ namespace UnityEngine
                 if ((c.ClosestPoint(position) - position).sqrMagnitude <= radius * radius) result.Add(c);
             }
             return result.ToArray();
-        }
-
-        public static bool CheckSphere(Vector3 position, float radius) => OverlapSphere(position, radius).Length > 0;
-
-        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
-        {
-        }
-
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
-        {
-        }
-
-        public static void SendTrigger(Collider a, Collider b, string phase)
-        {
-            Deliver(a, "OnTrigger" + phase, b);
-            Deliver(b, "OnTrigger" + phase, a);
-        }
-
-        public static void SendCollision(Collider a, Collider b, string phase)
-        {
-            Deliver(a, "OnCollision" + phase, new Collision(a, b));
-            Deliver(b, "OnCollision" + phase, new Collision(b, a));
-        }
-
-        static void Deliver(Collider self, string message, object arg)
-        {
-            if (Object.IsNull(self)) return;
-            List<GameObject> targets = new List<GameObject> { self.gameObject };
-            Rigidbody rb = self.attachedRigidbody;
-            if (rb != null && !ReferenceEquals(rb.gameObject, self.gameObject)) targets.Add(rb.gameObject);
-            foreach (GameObject go in targets)
-            {
-                if (!go.activeInHierarchy) continue;
-                foreach (Component c in go.m_Components.ToArray())
-                {
-                    if (c is MonoBehaviour mb && !mb.m_Destroyed && mb.m_Awoken) Messages.Send(mb, message, arg);
-                }
-            }
         }
     }
 }

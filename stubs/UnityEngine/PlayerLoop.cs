@@ -34,11 +34,6 @@ namespace UnityEngine
             return roots;
         }
 
-        public static void RunFrames(int count)
-        {
-            for (int i = 0; i < count; i++) RunFrame();
-        }
-
         public static void RunFrame()
         {
             RunStarts();
@@ -65,12 +60,6 @@ namespace UnityEngine
         }
 
         public static void Pause(bool paused) => SendToAll("OnApplicationPause", paused);
-
-        public static void Focus(bool focused)
-        {
-            SendToAll("OnApplicationFocus", focused);
-            Application.RaiseFocus(focused);
-        }
 
         static void SendToAll(string message, bool value)
         {

@@ -113,46 +113,6 @@ namespace UnityEngine
             return fallback;
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            List<T> result = new List<T>();
-            foreach (Object o in LoadAll(path, typeof(T)))
-            {
-                if (o is T t) result.Add(t);
-            }
-            return result.ToArray();
-        }
-
-        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
-
-        /// <summary>Every asset directly in the folder (by file name without extension).</summary>
-        public static Object[] LoadAll(string path, Type systemTypeInstance)
-        {
-            List<Object> result = new List<Object>();
-            string dir = Path.Combine(Root, path.Trim('/'));
-            if (!Directory.Exists(dir)) return result.ToArray();
-            HashSet<string> seen = new HashSet<string>();
-            foreach (string f in Directory.GetFiles(dir))
-            {
-                if (f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
-                string n = Path.GetFileNameWithoutExtension(f);
-                if (!seen.Add(n)) continue;
-                Object o = Load(path.Trim('/') + "/" + n, systemTypeInstance);
-                if (!(o is null)) result.Add(o);
-            }
-            return result.ToArray();
-        }
-
-        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
-        public static ResourceRequest LoadAsync(string path, Type type) => new ResourceRequest { m_Asset = Load(path, type) };
-
-        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
-
-        public static void UnloadAsset(Object assetToUnload)
-        {
-        }
-
         internal static void ClearCache() => s_Cache.Clear();
     }
 }

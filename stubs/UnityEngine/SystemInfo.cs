@@ -20,11 +20,6 @@ namespace UnityEngine
         }
 
         public static string deviceModel => "Desktop";
-        public static string deviceName => Environment.MachineName;
         public static string operatingSystem => Environment.OSVersion.ToString();
-        public static int systemMemorySize => 4096;
-        public static int graphicsMemorySize => 1024;
-        public static int processorCount => Environment.ProcessorCount;
-        public static string graphicsDeviceName => "None";
     }
 }

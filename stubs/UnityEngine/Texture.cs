@@ -7,9 +7,7 @@ namespace UnityEngine
     {
         public virtual int width { get; set; } = 2;
         public virtual int height { get; set; } = 2;
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; } = TextureWrapMode.Repeat;
-        public int anisoLevel { get; set; } = 1;
     }
 
     /// <summary>Keeps a size and a sparse pixel map (SetPixel/GetPixel); ReadPixels and Apply only record the call.</summary>
@@ -46,36 +44,6 @@ namespace UnityEngine
         public void Apply(bool updateMipmaps) => ApplyCount++;
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable) => ApplyCount++;
 
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (m_Pixels == null) m_Pixels = new Color[width * height];
-            m_Pixels[y * width + x] = color;
-        }
-
-        public Color GetPixel(int x, int y) => m_Pixels == null ? Color.clear : m_Pixels[y * width + x];
-
-        public Color[] GetPixels() => m_Pixels == null ? new Color[width * height] : (Color[])m_Pixels.Clone();
-
-        public void SetPixels(Color[] colors) => m_Pixels = (Color[])colors.Clone();
-
-        public bool Resize(int w, int h)
-        {
-            width = w;
-            height = h;
-            m_Pixels = null;
-            return true;
-        }
-
-        /// <summary>A valid PNG signature with an empty body; no pixels are encoded.</summary>
-        public byte[] EncodeToPNG() => new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 };
-
-        public byte[] EncodeToJPG() => new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 };
-
-        public bool LoadImage(byte[] data) => data != null;
-
-        public static Texture2D whiteTexture => new Texture2D(4, 4) { name = "UnityWhite" };
-        public static Texture2D blackTexture => new Texture2D(4, 4) { name = "UnityBlack" };
-
         internal override Object CloneAsset()
         {
             Texture2D t = (Texture2D)base.CloneAsset();
@@ -109,8 +77,6 @@ namespace UnityEngine
 
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
-        public int antiAliasing { get; set; } = 1;
-        public bool IsCreated() => m_Created;
         bool m_Created;
 
         public bool Create()
@@ -118,42 +84,20 @@ namespace UnityEngine
             m_Created = true;
             return true;
         }
-
-        public void Release() => m_Created = false;
-
-        public void DiscardContents()
-        {
-        }
-
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0) => new RenderTexture(width, height, depthBuffer);
-
-        public static void ReleaseTemporary(RenderTexture temp)
-        {
-        }
     }
 
     public enum TextureFormat
     {
         Alpha8 = 1,
-        ARGB4444 = 2,
         RGB24 = 3,
         RGBA32 = 4,
-        ARGB32 = 5,
         RGB565 = 7
     }
 
     public enum RenderTextureFormat
     {
-        ARGB32 = 0,
         Depth = 1,
         Default = 7
-    }
-
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2
     }
 
     public enum TextureWrapMode

@@ -7,13 +7,6 @@ namespace UnityEngine.EventSystems
     {
         protected bool m_Used;
 
-        public virtual bool used => m_Used;
-
-        public virtual void Use()
-        {
-            m_Used = true;
-        }
-
         public virtual void Reset()
         {
             m_Used = false;
@@ -27,18 +20,6 @@ namespace UnityEngine.EventSystems
         public BaseEventData(EventSystem eventSystem)
         {
             m_EventSystem = eventSystem;
-        }
-
-        public GameObject selectedObject
-        {
-            get { return m_EventSystem == null ? null : m_EventSystem.currentSelectedGameObject; }
-            set
-            {
-                if (m_EventSystem != null)
-                {
-                    m_EventSystem.SetSelectedGameObject(value, this);
-                }
-            }
         }
     }
 
@@ -55,7 +36,6 @@ namespace UnityEngine.EventSystems
         public GameObject pointerEnter { get; set; }
         public GameObject lastPress { get; private set; }
         public GameObject rawPointerPress { get; set; }
-        public GameObject pointerDrag { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }
         public RaycastResult pointerPressRaycast { get; set; }
         public List<GameObject> hovered = new List<GameObject>();
@@ -66,9 +46,7 @@ namespace UnityEngine.EventSystems
         public Vector2 pressPosition { get; set; }
         public float clickTime { get; set; }
         public int clickCount { get; set; }
-        public Vector2 scrollDelta { get; set; }
         public bool useDragThreshold { get; set; }
-        public bool dragging { get; set; }
         public InputButton button { get; set; }
 
         private GameObject m_PointerPress;
@@ -95,10 +73,6 @@ namespace UnityEngine.EventSystems
             }
         }
 
-        public Vector3 worldPosition => pointerCurrentRaycast.worldPosition;
-
-        public bool IsPointerMoving() => delta.x * delta.x + delta.y * delta.y > 0f;
-
         public override string ToString()
         {
             return "<b>Position</b>: " + position + "\n<b>pointerId</b>: " + pointerId + "\n<b>pointerPress</b>: " + pointerPress + "\n<b>pointerEnter</b>: " + pointerEnter;
@@ -116,13 +90,7 @@ namespace UnityEngine.EventSystems
             set { m_GameObject = value; }
         }
 
-        public float distance;
-        public float index;
-        public int depth;
-        public int sortingLayer;
-        public int sortingOrder;
         public Vector3 worldPosition;
-        public Vector3 worldNormal;
         public Vector2 screenPosition;
 
         public bool isValid => m_GameObject != null;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.EventSystems.EventSystem (Unity UI event system): current system, selection, and pointer-over-UI answers set by the host.
+// Stand-in for UnityEngine.EventSystems.EventSystem (Unity UI event system): current system and pointer-over-UI answers set by the host.
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -31,35 +31,6 @@ namespace UnityEngine.EventSystems
                 }
             }
         }
-
-        [SerializeField] private GameObject m_FirstSelected;
-        [SerializeField] private bool m_sendNavigationEvents = true;
-        [SerializeField] private int m_DragThreshold = 10;
-
-        private GameObject m_CurrentSelected;
-        private bool m_SelectionGuard;
-
-        public GameObject firstSelectedGameObject
-        {
-            get { return m_FirstSelected; }
-            set { m_FirstSelected = value; }
-        }
-
-        public bool sendNavigationEvents
-        {
-            get { return m_sendNavigationEvents; }
-            set { m_sendNavigationEvents = value; }
-        }
-
-        public int pixelDragThreshold
-        {
-            get { return m_DragThreshold; }
-            set { m_DragThreshold = value; }
-        }
-
-        public GameObject currentSelectedGameObject => m_CurrentSelected;
-
-        public bool alreadySelecting => m_SelectionGuard;
 
         protected override void OnEnable()
         {
@@ -98,25 +69,6 @@ namespace UnityEngine.EventSystems
                     worldPosition = HoveredObject.transform.position,
                 });
             }
-        }
-
-        /// <summary>Sends deselect to the old selection and select to the new one.</summary>
-        public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
-        {
-            if (m_SelectionGuard || selected == m_CurrentSelected)
-            {
-                return;
-            }
-            m_SelectionGuard = true;
-            ExecuteEvents.Execute(m_CurrentSelected, pointer, ExecuteEvents.deselectHandler);
-            m_CurrentSelected = selected;
-            ExecuteEvents.Execute(m_CurrentSelected, pointer, ExecuteEvents.selectHandler);
-            m_SelectionGuard = false;
-        }
-
-        public void SetSelectedGameObject(GameObject selected)
-        {
-            SetSelectedGameObject(selected, new BaseEventData(this));
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Events.UnityEvent and UnityEvent<T0..T2> (Unity engine): listener lists with runtime listeners only (no persistent, Inspector-set calls).
+// Stand-in for UnityEngine.Events.UnityEvent and UnityEvent<T0> (Unity engine): listener lists with runtime listeners only (no persistent, Inspector-set calls).
 using System;
 using System.Collections.Generic;
 
@@ -20,26 +20,9 @@ namespace UnityEngine.Events
             _listeners.Add(call);
         }
 
-        protected void RemoveDelegate(Delegate call)
-        {
-            _listeners?.Remove(call);
-        }
-
         protected Delegate[] GetDelegates()
         {
             return _listeners == null ? new Delegate[0] : _listeners.ToArray();
-        }
-
-        /// <summary>Removes every listener added from code.</summary>
-        public void RemoveAllListeners()
-        {
-            _listeners?.Clear();
-        }
-
-        /// <summary>Calls set in the Inspector; there are none here.</summary>
-        public int GetPersistentEventCount()
-        {
-            return 0;
         }
     }
 
@@ -47,8 +30,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => AddDelegate(call);
-
-        public void RemoveListener(UnityAction call) => RemoveDelegate(call);
 
         public void Invoke()
         {
@@ -64,45 +45,11 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0> call) => AddDelegate(call);
 
-        public void RemoveListener(UnityAction<T0> call) => RemoveDelegate(call);
-
         public void Invoke(T0 arg0)
         {
             foreach (Delegate call in GetDelegates())
             {
                 ((UnityAction<T0>)call)(arg0);
-            }
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) => AddDelegate(call);
-
-        public void RemoveListener(UnityAction<T0, T1> call) => RemoveDelegate(call);
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (Delegate call in GetDelegates())
-            {
-                ((UnityAction<T0, T1>)call)(arg0, arg1);
-            }
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) => AddDelegate(call);
-
-        public void RemoveListener(UnityAction<T0, T1, T2> call) => RemoveDelegate(call);
-
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-        {
-            foreach (Delegate call in GetDelegates())
-            {
-                ((UnityAction<T0, T1, T2>)call)(arg0, arg1, arg2);
             }
         }
     }

@@ -12,44 +12,13 @@ namespace UnityEngine
     public sealed class Canvas : Behaviour
     {
         [SerializeField] private RenderMode m_RenderMode = RenderMode.ScreenSpaceOverlay;
-        [SerializeField] private Camera m_Camera;
-        [SerializeField] private float m_PlaneDistance = 100f;
-        [SerializeField] private bool m_PixelPerfect;
-        [SerializeField] private bool m_OverrideSorting;
         [SerializeField] private string m_SortingLayerName = "Default";
         [SerializeField] private int m_SortingOrder;
-        [SerializeField] private float m_ScaleFactor = 1f;
-        [SerializeField] private float m_ReferencePixelsPerUnit = 100f;
 
         public RenderMode renderMode
         {
             get { return m_RenderMode; }
             set { m_RenderMode = value; }
-        }
-
-        public Camera worldCamera
-        {
-            get { return m_Camera; }
-            set { m_Camera = value; }
-        }
-
-        public float planeDistance
-        {
-            get { return m_PlaneDistance; }
-            set { m_PlaneDistance = value; }
-        }
-
-        public bool pixelPerfect
-        {
-            get { return m_PixelPerfect; }
-            set { m_PixelPerfect = value; }
-        }
-
-        /// <summary>A nested canvas sorts on its own only when this is set.</summary>
-        public bool overrideSorting
-        {
-            get { return m_OverrideSorting; }
-            set { m_OverrideSorting = value; }
         }
 
         public string sortingLayerName
@@ -62,18 +31,6 @@ namespace UnityEngine
         {
             get { return m_SortingOrder; }
             set { m_SortingOrder = value; }
-        }
-
-        public float scaleFactor
-        {
-            get { return m_ScaleFactor; }
-            set { m_ScaleFactor = value; }
-        }
-
-        public float referencePixelsPerUnit
-        {
-            get { return m_ReferencePixelsPerUnit; }
-            set { m_ReferencePixelsPerUnit = value; }
         }
 
         /// <summary>True when no canvas is above this one.</summary>
@@ -89,24 +46,6 @@ namespace UnityEngine
                     }
                 }
                 return true;
-            }
-        }
-
-        /// <summary>The top-most canvas above (or this one).</summary>
-        public Canvas rootCanvas
-        {
-            get
-            {
-                Canvas root = this;
-                for (Transform t = transform.parent; t != null; t = t.parent)
-                {
-                    Canvas canvas = t.GetComponent<Canvas>();
-                    if (canvas != null)
-                    {
-                        root = canvas;
-                    }
-                }
-                return root;
             }
         }
     }

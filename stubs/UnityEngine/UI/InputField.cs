@@ -29,11 +29,6 @@ namespace UnityEngine.UI
         }
 
         [Serializable]
-        public class SubmitEvent : UnityEvent<string>
-        {
-        }
-
-        [Serializable]
         public class OnChangeEvent : UnityEvent<string>
         {
         }
@@ -43,12 +38,8 @@ namespace UnityEngine.UI
         [SerializeField] private ContentType m_ContentType = ContentType.Standard;
         [SerializeField] private LineType m_LineType = LineType.SingleLine;
         [SerializeField] private int m_CharacterLimit;
-        [SerializeField] private bool m_ReadOnly;
-        [SerializeField] private SubmitEvent m_OnEndEdit = new SubmitEvent();
         [SerializeField] private OnChangeEvent m_OnValueChanged = new OnChangeEvent();
         [SerializeField] protected string m_Text = string.Empty;
-
-        private bool m_Focused;
 
         /// <summary>Setting it keeps what the content type allows, cuts to characterLimit, updates the label and sends onValueChanged.</summary>
         public string text
@@ -57,76 +48,10 @@ namespace UnityEngine.UI
             set { SetText(value, true); }
         }
 
-        public void SetTextWithoutNotify(string input)
-        {
-            SetText(input, false);
-        }
-
-        public Text textComponent
-        {
-            get { return m_TextComponent; }
-            set { m_TextComponent = value; UpdateLabel(); }
-        }
-
-        public Graphic placeholder
-        {
-            get { return m_Placeholder; }
-            set { m_Placeholder = value; UpdateLabel(); }
-        }
-
-        public ContentType contentType
-        {
-            get { return m_ContentType; }
-            set { m_ContentType = value; }
-        }
-
-        public LineType lineType
-        {
-            get { return m_LineType; }
-            set { m_LineType = value; }
-        }
-
-        /// <summary>0 means no limit.</summary>
-        public int characterLimit
-        {
-            get { return m_CharacterLimit; }
-            set { m_CharacterLimit = Math.Max(0, value); }
-        }
-
-        public bool readOnly
-        {
-            get { return m_ReadOnly; }
-            set { m_ReadOnly = value; }
-        }
-
-        public bool isFocused => m_Focused;
-
-        public SubmitEvent onEndEdit
-        {
-            get { return m_OnEndEdit; }
-            set { m_OnEndEdit = value; }
-        }
-
         public OnChangeEvent onValueChanged
         {
             get { return m_OnValueChanged; }
             set { m_OnValueChanged = value; }
-        }
-
-        public void ActivateInputField()
-        {
-            m_Focused = true;
-        }
-
-        /// <summary>Ends editing: sends onEndEdit with the text when the field was focused.</summary>
-        public void DeactivateInputField()
-        {
-            if (!m_Focused)
-            {
-                return;
-            }
-            m_Focused = false;
-            m_OnEndEdit.Invoke(m_Text);
         }
 
         protected override void OnEnable()

@@ -13,22 +13,10 @@ namespace UnityEngine.UI
         {
         }
 
-        /// <summary>The check mark (kept as a field; isOn is the state).</summary>
-        public Graphic graphic;
-
         [SerializeField] private ToggleGroup m_Group;
         [SerializeField] private bool m_IsOn;
 
         public ToggleEvent onValueChanged = new ToggleEvent();
-
-        public ToggleGroup group
-        {
-            get { return m_Group; }
-            set
-            {
-                SetToggleGroup(value, true);
-            }
-        }
 
         /// <summary>Setting it sends onValueChanged when the value changes.</summary>
         public bool isOn
@@ -169,34 +157,6 @@ namespace UnityEngine.UI
         public bool AnyTogglesOn()
         {
             return m_Toggles.Find(t => t.isOn) != null;
-        }
-
-        public IEnumerable<Toggle> ActiveToggles()
-        {
-            return m_Toggles.FindAll(t => t.isOn);
-        }
-
-        public Toggle GetFirstActiveToggle()
-        {
-            return m_Toggles.Find(t => t.isOn);
-        }
-
-        public void SetAllTogglesOff(bool sendCallback = true)
-        {
-            bool oldAllowSwitchOff = m_AllowSwitchOff;
-            m_AllowSwitchOff = true;
-            foreach (Toggle toggle in m_Toggles.ToArray())
-            {
-                if (sendCallback)
-                {
-                    toggle.isOn = false;
-                }
-                else
-                {
-                    toggle.SetIsOnWithoutNotify(false);
-                }
-            }
-            m_AllowSwitchOff = oldAllowSwitchOff;
         }
     }
 }
