@@ -15,10 +15,6 @@ namespace strange.extensions.injector.api
 
         T GetInstance<T>();
 
-        object GetInstance(Type type);
-
-        object GetInstance(Type type, object name);
-
         /// <summary>
         /// Fills the [Inject] properties of target, then calls its [PostConstruct] methods.
         /// </summary>

@@ -59,11 +59,6 @@ namespace strange.extensions.injector.impl
             return (T)GetInstance(typeof(T), null);
         }
 
-        public object GetInstance(Type type)
-        {
-            return GetInstance(type, null);
-        }
-
         public object GetInstance(Type type, object name)
         {
             var binding = Find(type, name);

@@ -21,11 +21,6 @@ namespace strange.extensions.signal.impl
             _listeners.Remove(listener);
         }
 
-        public void RemoveAllListeners()
-        {
-            _listeners.Clear();
-        }
-
         public void Dispatch()
         {
             Invoke(_listeners, listener => listener(), new object[0]);
@@ -85,11 +80,6 @@ namespace strange.extensions.signal.impl
         public void RemoveListener(Action<T, U> listener)
         {
             _listeners.Remove(listener);
-        }
-
-        public void RemoveAllListeners()
-        {
-            _listeners.Clear();
         }
 
         public void Dispatch(T type1, U type2)

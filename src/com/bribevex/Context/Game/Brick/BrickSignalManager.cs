@@ -12,16 +12,7 @@ namespace com.bribevex.Context.Game.Brick
     /// </summary>
     public class BrickSignalManager : Singleton<BrickSignalManager>
     {
-        /// <summary>
-        /// Only the view group carries signals; the command and service groups have none yet.
-        /// </summary>
-        public readonly CommandManager CommandSignalManager = new CommandManager();
         public readonly ViewManager ViewSignalManager = new ViewManager();
-        public readonly ServiceManager ServiceSignalManager = new ServiceManager();
-
-        public class CommandManager
-        {
-        }
 
         public class ViewManager
         {
@@ -52,10 +43,6 @@ namespace com.bribevex.Context.Game.Brick
             /// 提现后余额
             /// </summary>
             public readonly Signal<float> BallMoenyRefreshSignal = new Signal<float>();
-        }
-
-        public class ServiceManager
-        {
         }
     }
 }

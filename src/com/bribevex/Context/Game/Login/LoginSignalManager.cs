@@ -14,7 +14,6 @@ namespace com.bribevex.Context.Game.Login
     {
         public readonly CommandManager CommandSignalManager = new CommandManager();
         public readonly ViewManager ViewSignalManager = new ViewManager();
-        public readonly ServiceManager ServiceSignalManager = new ServiceManager();
 
         public class CommandManager
         {
@@ -31,10 +30,6 @@ namespace com.bribevex.Context.Game.Login
             /// The channel SDK finished its init with a platform name.
             /// </summary>
             public readonly Signal LoginYYBSignal = new Signal();
-        }
-
-        public class ServiceManager
-        {
         }
     }
 }

@@ -1,5 +1,4 @@
 using com.bribevex.Common;
-using strange.extensions.signal.impl;
 
 namespace com.bribevex.Context.Game.Player
 {
@@ -12,20 +11,5 @@ namespace com.bribevex.Context.Game.Player
     /// </summary>
     public class PlayerSignalManager : Singleton<PlayerSignalManager>
     {
-        public readonly CommandManager CommandSignalManager = new CommandManager();
-        public readonly ViewManager ViewSignalManager = new ViewManager();
-        public readonly ServiceManager ServiceSignalManager = new ServiceManager();
-
-        public class CommandManager
-        {
-        }
-
-        public class ViewManager
-        {
-        }
-
-        public class ServiceManager
-        {
-        }
     }
 }
