@@ -12,8 +12,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Brick play from the start command: the first play, aim and drop, and the saved board across
-    /// program restarts.
+    /// Brick play from the start command: the first play, aim and drop, the saved board across
+    /// program restarts, and game over on a saved pile.
     /// </summary>
     public class BrickPlayHostTests
     {
@@ -49,17 +49,14 @@ namespace Tests
                 host.Run("frames 240", "touch 300 1000", "release", "frames 30", "quit");
                 // A saved round in stage 2 with score, items and one cube (seven ints a cube); the
                 // board is saved every 5 s of play.
-                var file = Path.Combine(host.DataPath, "PlayerPrefs.json");
-                var prefs = JsonNode.Parse(File.ReadAllText(file));
-                var role = JsonNode.Parse(prefs["1"]["s"].GetValue<string>());
-                role["First"] = false;
-                role["Stage"] = 2;
-                role["CurrentScore"] = 50;
-                role["HighScore"] = 80;
-                role["Boom"] = 2;
-                role["BallDatas"] = new JsonArray(3, -250, 600, 0, 0, 0, 0);
-                prefs["1"]["s"] = role.ToJsonString();
-                File.WriteAllText(file, prefs.ToJsonString());
+                EditSavedRole(host, role =>
+                {
+                    role["Stage"] = 2;
+                    role["CurrentScore"] = 50;
+                    role["HighScore"] = 80;
+                    role["Boom"] = 2;
+                    role["BallDatas"] = new JsonArray(3, -250, 600, 0, 0, 0, 0);
+                });
 
                 var second = host.Run("frames 240", "show", "click Panel/NoScale/Boom", "touch 300 1000", "release", "frames 60", "touch 800 1000", "release", "frames 330", "quit");
                 Assert.Contains("cube 9 (level 4) at (0, -8.75, 3) held", Board(second, 1));
@@ -78,6 +75,46 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void SavedPileAcrossTheTopEdgeEndsTheGameAndTheEndScreenContinuesOrRestarts()
+        {
+            using (var host = new HostProcess())
+            {
+                host.Run("frames 240", "touch 300 1000", "release", "frames 30", "quit");
+                // A pile that reached the top (what gravity builds): two cubes in the container
+                // standing across its top edge (y 4), a drop level (2) and a higher one (6).
+                EditSavedRole(host, role =>
+                {
+                    role["CurrentScore"] = 40;
+                    role["BallDatas"] = new JsonArray(2, -250, 430, 0, 0, 0, 0, 6, 250, 430, 0, 0, 0, 0);
+                });
+                var shows = host.Run("frames 60", "show", "wait 4", "show", "click Panel/Continue", "frames 30", "show", "wait 4", "show", "click Panel/Restart", "frames 60", "show", "quit").Split("> show");
+                Assert.DoesNotContain("BrickEndUIView", shows[1]);
+                Assert.Contains("BrickEndUIView(Clone)/Panel/CurrentScore: text \"40\"", shows[2]);
+                // Continue clears the cubes of drop levels; the cube 6 still stands across the edge.
+                Assert.DoesNotContain("BrickEndUIView", shows[3]);
+                Assert.DoesNotContain(Board(shows[3], 1), l => l.Contains("at (-2.5, 4.3, 0)"));
+                Assert.Contains(Board(shows[3], 1), l => l.StartsWith("cube 6 (level 6) at (2.5, 4.3, 0)"));
+                Assert.Contains("BrickEndUIView(Clone)/Panel/CurrentScore", shows[4]);
+                // Restart empties the board: the locked cube and a new drop cube are left.
+                Assert.DoesNotContain("BrickEndUIView", shows[5]);
+                Assert.Equal(2, Board(shows[5], 1).Length);
+                Assert.Contains("CurrentScore: text \"0\"", shows[5]);
+            }
+        }
+
+        /// <summary>Edits the round that the last run saved in PlayerPrefs, as a later start reads it.</summary>
+        static void EditSavedRole(HostProcess host, System.Action<JsonNode> edit)
+        {
+            var file = Path.Combine(host.DataPath, "PlayerPrefs.json");
+            var prefs = JsonNode.Parse(File.ReadAllText(file));
+            var role = JsonNode.Parse(prefs["1"]["s"].GetValue<string>());
+            role["First"] = false;
+            edit(role);
+            prefs["1"]["s"] = role.ToJsonString();
+            File.WriteAllText(file, prefs.ToJsonString());
+        }
+
         [Theory]
         [InlineData(1, 0, 8, 4)]
         [InlineData(4, 0, 11, 4)]
@@ -91,8 +128,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// Brick play in the booted game: merges, combo, stage upgrade, boosters, red-packet cube, game
-    /// over. Contacts come from the host's `contact` command, as the physics engine would report
+    /// Brick play in the booted game: merges, combo, stage upgrade, boosters, red-packet cube.
+    /// Contacts come from the host's `contact` command, as the physics engine would report
     /// them; cubes all share one name, so a test names the two it touches. Each test starts a new
     /// round the way the end screen's Restart does.
     /// </summary>
@@ -279,38 +316,6 @@ namespace Tests
             Assert.NotEqual(shown, Model.LastGetRedPacketTime);
             Assert.Contains("  WaitOpen", output);
             _game.Run("click RedPacketManager/WaitOpen/Close", "frames 60");
-        }
-
-        [Fact]
-        public void CubeRestingAboveTheTopEdgeEndsTheGameAndTheEndScreenContinuesOrRestarts()
-        {
-            var a = Drop(300);
-            var b = Drop(700);
-            Assert.DoesNotContain("BrickEndUIView", _game.Run("frames 240", "show"));
-            // What physics would do: a falls into the container, then the pile pushes it above the
-            // top edge, where it rests.
-            a.transform.position = Contain.position;
-            _game.Run("frames 1");
-            a.transform.position = Contain.position + new Vector3(0, 5, 0);
-            var output = _game.Run("frames 200", "show");
-            Assert.Contains("BrickEndUIView(Clone)/Panel/CurrentScore: text \"" + Model.CurrentScore + "\"", output);
-
-            // Continue clears the cubes of drop levels and play goes on.
-            _game.Run("click BrickEndUIView(Clone)/Panel/Continue", "frames 30");
-            Assert.True(a == null && b == null);
-            Assert.Null(_game.Find("BrickEndUIView(Clone)"));
-            var c = Drop(500);
-            Assert.Equal(new[] { c }, Board);
-
-            c.transform.position = Contain.position;
-            _game.Run("frames 1");
-            c.transform.position = Contain.position + new Vector3(0, 5, 0);
-            _game.Run("frames 200");
-            Assert.NotNull(_game.Find("BrickEndUIView(Clone)/Panel/Restart"));
-            _game.Run("click BrickEndUIView(Clone)/Panel/Restart", "frames 60");
-            Assert.Empty(Board);
-            Assert.Equal((1, 0), (Model.Stage, Model.CurrentScore));
-            Assert.NotNull(Ready);
         }
 
         [Fact]

@@ -258,19 +258,15 @@ namespace Tests
         [Fact]
         public void RestartDialogStartRestartsTheRoundAndCloseAndBgClose()
         {
-            var main = Shown<BrickMainUIView>();
-            main.RestartEvent();
-            _game.Run("frames 30", "click BrickRestartUIView(Clone)/Panel/Close", "frames 60");
+            _game.Run("click Panel/NoScale/Restart", "frames 30", "click BrickRestartUIView(Clone)/Panel/Close", "frames 60");
             Assert.Null(Shown<BrickRestartUIView>());
-            main.RestartEvent();
-            _game.Run("frames 30", "click BrickRestartUIView(Clone)/Bg", "frames 60");
+            _game.Run("click Panel/NoScale/Restart", "frames 30", "click BrickRestartUIView(Clone)/Bg", "frames 60");
             Assert.Null(Shown<BrickRestartUIView>());
 
             Manager.GameRestart();
             _game.Run("frames 30", "touch 540 1500", "release", "frames 30");
             Assert.Contains(Cubes(), c => c.freedom);
-            main.RestartEvent();
-            _game.Run("frames 30", "click BrickRestartUIView(Clone)/Panel/Start", "frames 30");
+            _game.Run("click Panel/NoScale/Restart", "frames 30", "click BrickRestartUIView(Clone)/Panel/Start", "frames 30");
             Assert.DoesNotContain(Cubes(), c => c.freedom);
             Assert.Equal(1, Model.Stage);
             _game.Run("click BrickRestartUIView(Clone)/Panel/Close", "frames 60");

@@ -110,6 +110,7 @@ namespace com.bribevex.Context.Game.Brick
 					UIName = Context.UI.UIDefine.Name.BrickSetting,
 				});
 			});
+			ViewEventTriggerActions.Add(View.Restart, View.RestartEvent);
 			ViewEventTriggerActions.Add(View.Boom, () =>
 			{
 				ManagerMediator.AudioManager.PlayAudio(bribevex.Common.AudioId.Button);

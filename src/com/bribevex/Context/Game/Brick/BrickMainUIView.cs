@@ -63,6 +63,7 @@ namespace com.bribevex.Context.Game.Brick
         [AutoUIInject("Panel/NoScale/StartBeginnerGuid/Guid_2")] public GameObject Guid_2;
         [AutoUIInject("Panel/NoScale/ChangeTable")] public EventTriggerListener ChangeTable;
         [AutoUIInject("Panel/NoScale/Setting")] public EventTriggerListener Setting;
+        [AutoUIInject("Panel/NoScale/Restart")] public EventTriggerListener Restart;
         [AutoUIInject("Panel/NoScale/ZhenDong")] public EventTriggerListener ZhenDong;
         [AutoUIInject("Panel/NoScale/ZhenDong/Close")] public GameObject ZhenDongClose;
         [AutoUIInject("Panel/NoScale/Music")] public EventTriggerListener Music;
