@@ -3,7 +3,7 @@ using strange.extensions.command.impl;
 namespace com.bribevex.Context
 {
     /// <summary>
-    /// 命令基类
+    /// Base of the game's commands.
     /// </summary>
     public abstract class CommandBase : Command
     {

@@ -22,14 +22,6 @@ namespace com.bribevex.Context
             get { return Singleton<UISignalManager>.Instance; }
         }
 
-        public override void OnRegister()
-        {
-        }
-
-        public override void OnRemove()
-        {
-        }
-
         /// <summary>
         /// Listeners without an action are ignored.
         /// </summary>

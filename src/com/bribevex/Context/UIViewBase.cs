@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using strange.extensions.injector.api;
-using strange.extensions.injector.impl;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 
@@ -32,14 +31,7 @@ namespace com.bribevex.Context
         /// </summary>
         protected virtual void Start()
         {
-            KeyValuePair<IInjectionBinder, Type> binding;
-            if (!s_ViewBindings.TryGetValue(GetType(), out binding))
-            {
-                // No context bound it: only cross-context bindings, and no mediator.
-                Debug.LogWarning("UIView not bound by any context: " + GetType().FullName);
-                new InjectionBinder().Inject(this);
-                return;
-            }
+            var binding = s_ViewBindings[GetType()];
             binding.Key.Inject(this);
             _mediator = (Mediator)gameObject.AddComponent(binding.Value);
             binding.Key.Inject(_mediator, new[] { GetType() }, new object[] { this });

@@ -58,7 +58,6 @@ namespace com.bribevex.Context.UI
             public string ConfirmString;
             public string CancelString;
             public int CostValue;
-            public bool IsShowCancel;
 
             public CommandParam(MessageBoxDictType messageBoxDictType, Action confirmAction, Action cancelAction,
                 string titleString, string contentString1, string warningContentString, string confirmString,
@@ -73,7 +72,6 @@ namespace com.bribevex.Context.UI
                 ConfirmString = confirmString;
                 CancelString = cancelString;
                 CostValue = costValue;
-                IsShowCancel = isShowCancel;
             }
         }
     }

@@ -9,9 +9,5 @@ namespace com.bribevex.Context.Game.Brick
         public BrickModel Model { get; set; }
         [Inject]
         public BrickSignalManager SignalManager { get; set; }
-
-        public BrickBaseUIMediator()
-        {
-        }
     }
 }

@@ -41,11 +41,6 @@ namespace com.bribevex.Context.Game.Brick
         public bool IsNeedShowNative;
 
         /// <summary>
-        /// 红包弹窗未打开就被关闭的次数
-        /// </summary>
-        public int CloseOpenTimes;
-
-        /// <summary>
         /// 每个桌面(text_dict TableName 的一个标题)解锁所需的等级
         /// </summary>
         public List<int> UnlockTable { get; private set; }
@@ -332,9 +327,11 @@ namespace com.bribevex.Context.Game.Brick
             RestartCheckRedPackageTime();
         }
 
+        /// <summary>
+        /// 红包弹窗未打开就被关闭；没有地方用到关闭次数
+        /// </summary>
         public void AddCloseOpenTime()
         {
-            CloseOpenTimes++;
         }
 
         /// <summary>

@@ -100,7 +100,7 @@ namespace com.bribevex.Context.Game.Brick
         /// </summary>
         private void StartSpin()
         {
-            bool canRed = RedPacketManager.Instance != null && RedPacketManager.Instance.isHaveRedCash;
+            bool canRed = RedPacketManager.Instance.isHaveRedCash;
             int index;
             do
             {
