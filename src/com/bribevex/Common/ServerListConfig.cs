@@ -13,7 +13,6 @@ namespace com.bribevex.Common
         public class ServerInfo
         {
             public int Id;
-            public string Name;
         }
 
         public List<ServerInfo> Servers = new List<ServerInfo>();

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace com.bribevex.SDK
 {
     /// <summary>
@@ -27,16 +25,6 @@ namespace com.bribevex.SDK
 
         protected virtual void OnRelease()
         {
-        }
-
-        /// <summary>
-        /// Resources 路径不带后缀：去掉最后一段的扩展名（如 ".prefab"）。
-        /// </summary>
-        protected static string GetResourcesPath(string path)
-        {
-            int slashIndex = path.LastIndexOf('/');
-            int pointIndex = path.LastIndexOf('.');
-            return pointIndex > slashIndex ? path.Substring(0, pointIndex) : path;
         }
     }
 }

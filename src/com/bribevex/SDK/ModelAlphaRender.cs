@@ -7,8 +7,6 @@ namespace com.bribevex.SDK
     {
         public enum AlphaType
         {
-            Opaque = 0,
-            Transparent,
         }
     }
 }

@@ -10,8 +10,6 @@ namespace com.bribevex.SDK
         /// </summary>
         public enum PrefabPriority
         {
-            Low = 0,
-            Normal,
             High,
         }
     }

@@ -23,7 +23,7 @@ namespace com.bribevex.SDK
         public static RInstancePrefabLoader Load(string path, bool sync, Transform parent, Action<bool, object> callback)
         {
             var loader = new RInstancePrefabLoader();
-            var prefab = Resources.Load<GameObject>(GetResourcesPath(path));
+            var prefab = Resources.Load<GameObject>(Common.PathUtils.GetPathWithoutExtension(path));
             if (null == prefab)
             {
                 Common.LogManager.LogError("无法加载预设", path);

@@ -15,7 +15,7 @@ namespace com.bribevex.SDK
         public static TLoader Load(string path, Action<bool, TAsset> callback)
         {
             var loader = new TLoader();
-            loader.Asset = Resources.Load<TAsset>(GetResourcesPath(path));
+            loader.Asset = Resources.Load<TAsset>(Common.PathUtils.GetPathWithoutExtension(path));
             loader.IsSuccess = null != loader.Asset;
             if (!loader.IsSuccess)
             {

@@ -19,19 +19,12 @@ namespace com.bribevex.SDK
         }
 
         /// <summary>
-        /// 记录一个 Transform 的世界位置、旋转和本地缩放
+        /// 3D 模型预览的摆放位置（3D 模型预览遗留，砖块游戏不使用）
         /// </summary>
         public class TransformData
         {
-            public Vector3 Position;
-            public Quaternion Rotation;
-            public Vector3 Scale;
-
             public TransformData(Transform transform)
             {
-                Position = transform.position;
-                Rotation = transform.rotation;
-                Scale = transform.localScale;
             }
         }
     }

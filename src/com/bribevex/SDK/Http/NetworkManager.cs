@@ -13,7 +13,6 @@ namespace com.bribevex.SDK.Http
     /// </summary>
     public static class NetworkManager
     {
-        private const string UDIDKey = "UDID";
         private static HttpClient _client;
         private static UnityMainThreadDispatcher _dispatcher;
         private static readonly ConcurrentQueue<Message> _messages = new ConcurrentQueue<Message>();
@@ -91,18 +90,11 @@ namespace com.bribevex.SDK.Http
         }
 
         /// <summary>
-        /// 设备标识：首次生成后存入 PlayerPrefs，之后不变。
+        /// 设备标识
         /// </summary>
         public static string GetUDID()
         {
-            string udid = PlayerPrefs.GetString(UDIDKey, "");
-            if (string.IsNullOrEmpty(udid))
-            {
-                udid = Guid.NewGuid().ToString("N");
-                PlayerPrefs.SetString(UDIDKey, udid);
-                PlayerPrefs.Save();
-            }
-            return udid;
+            return SystemInfo.deviceUniqueIdentifier;
         }
     }
 }

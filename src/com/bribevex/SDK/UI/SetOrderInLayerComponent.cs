@@ -3,12 +3,10 @@ using UnityEngine;
 namespace com.bribevex.SDK.UI
 {
     /// <summary>
-    /// 让节点下的 Canvas 排在所属界面 Canvas 之上 OrderOffset 层
+    /// 让节点下的 Canvas 排在所属界面 Canvas 之上一层
     /// </summary>
     public class SetOrderInLayerComponent : MonoBehaviour
     {
-        public int OrderOffset = 1;
-
         public void AutoSet()
         {
             var parent = transform.parent;
@@ -24,7 +22,7 @@ namespace com.bribevex.SDK.UI
             foreach (var canvas in GetComponentsInChildren<Canvas>(true))
             {
                 canvas.sortingLayerName = parentCanvas.sortingLayerName;
-                canvas.sortingOrder = parentCanvas.sortingOrder + OrderOffset;
+                canvas.sortingOrder = parentCanvas.sortingOrder + 1;
             }
         }
     }

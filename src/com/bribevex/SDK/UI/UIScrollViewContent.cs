@@ -16,7 +16,6 @@ namespace com.bribevex.SDK.UI
         protected Action<GameObject, int> DestroyElement;
         protected Action SetUpdateContentSize;
         protected Func<int, int> GetElementIndex;
-        protected bool IsNeedDestroyWhenDespawn;
 
         protected readonly List<UIContentElement> Elements = new List<UIContentElement>();
 
@@ -32,7 +31,6 @@ namespace com.bribevex.SDK.UI
             DestroyElement = destroyElement;
             SetUpdateContentSize = setUpdateContentSize;
             GetElementIndex = getElementIndex;
-            IsNeedDestroyWhenDespawn = isNeedDestroyWhenDespawn;
             CreateElements(count);
         }
 

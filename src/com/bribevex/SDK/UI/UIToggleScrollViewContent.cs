@@ -12,15 +12,9 @@ namespace com.bribevex.SDK.UI
         public bool SingleIsCanAllNoSelect { get; private set; }
         public int SingleSelectedIndex { get; set; }
 
-        /// <summary>
-        /// 元素被点选时调用 (数据下标, 当前是否选中)
-        /// </summary>
-        public Action<int, bool> OnSetElementToggle { get; private set; }
-
         public void Init(bool isSingleToggle, Action<int, bool> onSetElementToggle, int defaultSingleSelectedIndex, bool singleIsCanAllNoSelect)
         {
             IsSingleToggle = isSingleToggle;
-            OnSetElementToggle = onSetElementToggle;
             SingleSelectedIndex = defaultSingleSelectedIndex;
             SingleIsCanAllNoSelect = singleIsCanAllNoSelect;
         }
