@@ -37,7 +37,7 @@ namespace DG.Tweening
             _tweens.Add(tween);
         }
 
-        /// <summary>An empty sequence, playing; fill it with Append/Join/Insert/AppendInterval.</summary>
+        /// <summary>An empty sequence, playing; fill it with Append/Join/AppendInterval.</summary>
         public static Sequence Sequence()
         {
             return new Sequence();

@@ -1,13 +1,12 @@
 // Stand-in for DG.Tweening.Sequence (DOTween library): a timeline of tweens and intervals that plays as one tween.
 using System.Collections.Generic;
-using DG.Tweening.Core.Easing;
 
 namespace DG.Tweening
 {
     /// <summary>
-    /// Holds tweens at positions on its own timeline (Append, Join, Insert, AppendInterval). The
+    /// Holds tweens at positions on its own timeline (Append, Join, AppendInterval). The
     /// nested tweens are driven by the sequence only; they read their start values when the
-    /// sequence first reaches them, so a yoyo or restart loop plays them back between the same
+    /// sequence first reaches them, so a yoyo loop plays them back between the same
     /// values.
     /// </summary>
     public sealed class Sequence : Tween
@@ -20,7 +19,6 @@ namespace DG.Tweening
 
         internal Sequence()
         {
-            easeType = Ease.Linear;
             DOTween.Add(this);
         }
 
@@ -47,22 +45,13 @@ namespace DG.Tweening
         protected override void Render(float pos, int loop)
         {
             bool backwards = loopType == LoopType.Yoyo && loop % 2 == 1;
-            float p = backwards ? duration - pos : pos;
-            p = EaseManager.Evaluate(easeType, p, duration) * duration;
             if (loop != _lastLoop)
             {
-                if (loopType == LoopType.Yoyo)
-                {
-                    Sweep(_lastLoop % 2 == 0 ? duration : 0f);
-                }
-                else
-                {
-                    Sweep(duration);
-                    Sweep(0f);
-                }
+                // A yoyo loop turns back at the end the previous loop reached.
+                Sweep(_lastLoop % 2 == 0 ? duration : 0f);
                 _lastLoop = loop;
             }
-            Sweep(p);
+            Sweep(backwards ? duration - pos : pos);
         }
 
         /// <summary>Moves the timeline from its last position to `to`, updating the tweens on the way in play order.</summary>

@@ -6,7 +6,7 @@ namespace DG.Tweening
 {
     /// <summary>
     /// Base of tweeners and sequences. A tween created outside a sequence plays at once and is
-    /// advanced by DOTween.Tick; it is killed when it completes, when Kill is called, when its target
+    /// advanced by DOTween.Tick; it is killed when it completes, when its target
     /// (a UnityEngine.Object) is destroyed, or when its getter/setter throws (DOTween's safe mode).
     /// </summary>
     public abstract class Tween
@@ -18,17 +18,12 @@ namespace DG.Tweening
         internal LoopType loopType = LoopType.Restart;
         internal Ease easeType;
         internal TweenCallback onComplete;
-        internal TweenCallback onUpdate;
-        internal TweenCallback onKill;
         internal bool isPlaying = true;
         internal bool active = true;
         internal bool isSequenced;
         internal bool isComplete;
         internal bool startupDone;
         internal float elapsed;
-
-        /// <summary>The object the tween changes (a Transform for the shortcuts), or null.</summary>
-        public object Target => target;
 
         /// <summary>Delay plus every loop; infinite when the loops are infinite.</summary>
         internal float FullDuration => loops < 0 ? float.PositiveInfinity : delay + duration * loops;
@@ -111,14 +106,13 @@ namespace DG.Tweening
             catch (Exception e)
             {
                 UnityEngine.Debug.LogWarning("DOTween: a tween was killed because it failed to update: " + e.Message);
-                Kill(false);
+                Kill();
                 return false;
             }
             if (!active)
             {
                 return false;
             }
-            Invoke(onUpdate);
             if (done)
             {
                 Finish();
@@ -132,7 +126,7 @@ namespace DG.Tweening
             isComplete = true;
             isPlaying = false;
             Invoke(onComplete);
-            Kill(false);
+            Kill();
         }
 
         /// <summary>True when the target is a destroyed UnityEngine.Object.</summary>
@@ -150,7 +144,6 @@ namespace DG.Tweening
             }
             bool wasComplete = isComplete;
             bool done = Goto(time);
-            Invoke(onUpdate);
             if (done && !wasComplete)
             {
                 isComplete = true;
@@ -158,25 +151,11 @@ namespace DG.Tweening
             }
         }
 
-        /// <summary>Stops the tween for good; with complete true it first jumps to its end and fires OnComplete.</summary>
-        internal void Kill(bool complete)
+        /// <summary>Stops the tween for good.</summary>
+        internal void Kill()
         {
-            if (!active)
-            {
-                return;
-            }
-            if (complete && loops >= 0)
-            {
-                Goto(FullDuration);
-                if (active && !isComplete)
-                {
-                    isComplete = true;
-                    Invoke(onComplete);
-                }
-            }
             active = false;
             isPlaying = false;
-            Invoke(onKill);
         }
 
         internal static void Invoke(TweenCallback callback)
@@ -202,7 +181,7 @@ namespace DG.Tweening
         private readonly Action _startup;
         private readonly Action<float> _apply;
 
-        /// <summary>startup reads the start value; apply sets the value for an eased progress (0 start, 1 end, beyond for overshoot or incremental loops).</summary>
+        /// <summary>startup reads the start value; apply sets the value for an eased progress (0 start, 1 end, beyond for overshoot).</summary>
         internal Tweener(object target, float duration, Action startup, Action<float> apply)
         {
             this.target = target;
@@ -226,16 +205,11 @@ namespace DG.Tweening
         {
             if (TargetDestroyed())
             {
-                Kill(false);
+                Kill();
                 return;
             }
             bool backwards = loopType == LoopType.Yoyo && loop % 2 == 1;
-            float eased = EaseManager.Evaluate(easeType, backwards ? duration - pos : pos, duration);
-            if (loopType == LoopType.Incremental)
-            {
-                eased += loop;
-            }
-            _apply(eased);
+            _apply(EaseManager.Evaluate(easeType, backwards ? duration - pos : pos, duration));
         }
     }
 }

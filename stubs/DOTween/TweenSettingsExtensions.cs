@@ -1,11 +1,11 @@
-// Stand-in for DG.Tweening.TweenSettingsExtensions and TweenExtensions (DOTween library): chained settings, sequence building and play control.
+// Stand-in for DG.Tweening.TweenSettingsExtensions and TweenExtensions (DOTween library): chained settings, sequence building, play and pause.
 namespace DG.Tweening
 {
     public static class TweenSettingsExtensions
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween
         {
-            t.easeType = ease == Ease.Unset ? DOTween.defaultEaseType : ease;
+            t.easeType = ease;
             return t;
         }
 
@@ -18,11 +18,8 @@ namespace DG.Tweening
 
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
-            if (!t.isSequenced)
-            {
-                t.loops = loops == 0 ? 1 : loops;
-                t.loopType = loopType;
-            }
+            t.loops = loops;
+            t.loopType = loopType;
             return t;
         }
 
@@ -72,12 +69,6 @@ namespace DG.Tweening
                 t.isPlaying = false;
             }
             return t;
-        }
-
-        /// <summary>Kills the tween; with complete true it first jumps to its end and fires OnComplete.</summary>
-        public static void Kill(this Tween t, bool complete = false)
-        {
-            t.Kill(complete);
         }
     }
 }

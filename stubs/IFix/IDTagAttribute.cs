@@ -7,11 +7,8 @@ namespace IFix.Core
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor, AllowMultiple = false)]
     public class IDTagAttribute : Attribute
     {
-        public int ID;
-
         public IDTagAttribute(int id)
         {
-            ID = id;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace IFix.Core
     public static class PatchManager
     {
         /// <summary>Returns null: the patch file is not read and no virtual machine is made.</summary>
-        public static VirtualMachine Load(string filepath, bool checkNew = true)
+        public static VirtualMachine Load(string filepath)
         {
             return null;
         }

@@ -1,5 +1,4 @@
 // Replacement for Wintellect.PowerCollections.OrderedDictionary<TKey,TValue> (Power Collections library): a dictionary enumerated in key order.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -8,17 +7,7 @@ namespace Wintellect.PowerCollections
     /// <summary>Dictionary kept sorted by key (Comparer&lt;TKey&gt;.Default), backed by a SortedDictionary.</summary>
     public class OrderedDictionary<TKey, TValue> : IDictionary<TKey, TValue>
     {
-        private readonly SortedDictionary<TKey, TValue> _items;
-
-        public OrderedDictionary()
-        {
-            _items = new SortedDictionary<TKey, TValue>();
-        }
-
-        public OrderedDictionary(IComparer<TKey> comparer)
-        {
-            _items = new SortedDictionary<TKey, TValue>(comparer);
-        }
+        private readonly SortedDictionary<TKey, TValue> _items = new SortedDictionary<TKey, TValue>();
 
         public int Count => _items.Count;
 

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Wintellect.PowerCollections
 {
     /// <summary>Two values held together; equal when both members are equal, ordered by First then Second.</summary>
-    [Serializable]
-    public struct Pair<TFirst, TSecond> : IComparable<Pair<TFirst, TSecond>>, IComparable
+    public struct Pair<TFirst, TSecond> : IComparable<Pair<TFirst, TSecond>>
     {
         public TFirst First;
         public TSecond Second;
@@ -15,12 +14,6 @@ namespace Wintellect.PowerCollections
         {
             First = first;
             Second = second;
-        }
-
-        public Pair(KeyValuePair<TFirst, TSecond> keyAndValue)
-        {
-            First = keyAndValue.Key;
-            Second = keyAndValue.Value;
         }
 
         public bool Equals(Pair<TFirst, TSecond> other)
@@ -50,23 +43,5 @@ namespace Wintellect.PowerCollections
             }
             return Comparer<TSecond>.Default.Compare(Second, other.Second);
         }
-
-        int IComparable.CompareTo(object obj)
-        {
-            if (obj is Pair<TFirst, TSecond> other)
-            {
-                return CompareTo(other);
-            }
-            throw new ArgumentException("Object is not a Pair of the same type", nameof(obj));
-        }
-
-        public override string ToString()
-        {
-            return string.Format("First: {0}, Second: {1}", First == null ? "null" : First.ToString(), Second == null ? "null" : Second.ToString());
-        }
-
-        public static bool operator ==(Pair<TFirst, TSecond> a, Pair<TFirst, TSecond> b) => a.Equals(b);
-
-        public static bool operator !=(Pair<TFirst, TSecond> a, Pair<TFirst, TSecond> b) => !a.Equals(b);
     }
 }

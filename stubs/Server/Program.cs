@@ -56,11 +56,6 @@ namespace Server
                 {
                     Handle(context);
                 }
-                catch (JsonException e)
-                {
-                    Console.WriteLine("bad json " + e.Message);
-                    Reply(context, 400, "{\"error\":\"json\"}");
-                }
                 catch (Exception e)
                 {
                     Console.WriteLine("error " + e.Message);
@@ -79,12 +74,6 @@ namespace Server
                 body = ms.ToArray();
             }
             string path = request.Url.AbsolutePath;
-            if (request.HttpMethod != "POST")
-            {
-                Console.WriteLine(request.HttpMethod + " " + path + " -> 405");
-                Reply(context, 405, "{\"error\":\"method\"}");
-                return;
-            }
             if (path.EndsWith(LogUploadUri))
             {
                 Directory.CreateDirectory(_logDir);
@@ -183,9 +172,6 @@ namespace Server
                 case "redPackDraw":
                     fields = new[] { "alipayAccount", "amount", "gamePackage", "id", "mobilePhone", "realName", "timestamp" };
                     break;
-                case "redPackReport":
-                    fields = new[] { "gamePackage", "id", "gainOperate", "totalMoney", "gainMoney", "timestamp" };
-                    break;
                 default:
                     fields = new[] { "gamePackage", "id", "timestamp" };
                     break;
@@ -201,7 +187,7 @@ namespace Server
         }
 
         /// <summary>
-        /// A field as the client wrote it into the sign text (bool as True/False, missing or null as "").
+        /// A field as the client wrote it into the sign text (missing or null as "").
         /// </summary>
         static string Str(JsonElement req, string name)
         {
@@ -215,10 +201,6 @@ namespace Server
                     return e.GetString();
                 case JsonValueKind.Number:
                     return e.GetRawText();
-                case JsonValueKind.True:
-                    return "True";
-                case JsonValueKind.False:
-                    return "False";
                 default:
                     return "";
             }

@@ -22,8 +22,6 @@ namespace strange.extensions.injector.impl
 
         public object Name { get; private set; }
 
-        public InjectionBindingScope Scope { get; private set; }
-
         internal InjectionBinder Owner { get; set; }
 
         public IInjectionBinding To<T>()
@@ -56,7 +54,6 @@ namespace strange.extensions.injector.impl
         public IInjectionBinding CrossContext()
         {
             Owner.Remove(this);
-            Scope = InjectionBindingScope.CROSS_CONTEXT;
             InjectionBinder.CrossContextBinder.Add(this);
             return this;
         }
