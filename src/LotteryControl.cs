@@ -45,13 +45,13 @@ public class LotteryControl : MonoBehaviour
     {
       if (step < maxIndex && Time.time - time > delta)
       {
-        _currentIndex++;
-        step++;
         for (var i = 0; i < Selects.Length; i++)
         {
           GameObjectHelper.SetActiveSilent(Selects[i], _currentIndex % _totalCount == i);
         }
 
+        _currentIndex++;
+        step++;
         time = Time.time;
       }
 

@@ -20,8 +20,8 @@ namespace com.bribevex.Common
         Delete4,
         Direction,
         /// <summary>
-        /// Slide's explicit 200013 is the same value it would get implicitly after Direction
-        /// (200012). It pins the numbering for the members after it.
+        /// Direction is 200011, so Slide's explicit 200013 leaves 200012 unused. It pins the
+        /// numbering for the members after it.
         /// </summary>
         Slide = 200013,
         Down,

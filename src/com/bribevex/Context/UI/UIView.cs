@@ -119,8 +119,7 @@ namespace com.bribevex.Context.UI
         /// </summary>
         public enum ChacheType
         {
-            ShortTimeCache = 0,
-            NormalTimeCache = 60
+            ShortTimeCache = 0
         }
 
         /// <summary>
@@ -327,8 +326,7 @@ namespace com.bribevex.Context.UI
         public UIConfig.UIData UIData;
         public UIView UIView;
         /// <summary>
-        /// DoDispose does not touch this loader; releasing it is left to whoever owns the load
-        /// state.
+        /// DoDispose releases this loader through UIView.DestroyUI once a view was created.
         /// </summary>
         public SDK.AbstractResourceLoader UIResourceLoader;
 

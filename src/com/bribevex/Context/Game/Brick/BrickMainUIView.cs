@@ -259,7 +259,7 @@ namespace com.bribevex.Context.Game.Brick
             float Current = Model.Progress;
             float Max = Model.GetLevelBallExp();
 
-            // If Max is 0, the division gives infinity or NaN. Image.fillAmount clamps to 0..1.
+            // If Max is 0, the division gives infinity (a full bar) or, for 0 / 0, NaN, which is not clamped.
             // Example: 30 / 120 gives 0.25.
             LevelProgress.fillAmount = Current / Max;
 

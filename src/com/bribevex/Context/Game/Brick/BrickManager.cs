@@ -226,8 +226,8 @@ namespace com.bribevex.Context.Game.Brick
         }
 
         /// <summary>
-        /// 死亡线：已落进容器的方块（底部到过TopEdge之下，见BrickCube.isInContain）静止在TopEdge之上超过3秒则游戏结束；
-        /// 刚放下还没落进容器的方块不算。EnterDeadLine记录进入时间（合成时重新计时）。
+        /// Dead line: a cube that has entered the container (BrickCube.isInContain) and rests above
+        /// TopEdge for more than 3 s ends the game. EnterDeadLine holds when it came to rest there.
         /// </summary>
         void CheckDeadLine()
         {

@@ -23,8 +23,7 @@ namespace com.bribevex.Context.Game.Brick
         public void Init(BrickGeXingHuaUIView view)
         {
             _view = view;
-            // Auto-centering is left off because it would fight keyboard changes to the scroll
-            // offset.
+            // The false is isNeedDestroyWhenDespawn: despawned elements are kept, not destroyed.
             InitUIWrapContent(null, false); //不启动自动对齐中心功能  会阻碍通过键盘修改当前偏移值
         }
 

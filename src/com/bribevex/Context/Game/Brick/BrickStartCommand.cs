@@ -24,7 +24,8 @@ namespace com.bribevex.Context.Game.Brick
         }
 
         /// <summary>
-        /// 等数据读完后初始化红包和砖块场景，场景初始化后打开主界面（需要强更时再弹更新提示）
+        /// Once the brick data is loaded, starts the red packets and the board, then opens the main
+        /// screen (and the update prompt when an update is forced).
         /// </summary>
         IEnumerator Run()
         {

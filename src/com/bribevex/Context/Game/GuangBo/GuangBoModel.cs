@@ -86,8 +86,8 @@ namespace com.bribevex.Context.Game.GuangBo
         }
         
         /// <summary>
-        /// No active UI on top means the main screen is showing; any open UI gives All, which stops
-        /// the cycle.
+        /// Any active UI on top, the main screen included, gives Main, which keeps the cycle going;
+        /// no active UI gives All, which stops it.
         /// </summary>
         private GuangBoDefine.GuangBoChannelType CurrentGuangBoType()
         {
