@@ -103,14 +103,14 @@ namespace Host
         }
 
         /// <summary>
-        /// Runs one command line; returns false once the host has quit.
+        /// Runs one command line.
         /// </summary>
-        public bool Execute(string line)
+        public void Execute(string line)
         {
             line = line.Trim();
             if (line.Length == 0 || line.StartsWith("#"))
             {
-                return !Quitted;
+                return;
             }
             var parts = line.Split(' ', 2);
             var arg = parts.Length > 1 ? parts[1].Trim() : "";
@@ -160,7 +160,6 @@ namespace Host
                     _out.WriteLine("unknown command: " + parts[0]);
                     break;
             }
-            return !Quitted;
         }
 
         public void Run(TextReader input)
@@ -172,11 +171,6 @@ namespace Host
                 Execute(line);
             }
             Quit();
-        }
-
-        static IEnumerable<GameObject> Roots()
-        {
-            return PlayerLoop.RootObjects();
         }
 
         static string PathOf(Transform t)
@@ -223,9 +217,9 @@ namespace Host
 
         void Show()
         {
-            foreach (var root in Roots().Where(r => r.activeInHierarchy).OrderBy(r => r.name))
+            foreach (var root in PlayerLoop.RootObjects().OrderBy(r => r.name))
             {
-                ShowUI(root.transform, "");
+                ShowUI(root.transform);
             }
             var cubes = Object.FindObjectsOfType<BrickCube>().Where(c => c.gameObject.activeInHierarchy).ToList();
             _out.WriteLine("board: " + cubes.Count + " cubes");
@@ -240,7 +234,7 @@ namespace Host
         /// <summary>
         /// Prints the UI objects that carry something to read: texts, images, inputs, toggles.
         /// </summary>
-        void ShowUI(Transform t, string indent)
+        void ShowUI(Transform t)
         {
             if (!t.gameObject.activeInHierarchy)
             {
@@ -273,7 +267,7 @@ namespace Host
             }
             foreach (Transform child in t)
             {
-                ShowUI(child, indent);
+                ShowUI(child);
             }
         }
 
@@ -281,7 +275,7 @@ namespace Host
         {
             if (path.Length == 0)
             {
-                foreach (var root in Roots().OrderBy(r => r.name))
+                foreach (var root in PlayerLoop.RootObjects().OrderBy(r => r.name))
                 {
                     Tree(root.transform, "");
                 }

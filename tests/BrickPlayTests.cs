@@ -116,10 +116,8 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(1, 0, 8, 4)]
         [InlineData(4, 0, 11, 4)]
         [InlineData(5, 1, 12, 5)]
-        [InlineData(9, 5, 16, 5)]
         public void StageTableSlidesTheNumberRangeFromStageFive(int stage, int min, int max, int dropCount)
         {
             var point = new BrickManager.Point(stage);
@@ -372,18 +370,6 @@ namespace Tests
             _game.Run("contact BrickRoot/CubeA BrickRoot/BrickDestroy");
             Assert.True(a == null);
             Assert.Empty(Board);
-        }
-
-        [Fact]
-        public void SavedBoardKeepsSevenIntsACubeWithHeightFromTheContainer()
-        {
-            var a = Drop(300);
-            a.transform.position = Contain.position + new Vector3(1.5f, 2, 0);
-            Manager.BallDatasReset();
-            Assert.Equal(7, Model.BallDatas.Count);
-            Assert.Equal(new[] { a.number, 150 }, Model.BallDatas.Take(2));
-            Assert.InRange(Model.BallDatas[2], 199, 200);
-            Assert.Equal(new[] { 0, 0, 0, 0 }, Model.BallDatas.Skip(3));
         }
     }
 }

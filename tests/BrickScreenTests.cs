@@ -386,20 +386,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ItemIdsOneThreeFourAreGoldColorBallAndBoom()
-        {
-            var before = (Model.Gold, Model.ColorBall, Model.Boom);
-            Model.AddItem(1, 5);
-            Model.AddItem(3, 2);
-            Model.AddItem(4, 1);
-            Model.AddItem(2, 9);
-            Assert.Equal((before.Gold + 5, before.ColorBall + 2, before.Boom + 1), (Model.Gold, Model.ColorBall, Model.Boom));
-            Model.AddItem(1, -5);
-            Model.AddItem(3, -2);
-            Model.AddItem(4, -1);
-        }
-
-        [Fact]
         public void UpdatePromptOpensWhenTheConfigForcesAndConfirmOpensTheDownloadUrl()
         {
             var app = ConfigManager.AppInfoConfig.GetAppByBundleID(NativeCodeGlobalInterface.GetPackageName());

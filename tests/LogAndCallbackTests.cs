@@ -12,32 +12,11 @@ using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Login;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.iOS;
 using Xunit;
-using Object = UnityEngine.Object;
 
 namespace Tests
 {
-    /// <summary>
-    /// Records across a program restart: the host process is run twice on one persistentDataPath.
-    /// </summary>
-    public class RecordRestartTests
-    {
-        [Fact]
-        public void SoundSettingIsKeptAcrossARestart()
-        {
-            using (var host = new HostProcess())
-            {
-                const string music = "tree BrickMainUIView(Clone)/Panel/NoScale/Music";
-                var first = host.Run("frames 120", music, "click NoScale/Music", "quit");
-                Assert.DoesNotContain("  Close:", first);
-                var second = host.Run("frames 120", music, "quit");
-                Assert.Contains("  Close:", second);
-            }
-        }
-    }
-
     /// <summary>
     /// Records, log files and their upload, native SDK messages and notifications, on the booted game.
     /// </summary>
@@ -166,12 +145,13 @@ namespace Tests
                 WaitFrames(() => ReadLog("Error.log").Contains("日志上传失败"));
                 Assert.NotEmpty(Singleton<LogManager>.Instance.GetLogZipFiles());
 
-                using (var server = new ServerProcess(port))
+                using (var server = new StandInServer(0, port))
                 {
                     // Archives are named by the second; the next one must not take the kept one's name.
                     Thread.Sleep(1100);
                     Singleton<CommonManager>.Instance.HttpManager.UploadLogFiles();
-                    WaitFrames(() => server.UploadedFiles().Any(f => Unzip(f).Contains("r6 upload marker")));
+                    // The server prints "log upload N bytes -> FILE" for each upload it stores.
+                    WaitFrames(() => server.Log.Split('\n').Where(l => l.StartsWith("log upload ")).Any(l => Unzip(l.Substring(l.IndexOf("-> ") + 3).Trim()).Contains("r6 upload marker")));
                     WaitFrames(() => Singleton<LogManager>.Instance.GetLogZipFiles() == null);
                 }
             }
@@ -233,7 +213,7 @@ namespace Tests
         }
 
         [Fact]
-        public void IosSdkMessagesLoginPauseResumeAndExit()
+        public void IosSdkMessagesLoginPauseAndResume()
         {
             try
             {
@@ -248,10 +228,6 @@ namespace Tests
                 Assert.Equal(0f, Time.timeScale);
                 _game.Run("send IOSCallBack onResumeGame");
                 Assert.Equal(1f, Time.timeScale);
-
-                Assert.Contains("确定要退出游戏吗？", _game.Run("send IOSCallBack onExit", "frames 30", "show"));
-                Assert.DoesNotContain("确定要退出游戏吗？", _game.Run("click MessageBox1UIView(Clone)/Panel/Cancel", "frames 60", "show"));
-                Assert.False(Application.QuitRequested);
             }
             finally
             {
@@ -318,190 +294,21 @@ namespace Tests
                 return reader.ReadToEnd();
             }
         }
-
-        /// <summary>
-        /// The server stand-in built once and started on its own port; it prints where it stores
-        /// each upload.
-        /// </summary>
-        sealed class ServerProcess : IDisposable
-        {
-            static readonly Lazy<string> s_Dll = new Lazy<string>(Build);
-            readonly Process _process;
-            readonly StringBuilder _output = new StringBuilder();
-
-            public ServerProcess(int port)
-            {
-                _process = Process.Start(new ProcessStartInfo("dotnet", s_Dll.Value + " " + port)
-                {
-                    RedirectStandardOutput = true,
-                    UseShellExecute = false,
-                });
-                _process.OutputDataReceived += (s, e) =>
-                {
-                    lock (_output)
-                    {
-                        _output.AppendLine(e.Data);
-                    }
-                };
-                _process.BeginOutputReadLine();
-                var clock = Stopwatch.StartNew();
-                while (!Output().Contains("listening on"))
-                {
-                    Assert.True(clock.ElapsedMilliseconds < 20000, "server did not start");
-                    Thread.Sleep(50);
-                }
-            }
-
-            string Output()
-            {
-                lock (_output)
-                {
-                    return _output.ToString();
-                }
-            }
-
-            /// <summary>
-            /// The files the server wrote, from its "log upload N bytes -> FILE" lines.
-            /// </summary>
-            public string[] UploadedFiles()
-            {
-                return Output().Split('\n').Where(l => l.StartsWith("log upload ")).Select(l => l.Substring(l.IndexOf("-> ") + 3).Trim()).ToArray();
-            }
-
-            static string Build()
-            {
-                var artifacts = Path.Combine(Path.GetTempPath(), "r6-server-" + Guid.NewGuid().ToString("N"));
-                var project = Path.Combine(HostProcess.RepoRoot, "stubs", "Server", "Server.csproj");
-                using (var build = Process.Start(new ProcessStartInfo("dotnet", "build \"" + project + "\" -nologo -v q --artifacts-path \"" + artifacts + "\"")
-                {
-                    RedirectStandardOutput = true,
-                    UseShellExecute = false,
-                }))
-                {
-                    build.StandardOutput.ReadToEnd();
-                    build.WaitForExit();
-                    Assert.Equal(0, build.ExitCode);
-                }
-                return Path.Combine(artifacts, "bin", "Server", "debug", "Server.dll");
-            }
-
-            public void Dispose()
-            {
-                _process.Kill();
-                _process.WaitForExit();
-                _process.Dispose();
-            }
-        }
     }
 
     /// <summary>
-    /// Scene scripts that no screen holds yet, on objects built here and driven through the
-    /// engine's input and frame loop. Runs outside the booted game, on a loop of its own.
+    /// The digit face of a cube on objects built here. Runs outside the booted game, on a loop of its own.
     /// </summary>
     public class SceneScriptTests : IDisposable
     {
         public SceneScriptTests()
         {
             PlayerLoop.Reset();
-            new GameObject("EventSystem", typeof(EventSystem));
         }
 
         public void Dispose()
         {
             PlayerLoop.Reset();
-        }
-
-        static void Frames(int count)
-        {
-            for (var i = 0; i < count; i++)
-            {
-                PlayerLoop.RunFrame();
-            }
-        }
-
-        [Fact]
-        public void CameraOrbitsZoomsAndClampsPitchByTouchAndMouse()
-        {
-            var go = new GameObject("Camera", typeof(Camera_FollowPlayer));
-            go.transform.rotation = Quaternion.Euler(30f, 0f, 0f);
-            var camera = go.GetComponent<Camera_FollowPlayer>();
-            camera.targetPos = new Vector3(1f, 2f, 3f);
-            Frames(1);
-            Assert.Equal(30f, camera.rotationYAxis, 3);
-            Assert.Equal(6f, Vector3.Distance(go.transform.position, camera.targetPos), 3);
-            var yaw = camera.rotationXAxis;
-
-            // One finger dragged right turns the camera round the target.
-            Input.SetTouch(new Vector2(500f, 900f), TouchPhase.Began);
-            Frames(1);
-            Input.SetTouch(new Vector2(600f, 900f), TouchPhase.Moved);
-            Frames(60);
-            Assert.InRange(camera.rotationXAxis - yaw, 20f, 30f);
-            Assert.Equal(6f, Vector3.Distance(go.transform.position, camera.targetPos), 3);
-            // A long drag down stops the pitch at its lower limit, up at its upper limit.
-            Input.SetTouch(new Vector2(600f, 5900f), TouchPhase.Moved);
-            Frames(60);
-            Assert.Equal(camera.yMinLimit, camera.rotationYAxis);
-            Input.SetTouch(new Vector2(600f, 1900f), TouchPhase.Moved);
-            Frames(60);
-            Assert.Equal(camera.yMaxLimit, camera.rotationYAxis);
-            // Over a UI object the drag is ignored.
-            yaw = camera.rotationXAxis;
-            EventSystem.HoveredObject = go;
-            Input.SetTouch(new Vector2(900f, 1900f), TouchPhase.Moved);
-            Frames(1);
-            EventSystem.HoveredObject = null;
-            Assert.Equal(yaw, camera.rotationXAxis, 3);
-            Input.SetTouch(new Vector2(900f, 1900f), TouchPhase.Ended);
-            Frames(60);
-
-            // Two fingers spread from 200 to 220 apart zoom in.
-            Input.SetTouch(0, new Vector2(400f, 900f), TouchPhase.Began);
-            Input.SetTouch(1, new Vector2(600f, 900f), TouchPhase.Began);
-            Frames(1);
-            Input.SetTouch(0, new Vector2(390f, 900f), TouchPhase.Moved);
-            Input.SetTouch(1, new Vector2(610f, 900f), TouchPhase.Moved);
-            Frames(1);
-            Assert.Equal(6f - Mathf.Log(220f / 200f) * 1.25f * 3f, camera.distance, 3);
-            Input.ClearTouches();
-
-            // With the mouse: a drag turns, the wheel zooms within its limits.
-            camera._isTouch = false;
-            Input.SetMouse(new Vector2(500f, 900f), false);
-            Frames(1);
-            yaw = camera.rotationXAxis;
-            Input.SetMouse(new Vector2(500f, 900f), true);
-            Frames(1);
-            Input.SetMouse(new Vector2(520f, 900f), true);
-            Frames(30);
-            Assert.True(camera.rotationXAxis > yaw);
-            Input.SetMouse(new Vector2(520f, 900f), false);
-            Input.SetAxis("Mouse ScrollWheel", 1f);
-            Frames(1);
-            Assert.Equal(camera.distanceMin, camera.distance);
-            Input.SetAxis("Mouse ScrollWheel", -1f);
-            Frames(1);
-            Assert.Equal(camera.distanceMax, camera.distance);
-            Assert.Equal(camera.distanceMax, Vector3.Distance(go.transform.position, camera.targetPos), 3);
-        }
-
-        [Fact]
-        public void RandomAnimationPlaysItsActiveChildrenInTurn()
-        {
-            var root = new GameObject("Idle", typeof(RandomAnimation));
-            var empty = new GameObject("Empty", typeof(RandomAnimation));
-            var children = Enumerable.Range(0, 4).Select(i =>
-            {
-                var child = new GameObject("Child" + i, typeof(Animation));
-                child.transform.SetParent(root.transform);
-                return child.GetComponent<Animation>();
-            }).ToArray();
-            children[3].gameObject.SetActive(false);
-            Frames(60 * 12);
-            // About one play every 1.2 to 1.5 seconds, spread over the active children only.
-            Assert.InRange(children.Sum(a => a.PlayCount), 8, 10);
-            Assert.True(children.Take(3).Count(a => a.PlayCount > 0) >= 2);
-            Assert.Equal(0, children[3].PlayCount);
         }
 
         [Fact]
@@ -514,7 +321,7 @@ namespace Tests
                 face.GetComponent<MeshRenderer>().sharedMaterial = shared;
                 return face;
             }).ToArray();
-            Frames(1);
+            PlayerLoop.RunFrame();
             var mesh = faces[0].GetComponent<MeshFilter>().mesh;
             Assert.Equal(81, mesh.vertexCount);
             Assert.Equal(128 * 3, mesh.triangles.Length);

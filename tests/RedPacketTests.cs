@@ -23,7 +23,7 @@ namespace Tests
 {
     /// <summary>
     /// The server stand-in (stubs/Server, copied next to the tests) started on the port of the shipped
-    /// AppInfoConfig; its console lines ("action id=... -> reply") are kept.
+    /// AppInfoConfig or the one given; its console lines ("action id=... -> reply") are kept.
     /// </summary>
     sealed class StandInServer : IDisposable
     {
@@ -31,10 +31,10 @@ namespace Tests
         readonly Process _process;
         readonly StringBuilder _log = new StringBuilder();
 
-        public StandInServer(int startCents = 0)
+        public StandInServer(int startCents = 0, int port = Port)
         {
-            AssertPortFree();
-            var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Server.dll") + " " + Port + " 1 " + startCents)
+            AssertPortFree(port);
+            var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Server.dll") + " " + port + " 1 " + startCents)
             {
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
@@ -63,20 +63,20 @@ namespace Tests
         /// <summary>
         /// These tests need the shipped port for their own server (or for none).
         /// </summary>
-        public static void AssertPortFree()
+        public static void AssertPortFree(int port = Port)
         {
             using (var client = new TcpClient())
             {
                 try
                 {
-                    client.Connect("127.0.0.1", Port);
+                    client.Connect("127.0.0.1", port);
                 }
                 catch (SocketException)
                 {
                     return;
                 }
             }
-            Assert.Fail("port " + Port + " is taken by another server; stop it before running the red-packet tests");
+            Assert.Fail("port " + port + " is taken by another server; stop it before running the red-packet tests");
         }
 
         public string Log

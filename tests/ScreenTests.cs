@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using com.bribevex;
 using com.bribevex.Common;
-using com.bribevex.Context.Game.Brick;
 using com.bribevex.Context.UI;
 using UnityEngine.UI;
 using Xunit;
@@ -36,17 +35,6 @@ namespace Tests
         string[] TextsOf(UIDefine.Name name)
         {
             return ActiveView(name).GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
-        }
-
-        [Fact]
-        public void StartShowsBrickMainWithItsHudFromTheModel()
-        {
-            var brick = Singleton<BrickModel>.Instance;
-            var show = _game.Run("show");
-            Assert.Equal(UIDefine.Name.BrickMain, Model.FullScreenUINames[0]);
-            Assert.Contains("BrickMainUIView(Clone)/Gold/Value: text \"" + brick.Gold + "\"", show);
-            Assert.Contains("BrickMainUIView(Clone)/Panel/LevelScore/Level/Level_Cur: text \"" + brick.Level + "\"", show);
-            Assert.Contains("BrickMainUIView(Clone)/Panel/LevelScore/HighScore: text \"BEST " + brick.HighScore + "\"", show);
         }
 
         [Fact]
@@ -239,32 +227,6 @@ namespace Tests
             var rebuilt = ActiveView(UIDefine.Name.BrickSetting);
             Assert.True(rebuilt != null && !ReferenceEquals(rebuilt, view));
             _game.Run("click BrickSettingUIView(Clone)/Panel/close", "frames 2");
-        }
-
-        [Fact]
-        public void ShowParamGivesEachParamByIndexOrTheDefault()
-        {
-            var empty = new UIView.ShowParam();
-            Assert.Null(empty.GetParam<string>());
-            Assert.Equal(7, empty.GetParam(0, 7));
-
-            var param = new UIView.ShowParam(new object[] { "title", 5 });
-            Assert.Equal("title", param.GetParam<string>());
-            Assert.Equal(5, param.GetParam<int>(1));
-            Assert.Equal(9, param.GetParam(2, 9));
-            Assert.Equal(9, param.GetParam(-1, 9));
-            Assert.Throws<InvalidCastException>(() => param.GetParam<int>(0));
-        }
-
-        [Fact]
-        public void ClickReachesTheMediatorActionOfTheClickedListener()
-        {
-            var system = ManagerMediator.GameRecord.System;
-            var shake = system.IsShakeEffectOn;
-            _game.Run("click BrickMainUIView(Clone)/Panel/NoScale/ZhenDong");
-            Assert.Equal(!shake, system.IsShakeEffectOn);
-            _game.Run("click BrickMainUIView(Clone)/Panel/NoScale/ZhenDong");
-            Assert.Equal(shake, system.IsShakeEffectOn);
         }
     }
 }

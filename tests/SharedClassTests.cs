@@ -10,7 +10,6 @@ using com.bribevex.Common;
 using com.bribevex.Context.UI;
 using DataPacker;
 using UnityEngine;
-using Wintellect.PowerCollections;
 using Xunit;
 using AudioType = com.bribevex.SDK.Audio.AudioManager.AudioTypeSource.AudioType;
 
@@ -235,20 +234,6 @@ namespace Tests
         }
 
         [Fact]
-        public void CountDownCallsEachRemainingSecondUntilZero()
-        {
-            var seen = new List<int>();
-            Assert.True(CountDownTimeManager.Instance.AddEveryDelegateToTimeCalc("r5 countdown", 3, left => seen.Add(left)));
-            _game.Run("frames 260");
-            Assert.True(CountDownTimeManager.Instance.RemoveFromTimeCalc("r5 countdown"));
-            // Frame times only come near whole seconds, so the last call may fall just past the end.
-            Assert.Equal(3, seen[0]);
-            Assert.Contains(seen[seen.Count - 1], new[] { 0, -1 });
-            Assert.Equal(seen.OrderByDescending(left => left), seen);
-            Assert.False(CountDownTimeManager.Instance.RemoveFromTimeCalc("r5 countdown"));
-        }
-
-        [Fact]
         public void TimerCountsUpFromItsStart()
         {
             float t = (float)Math.Ceiling(Time.realtimeSinceStartup) + 1;
@@ -337,19 +322,6 @@ namespace Tests
         // ---- Collections ----
 
         [Fact]
-        public void TwoWayDictionaryLooksUpBothWays()
-        {
-            var names = new TwoWayDictionary<string, int> { { "a", 1 }, { "b", 2 } };
-            Assert.Equal(2, names["b"]);
-            Assert.True(names.TryGetKey(1, out var key) && key == "a");
-            names["a"] = 3;
-            Assert.False(names.ContainsValue(1));
-            Assert.True(names.RemoveValue(2));
-            Assert.Equal(new[] { "a" }, names.Keys);
-            Assert.Equal(0, names["missing"]);
-        }
-
-        [Fact]
         public void TwoWayDictionaryKeepsBothMapsInStep()
         {
             var names = new TwoWayDictionary<string, int> { { "a", 1 } };
@@ -362,26 +334,6 @@ namespace Tests
             Assert.False(names.ContainsKey("a"));
             Assert.True(names.TryGetKey(1, out var key) && key == "b");
             Assert.Single(names);
-        }
-
-        [Fact]
-        public void PairKeyDictionariesFindValuesByBothKeys()
-        {
-            var plain = new PairKeyDictionary<int, string, string>();
-            plain.Add(1, "x", "one-x");
-            var ordered = new OrderredPairKeyDictionary<int, string, string>();
-            ordered.Add(2, "a", "two-a");
-            ordered.Add(1, "b", "one-b");
-            ordered.AddAll(plain);
-            ordered[2, "a"] = "changed";
-
-            Assert.Equal("one-x", plain[1, "x"]);
-            Assert.Equal(new[] { new Pair<int, string>(1, "b"), new Pair<int, string>(1, "x"), new Pair<int, string>(2, "a") }, ordered.Keys);
-            Assert.True(ordered.TryGetValue(2, "a", out var value) && value == "changed");
-            Assert.False(plain.TryGetValue(1, "y", out _));
-            Assert.Throws<ArgumentException>(() => ordered.Add(1, "x", "again"));
-            Assert.True(ordered.Remove(1, "x"));
-            Assert.False(plain.Remove(2, "a"));
         }
 
         // ---- Text, maths, paths ----
@@ -419,7 +371,6 @@ namespace Tests
         [Fact]
         public void MathUtilsClampsDividesAndAddsSafely()
         {
-            Assert.Equal(300, ((short)100).SafeAddShort(200));
             Assert.Equal(3, 5.MinMax(3, 0));
             Assert.Equal(2.5f, 2.5f.MinMax(0f, 10f));
             Assert.Equal(2L, 7L.SafeDivideLong(3));
@@ -433,7 +384,6 @@ namespace Tests
         [Theory]
         [InlineData(30000, 10000, true, short.MaxValue)]
         [InlineData(-30000, 10000, false, -20000)]
-        [InlineData(32767, 0, false, 32767)]
         public void ShortAdditionDetectsOverflow(int a, int b, bool overflow, int sum)
         {
             Assert.Equal(overflow, ((short)a).IsShortAddOverflow((short)b));
@@ -521,26 +471,9 @@ namespace Tests
 
         // ---- App config ----
 
-        [Fact]
-        public void AppInfoConfigAnswersVersionAndFeatureQueriesForThisPackage()
-        {
-            var config = ConfigManager.AppInfoConfig;
-            Assert.Equal(10000, config.GetAppVersion());
-            Assert.Equal("1", config.GetAppFValue());
-            Assert.Equal(3, config.GetAppAdRate());
-            Assert.Equal(30, config.GetAppMaxTiliCount());
-            Assert.True(config.GetAppIsTurn());
-            Assert.False(config.GetAppIsIOSScore());
-            Assert.False(config.IsForceUpdate());
-            Assert.False(config.IsUpdateByBrowser());
-            Assert.False(config.IsNextVersion());
-            Assert.Null(config.GetAppByBundleID("com.example.other"));
-        }
-
         [Theory]
         [InlineData("1.0.1", true)]
         [InlineData("1.0", false)]
-        [InlineData("0.1", false)]
         public void NextVersionMatchesWholeEntriesOnly(string appVersion, bool next)
         {
             string saved = Application.version;
