@@ -12,6 +12,7 @@ using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Login;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.iOS;
 using Xunit;
 
@@ -297,18 +298,113 @@ namespace Tests
     }
 
     /// <summary>
-    /// The digit face of a cube on objects built here. Runs outside the booted game, on a loop of its own.
+    /// Scene scripts that no screen holds yet, on objects built here and driven through the
+    /// engine's input and frame loop. Runs outside the booted game, on a loop of its own.
     /// </summary>
     public class SceneScriptTests : IDisposable
     {
         public SceneScriptTests()
         {
             PlayerLoop.Reset();
+            new GameObject("EventSystem", typeof(EventSystem));
         }
 
         public void Dispose()
         {
             PlayerLoop.Reset();
+        }
+
+        static void Frames(int count)
+        {
+            for (var i = 0; i < count; i++)
+            {
+                PlayerLoop.RunFrame();
+            }
+        }
+
+        [Fact]
+        public void CameraOrbitsZoomsAndClampsPitchByTouchAndMouse()
+        {
+            var go = new GameObject("Camera", typeof(Camera_FollowPlayer));
+            go.transform.rotation = Quaternion.Euler(30f, 0f, 0f);
+            var camera = go.GetComponent<Camera_FollowPlayer>();
+            camera.targetPos = new Vector3(1f, 2f, 3f);
+            Frames(1);
+            Assert.Equal(30f, camera.rotationYAxis, 3);
+            Assert.Equal(6f, Vector3.Distance(go.transform.position, camera.targetPos), 3);
+            var yaw = camera.rotationXAxis;
+
+            // One finger dragged right turns the camera round the target.
+            Input.SetTouch(new Vector2(500f, 900f), TouchPhase.Began);
+            Frames(1);
+            Input.SetTouch(new Vector2(600f, 900f), TouchPhase.Moved);
+            Frames(60);
+            Assert.InRange(camera.rotationXAxis - yaw, 20f, 30f);
+            Assert.Equal(6f, Vector3.Distance(go.transform.position, camera.targetPos), 3);
+            // A long drag down stops the pitch at its lower limit, up at its upper limit.
+            Input.SetTouch(new Vector2(600f, 5900f), TouchPhase.Moved);
+            Frames(60);
+            Assert.Equal(camera.yMinLimit, camera.rotationYAxis);
+            Input.SetTouch(new Vector2(600f, 1900f), TouchPhase.Moved);
+            Frames(60);
+            Assert.Equal(camera.yMaxLimit, camera.rotationYAxis);
+            // Over a UI object the drag is ignored.
+            yaw = camera.rotationXAxis;
+            EventSystem.HoveredObject = go;
+            Input.SetTouch(new Vector2(900f, 1900f), TouchPhase.Moved);
+            Frames(1);
+            EventSystem.HoveredObject = null;
+            Assert.Equal(yaw, camera.rotationXAxis, 3);
+            Input.SetTouch(new Vector2(900f, 1900f), TouchPhase.Ended);
+            Frames(60);
+
+            // Two fingers spread from 200 to 220 apart zoom in.
+            Input.SetTouch(0, new Vector2(400f, 900f), TouchPhase.Began);
+            Input.SetTouch(1, new Vector2(600f, 900f), TouchPhase.Began);
+            Frames(1);
+            Input.SetTouch(0, new Vector2(390f, 900f), TouchPhase.Moved);
+            Input.SetTouch(1, new Vector2(610f, 900f), TouchPhase.Moved);
+            Frames(1);
+            Assert.Equal(6f - Mathf.Log(220f / 200f) * 1.25f * 3f, camera.distance, 3);
+            Input.ClearTouches();
+
+            // With the mouse: a drag turns, the wheel zooms within its limits.
+            camera._isTouch = false;
+            Input.SetMouse(new Vector2(500f, 900f), false);
+            Frames(1);
+            yaw = camera.rotationXAxis;
+            Input.SetMouse(new Vector2(500f, 900f), true);
+            Frames(1);
+            Input.SetMouse(new Vector2(520f, 900f), true);
+            Frames(30);
+            Assert.True(camera.rotationXAxis > yaw);
+            Input.SetMouse(new Vector2(520f, 900f), false);
+            Input.SetAxis("Mouse ScrollWheel", 1f);
+            Frames(1);
+            Assert.Equal(camera.distanceMin, camera.distance);
+            Input.SetAxis("Mouse ScrollWheel", -1f);
+            Frames(1);
+            Assert.Equal(camera.distanceMax, camera.distance);
+            Assert.Equal(camera.distanceMax, Vector3.Distance(go.transform.position, camera.targetPos), 3);
+        }
+
+        [Fact]
+        public void RandomAnimationPlaysItsActiveChildrenInTurn()
+        {
+            var root = new GameObject("Idle", typeof(RandomAnimation));
+            var empty = new GameObject("Empty", typeof(RandomAnimation));
+            var children = Enumerable.Range(0, 4).Select(i =>
+            {
+                var child = new GameObject("Child" + i, typeof(Animation));
+                child.transform.SetParent(root.transform);
+                return child.GetComponent<Animation>();
+            }).ToArray();
+            children[3].gameObject.SetActive(false);
+            Frames(60 * 12);
+            // About one play every 1.2 to 1.5 seconds, spread over the active children only.
+            Assert.InRange(children.Sum(a => a.PlayCount), 8, 10);
+            Assert.True(children.Take(3).Count(a => a.PlayCount > 0) >= 2);
+            Assert.Equal(0, children[3].PlayCount);
         }
 
         [Fact]
@@ -321,7 +417,7 @@ namespace Tests
                 face.GetComponent<MeshRenderer>().sharedMaterial = shared;
                 return face;
             }).ToArray();
-            PlayerLoop.RunFrame();
+            Frames(1);
             var mesh = faces[0].GetComponent<MeshFilter>().mesh;
             Assert.Equal(81, mesh.vertexCount);
             Assert.Equal(128 * 3, mesh.triangles.Length);

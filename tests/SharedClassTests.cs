@@ -10,6 +10,7 @@ using com.bribevex.Common;
 using com.bribevex.Context.UI;
 using DataPacker;
 using UnityEngine;
+using Wintellect.PowerCollections;
 using Xunit;
 using AudioType = com.bribevex.SDK.Audio.AudioManager.AudioTypeSource.AudioType;
 
@@ -336,6 +337,26 @@ namespace Tests
             Assert.Single(names);
         }
 
+        [Fact]
+        public void PairKeyDictionariesFindValuesByBothKeys()
+        {
+            var plain = new PairKeyDictionary<int, string, string>();
+            plain.Add(1, "x", "one-x");
+            var ordered = new OrderredPairKeyDictionary<int, string, string>();
+            ordered.Add(2, "a", "two-a");
+            ordered.Add(1, "b", "one-b");
+            ordered.AddAll(plain);
+            ordered[2, "a"] = "changed";
+
+            Assert.Equal("one-x", plain[1, "x"]);
+            Assert.Equal(new[] { new Pair<int, string>(1, "b"), new Pair<int, string>(1, "x"), new Pair<int, string>(2, "a") }, ordered.Keys);
+            Assert.True(ordered.TryGetValue(2, "a", out var value) && value == "changed");
+            Assert.False(plain.TryGetValue(1, "y", out _));
+            Assert.Throws<ArgumentException>(() => ordered.Add(1, "x", "again"));
+            Assert.True(ordered.Remove(1, "x"));
+            Assert.False(plain.Remove(2, "a"));
+        }
+
         // ---- Text, maths, paths ----
 
         [Fact]
@@ -470,6 +491,22 @@ namespace Tests
         }
 
         // ---- App config ----
+
+        [Fact]
+        public void AppInfoConfigAnswersVersionAndFeatureQueriesForThisPackage()
+        {
+            var config = ConfigManager.AppInfoConfig;
+            Assert.Equal(10000, config.GetAppVersion());
+            Assert.Equal("1", config.GetAppFValue());
+            Assert.Equal(3, config.GetAppAdRate());
+            Assert.Equal(30, config.GetAppMaxTiliCount());
+            Assert.True(config.GetAppIsTurn());
+            Assert.False(config.GetAppIsIOSScore());
+            Assert.False(config.IsForceUpdate());
+            Assert.False(config.IsUpdateByBrowser());
+            Assert.False(config.IsNextVersion());
+            Assert.Null(config.GetAppByBundleID("com.example.other"));
+        }
 
         [Theory]
         [InlineData("1.0.1", true)]

@@ -1,3 +1,9 @@
+using System.Linq;
+using com.bribevex.Common;
+using com.bribevex.Context;
+using com.bribevex.Context.Game.GuangBo;
+using com.bribevex.Context.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -22,6 +28,31 @@ namespace Tests
                 // Escape reaches PlatformDevice.QuitApp.
                 Assert.Contains("Application.Quit", output);
             }
+        }
+    }
+
+    [Collection("game")]
+    public class BootedStartTests
+    {
+        readonly BootedGame _game;
+
+        public BootedStartTests(BootedGame game)
+        {
+            _game = game;
+        }
+
+        [Fact]
+        public void ModelsLoadedTheShippedTables()
+        {
+            Assert.Equal(6, ContextUtils.AllModelSingletons.Count());
+            Assert.Equal(3, Singleton<GuangBoModel>.Instance.DefaultChannelGuangBoInfos.Count);
+        }
+
+        [Fact]
+        public void SignalPayloadReachesTheCommandByType()
+        {
+            Singleton<UISignalManager>.Instance.ShowPromptSignal.Dispatch("payload by type");
+            Assert.Contains(Singleton<UIModel>.Instance.UIPrefabRoot.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text == "payload by type");
         }
     }
 }
