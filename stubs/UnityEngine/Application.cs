@@ -21,7 +21,6 @@ namespace UnityEngine
         public static event LogCallback logMessageReceived;
         public static event LogCallback logMessageReceivedThreaded;
         public static event Action quitting;
-        public static event Action<bool> focusChanged;
 
         public static string identifier { get; set; } = "com.bribevex.brickgame";
         public static string version { get; set; } = "1.0.0";
@@ -97,8 +96,6 @@ namespace UnityEngine
             Debug.Log("Application.Quit");
         }
 
-        public static void Quit(int exitCode) => Quit();
-
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             logMessageReceived?.Invoke(condition, stackTrace, type);
@@ -114,7 +111,6 @@ namespace UnityEngine
             logMessageReceived = null;
             logMessageReceivedThreaded = null;
             quitting = null;
-            focusChanged = null;
             s_DataPath = null;
             targetFrameRate = -1;
         }

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     /// <summary>
-    /// main = the first enabled camera on an active object tagged MainCamera. ScreenToWorldPoint/WorldToScreenPoint
-    /// map exactly for an orthographic camera (orthographicSize, aspect of Screen or targetTexture) and approximately
+    /// main = the first enabled camera on an active object tagged MainCamera. ScreenToWorldPoint
+    /// maps exactly for an orthographic camera (orthographicSize, aspect of Screen or targetTexture) and approximately
     /// (pinhole model, fieldOfView) for a perspective one. Screen origin is bottom-left like Unity.
     /// </summary>
     public class Camera : Behaviour
@@ -14,12 +14,6 @@ namespace UnityEngine
         public float fieldOfView { get; set; } = 60f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-
-        /// <summary>Number of Render() calls (for tests).</summary>
-        public int RenderCount { get; private set; }
 
         public int pixelWidth => targetTexture != null ? targetTexture.width : Screen.width;
         public int pixelHeight => targetTexture != null ? targetTexture.height : Screen.height;
@@ -41,10 +35,6 @@ namespace UnityEngine
             }
         }
 
-        public static Camera current => main;
-
-        public void Render() => RenderCount++;
-
         float HalfHeightAt(float distance) =>
             orthographic ? orthographicSize : distance * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 
@@ -64,7 +54,5 @@ namespace UnityEngine
             Vector3 s = transform.localScale;
             return new Vector3(v.x / s.x, v.y / s.y, v.z / s.z);
         }
-
-        Vector3 Scaled(Vector3 v) => Vector3.Scale(v, transform.localScale);
     }
 }

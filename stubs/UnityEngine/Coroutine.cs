@@ -14,7 +14,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour m_Owner;
         internal IEnumerator m_Root;
-        internal string m_MethodName;
         internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         internal object m_Wait;
         internal float m_ResumeTime;
@@ -37,10 +36,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
     {
     }
 
@@ -74,9 +69,9 @@ namespace UnityEngine
 
         internal static void Clear() => s_All.Clear();
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            Coroutine c = new Coroutine { m_Owner = owner, m_Root = routine, m_MethodName = methodName };
+            Coroutine c = new Coroutine { m_Owner = owner, m_Root = routine };
             c.m_Stack.Push(routine);
             s_All.Add(c);
             Step(c);
@@ -89,19 +84,6 @@ namespace UnityEngine
             {
                 if (ReferenceEquals(c.m_Owner, owner) && ReferenceEquals(c.m_Root, routine)) Finish(c);
             }
-        }
-
-        internal static void Stop(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine c in s_All.ToArray())
-            {
-                if (ReferenceEquals(c.m_Owner, owner) && c.m_MethodName == methodName) Finish(c);
-            }
-        }
-
-        internal static void Stop(Coroutine c)
-        {
-            if (c != null) Finish(c);
         }
 
         /// <summary>Stops every coroutine of the behaviour (destroyed or deactivated).</summary>
@@ -180,17 +162,14 @@ namespace UnityEngine
         {
             object w = c.m_Wait;
             if (w is WaitForEndOfFrame) return phase == Phase.EndOfFrame;
-            if (w is WaitForFixedUpdate) return phase == Phase.FixedUpdate;
             if (phase != Phase.Update || c.m_LastFrame >= Time.frameCount) return false;
             if (w is WaitForSeconds) return Time.time >= c.m_ResumeTime;
             if (w is Coroutine other) return other.m_Done;
-            if (w is AsyncOperation op) return op.isDone;
             return true;
         }
 
         internal enum Phase
         {
-            FixedUpdate,
             Update,
             EndOfFrame
         }

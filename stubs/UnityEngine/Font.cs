@@ -16,18 +16,11 @@ namespace UnityEngine
         }
 
         public int fontSize { get; set; } = 16;
-        public Material material { get; set; }
-
-        public static event Action<Font> textureRebuilt;
-
-        public void RequestCharactersInTexture(string characters) => RequestCharactersInTexture(characters, 0, FontStyle.Normal);
-        public void RequestCharactersInTexture(string characters, int size) => RequestCharactersInTexture(characters, size, FontStyle.Normal);
 
         public void RequestCharactersInTexture(string characters, int size, FontStyle style)
         {
         }
 
-        public bool GetCharacterInfo(char ch, out CharacterInfo info) => GetCharacterInfo(ch, out info, 0, FontStyle.Normal);
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) => GetCharacterInfo(ch, out info, size, FontStyle.Normal);
 
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
@@ -40,8 +33,7 @@ namespace UnityEngine
 
     public enum FontStyle
     {
-        Normal = 0,
-        BoldAndItalic = 3
+        Normal = 0
     }
 
     public struct CharacterInfo

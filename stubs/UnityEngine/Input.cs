@@ -25,11 +25,6 @@ namespace UnityEngine
         Canceled = 4
     }
 
-    public enum TouchType
-    {
-        Stylus = 2
-    }
-
     public struct Touch
     {
         public int fingerId { get; set; }
@@ -41,8 +36,6 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
         public float pressure { get; set; }
         public float maximumPossiblePressure { get; set; }
-        public TouchType type { get; set; }
-        public float radius { get; set; }
     }
 
     public static class Input
@@ -188,18 +181,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
-        Tab = 9,
-        Escape = 27,
-        Space = 32,
-        Alpha8 = 56,
-        A = 97,
-        B = 98,
-        C = 99,
-        D = 100,
-        W = 119,
-        Delete = 127,
-        Menu = 319,
-        Mouse2 = 325
+        Escape = 27
     }
 }

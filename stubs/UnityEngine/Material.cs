@@ -17,19 +17,14 @@ namespace UnityEngine
             }
             return s;
         }
-
-        public int renderQueue { get; set; } = 2000;
     }
 
-    /// <summary>Keeps colours, floats, vectors and textures by property name; color = "_Color", mainTexture = "_MainTex".</summary>
+    /// <summary>Keeps colours, textures and texture offsets by property name; color = "_Color", mainTexture = "_MainTex".</summary>
     public class Material : Object
     {
         Dictionary<string, Color> m_Colors = new Dictionary<string, Color>();
-        Dictionary<string, float> m_Floats = new Dictionary<string, float>();
-        Dictionary<string, Vector4> m_Vectors = new Dictionary<string, Vector4>();
         Dictionary<string, Texture> m_Textures = new Dictionary<string, Texture>();
         Dictionary<string, Vector2> m_Offsets = new Dictionary<string, Vector2>();
-        HashSet<string> m_Keywords = new HashSet<string>();
 
         public Material(Shader shader)
         {
@@ -74,10 +69,6 @@ namespace UnityEngine
 
         public void SetColor(string name, Color value) => m_Colors[name] = value;
         public Color GetColor(string name) => m_Colors.TryGetValue(name, out Color c) ? c : (name == "_Color" ? Color.white : Color.clear);
-        public void SetFloat(string name, float value) => m_Floats[name] = value;
-        public float GetFloat(string name) => m_Floats.TryGetValue(name, out float f) ? f : 0f;
-        public void SetInt(string name, int value) => m_Floats[name] = value;
-        public int GetInt(string name) => (int)GetFloat(name);
         public void SetTexture(string name, Texture value) => m_Textures[name] = value;
         public Texture GetTexture(string name) => m_Textures.TryGetValue(name, out Texture t) ? t : null;
         public void SetTextureOffset(string name, Vector2 value) => m_Offsets[name] = value;
@@ -86,11 +77,8 @@ namespace UnityEngine
         public void CopyPropertiesFromMaterial(Material mat)
         {
             m_Colors = new Dictionary<string, Color>(mat.m_Colors);
-            m_Floats = new Dictionary<string, float>(mat.m_Floats);
-            m_Vectors = new Dictionary<string, Vector4>(mat.m_Vectors);
             m_Textures = new Dictionary<string, Texture>(mat.m_Textures);
             m_Offsets = new Dictionary<string, Vector2>(mat.m_Offsets);
-            m_Keywords = new HashSet<string>(mat.m_Keywords);
             mainTextureScale = mat.mainTextureScale;
         }
 

@@ -37,28 +37,11 @@ namespace UnityEngine
             return found;
         }
 
-        internal static bool Has(MonoBehaviour mb, string name) => Find(mb.GetType(), name, 0) != null;
-
         /// <summary>Calls a parameterless message.</summary>
         internal static void Call(MonoBehaviour mb, string name)
         {
             MethodInfo m = Find(mb.GetType(), name, 0);
             if (m != null) Invoke(mb, m, null);
-        }
-
-        /// <summary>Calls the message with the argument if it takes one, else without; false when absent.</summary>
-        internal static bool Send(MonoBehaviour mb, string name, object arg)
-        {
-            MethodInfo m = Find(mb.GetType(), name, 1);
-            if (m != null && (arg == null || m.GetParameters()[0].ParameterType.IsInstanceOfType(arg)))
-            {
-                Invoke(mb, m, new[] { arg });
-                return true;
-            }
-            m = Find(mb.GetType(), name, 0);
-            if (m == null) return false;
-            Invoke(mb, m, null);
-            return true;
         }
 
         static void Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
@@ -68,7 +51,7 @@ namespace UnityEngine
                 object result = m.Invoke(mb, args);
                 if (result is IEnumerator routine && !Object.IsNull(mb) && mb.gameObject.activeInHierarchy)
                 {
-                    Coroutines.Start(mb, routine, null);
+                    Coroutines.Start(mb, routine);
                 }
             }
             catch (TargetInvocationException e)
@@ -76,7 +59,5 @@ namespace UnityEngine
                 Debug.LogException(e.InnerException ?? e, mb);
             }
         }
-
-        internal static void ClearCache() => s_Cache.Clear();
     }
 }

@@ -6,8 +6,7 @@ namespace UnityEngine
     public enum ForceMode
     {
         Force = 0,
-        Impulse = 1,
-        VelocityChange = 2
+        Impulse = 1
     }
 
     [System.Flags]
@@ -20,8 +19,7 @@ namespace UnityEngine
     public enum QueryTriggerInteraction
     {
         UseGlobal = 0,
-        Ignore = 1,
-        Collide = 2
+        Ignore = 1
     }
 
     /// <summary>Keeps its settings; forces are recorded (LastForce, ForceCount), never integrated.</summary>
@@ -61,7 +59,6 @@ namespace UnityEngine
             m_Sleeping = false;
         }
 
-        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
         public void AddTorque(Vector3 torque) => AddTorque(torque, ForceMode.Force);
 
         public void AddTorque(Vector3 torque, ForceMode mode)
@@ -154,7 +151,6 @@ namespace UnityEngine
         }
 
         public Collider collider { get; }
-        public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
         public Vector3 relativeVelocity { get; }
         public ContactPoint[] contacts { get; }

@@ -9,7 +9,6 @@ namespace UnityEngine
     ///                   end-of-frame coroutines, deferred Destroy, Input frame end, Time += 1/60 s.
     ///   RunFrames(n)    n frames.
     ///   Quit()          OnApplicationQuit on every script, Application.quitting, then PlayerPrefs.Save().
-    ///   Pause(bool)     OnApplicationPause(bool); Focus(bool) OnApplicationFocus(bool).
     ///   Reset()         forgets every object (no messages), coroutines, pending destroys, Resources cache,
     ///                   and resets Time, Input, Screen, Random, PlayerPrefs (reloaded lazily), Application
     ///                   flags and its logMessageReceived subscribers, so a test can boot again.
@@ -38,7 +37,6 @@ namespace UnityEngine
         {
             RunStarts();
             ForEachStarted("FixedUpdate");
-            Coroutines.Run(Coroutines.Phase.FixedUpdate);
             RunStarts();
             ForEachStarted("Update");
             Coroutines.Run(Coroutines.Phase.Update);
@@ -57,16 +55,6 @@ namespace UnityEngine
             }
             Application.RaiseQuitting();
             PlayerPrefs.Save();
-        }
-
-        public static void Pause(bool paused) => SendToAll("OnApplicationPause", paused);
-
-        static void SendToAll(string message, bool value)
-        {
-            foreach (MonoBehaviour mb in s_Behaviours.ToArray())
-            {
-                if (!Object.IsNull(mb) && mb.m_Awoken && mb.gameObject.activeInHierarchy) Messages.Send(mb, message, value);
-            }
         }
 
         /// <summary>Raised by Reset for other stand-ins (same assembly) to drop their static state.</summary>

@@ -45,11 +45,9 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) => Set(key, "i", JsonValue.Create(value));
-        public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => Get(key, "i")?.GetValue<int>() ?? defaultValue;
 
         public static void SetFloat(string key, float value) => Set(key, "f", JsonValue.Create(value));
-        public static float GetFloat(string key) => GetFloat(key, 0f);
         public static float GetFloat(string key, float defaultValue) => Get(key, "f")?.GetValue<float>() ?? defaultValue;
 
         public static void SetString(string key, string value) => Set(key, "s", JsonValue.Create(value ?? ""));

@@ -18,7 +18,7 @@ namespace UnityEngine
     /// [RequireComponent] is configured rather than added twice. Fields or settable properties (any
     /// access level, inherited ones too) take: numbers, true/false, null, "text" (\" \\ \n \t escapes), #RRGGBB or
     /// #RRGGBBAA, (x,y) (x,y,z) (x,y,z,w) for vectors, colours, Quaternion (3 = Euler angles) and Rect, enum member
-    /// names (A|B for flags), EaseInOut/Linear for an AnimationCurve, "Resources/path" for an asset-typed field
+    /// names (A|B for flags), "Resources/path" for an asset-typed field
     /// (Material, Texture, Sprite, Font, RenderTexture, AudioClip...), @Path/Of/Child (from the prefab root; @ alone =
     /// the root) for a GameObject or a component of the field's type on that object, and [a, b, ...] for arrays and
     /// lists. References are resolved after the whole tree is built. Unset serialized fields of scripts get Unity's
@@ -288,11 +288,6 @@ namespace UnityEngine
             }
             if (text.StartsWith("#")) return ToColorType(ParseHex(text, where), type);
             if (text.StartsWith("(")) return ParseTuple(text, type, where);
-            if (type == typeof(AnimationCurve))
-            {
-                if (text == "EaseInOut") return AnimationCurve.EaseInOut(0f, 0f, 1f, 1f);
-                if (text == "Linear") return AnimationCurve.Linear(0f, 0f, 1f, 1f);
-            }
             return ParseScalar(text, type, where);
         }
 

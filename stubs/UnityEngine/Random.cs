@@ -16,7 +16,5 @@ namespace UnityEngine
 
         /// <summary>min and max inclusive.</summary>
         public static float Range(float min, float max) => min + (float)s_Random.NextDouble() * (max - min);
-
-        public static float value => (float)s_Random.NextDouble();
     }
 }

@@ -41,8 +41,6 @@ namespace UnityEngine
             }
             set { sharedMaterial = value; }
         }
-
-        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
 
     public class MeshRenderer : Renderer
@@ -51,15 +49,12 @@ namespace UnityEngine
 
     public class TrailRenderer : Renderer
     {
-        public float time { get; set; } = 5f;
         public float startWidth { get; set; } = 1f;
         public float endWidth { get; set; } = 1f;
         public Color startColor { get; set; } = Color.white;
 
         /// <summary>Number of Clear() calls (for tests).</summary>
         public int ClearCount { get; private set; }
-
-        public void Clear() => ClearCount++;
     }
 
     /// <summary>Like Unity: mesh gives this filter's own copy of the shared mesh on first read.</summary>

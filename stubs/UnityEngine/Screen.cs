@@ -22,10 +22,8 @@ namespace UnityEngine
 
     public enum ScreenOrientation
     {
-        Unknown = 0,
         Portrait = 1,
-        LandscapeLeft = 3,
-        Landscape = 3
+        LandscapeLeft = 3
     }
 
     public static class SleepTimeout

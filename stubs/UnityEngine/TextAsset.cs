@@ -40,8 +40,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
         public static ScriptableObject CreateInstance(System.Type type)
         {
             ScriptableObject so = (ScriptableObject)Cloner.New(type);

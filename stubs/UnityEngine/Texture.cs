@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         public virtual int width { get; set; } = 2;
         public virtual int height { get; set; } = 2;
-        public TextureWrapMode wrapMode { get; set; } = TextureWrapMode.Repeat;
     }
 
     /// <summary>Keeps a size and a sparse pixel map (SetPixel/GetPixel); ReadPixels and Apply only record the call.</summary>
@@ -41,8 +40,6 @@ namespace UnityEngine
         }
 
         public void Apply() => ApplyCount++;
-        public void Apply(bool updateMipmaps) => ApplyCount++;
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) => ApplyCount++;
 
         internal override Object CloneAsset()
         {
@@ -61,12 +58,6 @@ namespace UnityEngine
             this.depth = depth;
         }
 
-        public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
-            : this(width, height, depth)
-        {
-            this.format = format;
-        }
-
         internal RenderTexture()
             : this(256, 256, 24)
         {
@@ -76,33 +67,11 @@ namespace UnityEngine
         public static RenderTexture active { get; set; }
 
         public int depth { get; set; }
-        public RenderTextureFormat format { get; set; }
-        bool m_Created;
-
-        public bool Create()
-        {
-            m_Created = true;
-            return true;
-        }
     }
 
     public enum TextureFormat
     {
-        Alpha8 = 1,
         RGB24 = 3,
-        RGBA32 = 4,
-        RGB565 = 7
-    }
-
-    public enum RenderTextureFormat
-    {
-        Depth = 1,
-        Default = 7
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1
+        RGBA32 = 4
     }
 }

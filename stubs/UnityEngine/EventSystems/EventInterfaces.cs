@@ -33,16 +33,13 @@ namespace UnityEngine.EventSystems
 
     public interface ISelectHandler : IEventSystemHandler
     {
-        void OnSelect(BaseEventData eventData);
     }
 
     public interface IDeselectHandler : IEventSystemHandler
     {
-        void OnDeselect(BaseEventData eventData);
     }
 
     public interface ISubmitHandler : IEventSystemHandler
     {
-        void OnSubmit(BaseEventData eventData);
     }
 }

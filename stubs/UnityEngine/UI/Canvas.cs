@@ -4,8 +4,7 @@ namespace UnityEngine
     public enum RenderMode
     {
         ScreenSpaceOverlay = 0,
-        ScreenSpaceCamera = 1,
-        WorldSpace = 2,
+        WorldSpace = 2
     }
 
     /// <summary>Keeps the sorting and render fields the scripts read and write.</summary>

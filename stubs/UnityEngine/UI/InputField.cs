@@ -10,22 +10,16 @@ namespace UnityEngine.UI
         public enum ContentType
         {
             Standard,
-            Autocorrected,
             IntegerNumber,
             DecimalNumber,
             Alphanumeric,
-            Name,
-            EmailAddress,
             Password,
-            Pin,
-            Custom,
+            Pin
         }
 
         public enum LineType
         {
-            SingleLine,
-            MultiLineSubmit,
-            MultiLineNewline,
+            SingleLine
         }
 
         [Serializable]
