@@ -79,7 +79,7 @@ namespace UnityEngine
         {
             List<Type> chain = new List<Type>();
             for (Type t = type; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(Component)
-                && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject); t = t.BaseType)
+                && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 chain.Insert(0, t);
             }

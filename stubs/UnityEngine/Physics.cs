@@ -30,24 +30,10 @@ namespace UnityEngine
         public RigidbodyConstraints constraints { get; set; }
         public float mass { get; set; } = 1f;
 
-        public Vector3 position
-        {
-            get { return transform.position; }
-            set { transform.position = value; }
-        }
-
-        public Quaternion rotation
-        {
-            get { return transform.rotation; }
-            set { transform.rotation = value; }
-        }
-
         /// <summary>The last force or torque given (for tests), and how many were given.</summary>
         public Vector3 LastForce { get; private set; }
         public ForceMode LastForceMode { get; private set; }
         public int ForceCount { get; private set; }
-
-        bool m_Sleeping;
 
         public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
 
@@ -56,7 +42,6 @@ namespace UnityEngine
             LastForce = force;
             LastForceMode = mode;
             ForceCount++;
-            m_Sleeping = false;
         }
 
         public void AddTorque(Vector3 torque) => AddTorque(torque, ForceMode.Force);
@@ -67,12 +52,6 @@ namespace UnityEngine
             LastForceMode = mode;
             ForceCount++;
         }
-
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) =>
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force);
-
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) =>
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, upwardsModifier, ForceMode.Force);
 
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode)
         {
@@ -121,7 +100,6 @@ namespace UnityEngine
     {
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
-        public Collider thisCollider { get; internal set; }
         public Collider otherCollider { get; internal set; }
     }
 
@@ -136,18 +114,6 @@ namespace UnityEngine
             contacts = new[] { new ContactPoint { point = p, normal = Vector3.up, otherCollider = other } };
             Rigidbody rb = other.attachedRigidbody;
             relativeVelocity = rb != null ? rb.velocity : Vector3.zero;
-        }
-
-        /// <summary>Host API: a collision with the other collider (contact point halfway between the two).</summary>
-        public Collision(Collider self, Collider other)
-        {
-            collider = other;
-            Vector3 a = self.transform.position;
-            Vector3 b = other.transform.position;
-            contacts = new[] { new ContactPoint { point = (a + b) * 0.5f, normal = (a - b).normalized, thisCollider = self, otherCollider = other } };
-            Rigidbody ra = self.attachedRigidbody;
-            Rigidbody rb = other.attachedRigidbody;
-            relativeVelocity = (rb != null ? rb.velocity : Vector3.zero) - (ra != null ? ra.velocity : Vector3.zero);
         }
 
         public Collider collider { get; }

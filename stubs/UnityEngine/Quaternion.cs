@@ -75,15 +75,6 @@ namespace UnityEngine
             return a + 0f;
         }
 
-        public Quaternion normalized
-        {
-            get
-            {
-                float m = (float)Math.Sqrt(x * x + y * y + z * z + w * w);
-                return m < 1e-6f ? identity : new Quaternion(x / m, y / m, z / m, w / m);
-            }
-        }
-
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
         public static Quaternion operator *(Quaternion a, Quaternion b)

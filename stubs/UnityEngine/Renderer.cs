@@ -13,8 +13,6 @@ namespace UnityEngine
         [System.NonSerialized] Material m_Instance;
 
         public bool enabled { get; set; } = true;
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
 
         public Material sharedMaterial
         {
@@ -51,41 +49,21 @@ namespace UnityEngine
     {
         public float startWidth { get; set; } = 1f;
         public float endWidth { get; set; } = 1f;
-        public Color startColor { get; set; } = Color.white;
+        public Color startColor { get; set; } = Color.white;    }
 
-        /// <summary>Number of Clear() calls (for tests).</summary>
-        public int ClearCount { get; private set; }
-    }
-
-    /// <summary>Like Unity: mesh gives this filter's own copy of the shared mesh on first read.</summary>
+    /// <summary>mesh is an empty Mesh until the script sets or fills one.</summary>
     public class MeshFilter : Component
     {
         Mesh m_Mesh;
-        [System.NonSerialized] Mesh m_Instance;
-
-        public Mesh sharedMesh
-        {
-            get { return m_Mesh; }
-            set { m_Mesh = value; }
-        }
 
         public Mesh mesh
         {
             get
             {
-                if (m_Mesh is null || !ReferenceEquals(m_Mesh, m_Instance))
-                {
-                    m_Instance = m_Mesh is null ? new Mesh() : (Mesh)m_Mesh.CloneAsset();
-                    if (!(m_Mesh is null)) m_Instance.name = m_Mesh.name + " Instance";
-                    m_Mesh = m_Instance;
-                }
-                return m_Instance;
+                if (m_Mesh is null) m_Mesh = new Mesh();
+                return m_Mesh;
             }
-            set
-            {
-                m_Mesh = value;
-                m_Instance = value;
-            }
+            set { m_Mesh = value; }
         }
     }
 
@@ -109,15 +87,6 @@ namespace UnityEngine
         public Vector3[] normals { get { return (Vector3[])m_Normals.Clone(); } set { m_Normals = (Vector3[])value.Clone(); } }
         public int vertexCount => m_Vertices.Length;
         public Bounds bounds { get; set; }
-
-        public void Clear()
-        {
-            m_Vertices = new Vector3[0];
-            m_Uv = new Vector2[0];
-            m_Triangles = new int[0];
-            m_Normals = new Vector3[0];
-            m_Colors = new Color[0];
-        }
 
         internal override Object CloneAsset()
         {

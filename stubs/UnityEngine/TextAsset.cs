@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.TextAsset and ScriptableObject (Unity engine): text/bytes loaded from Resources
+// Stand-in for UnityEngine.TextAsset (Unity engine): text/bytes loaded from Resources
 using System.Text;
 
 namespace UnityEngine
@@ -36,15 +36,5 @@ namespace UnityEngine
         public byte[] bytes => (byte[])m_Bytes.Clone();
 
         public override string ToString() => text;
-    }
-
-    public class ScriptableObject : Object
-    {
-        public static ScriptableObject CreateInstance(System.Type type)
-        {
-            ScriptableObject so = (ScriptableObject)Cloner.New(type);
-            so.name = "";
-            return so;
-        }
     }
 }

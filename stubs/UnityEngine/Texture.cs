@@ -35,10 +35,6 @@ namespace UnityEngine
         {
         }
 
-        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps)
-        {
-        }
-
         public void Apply() => ApplyCount++;
 
         internal override Object CloneAsset()

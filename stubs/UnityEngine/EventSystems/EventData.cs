@@ -87,11 +87,6 @@ namespace UnityEngine.EventSystems
 
         public bool isValid => m_GameObject != null;
 
-        public void Clear()
-        {
-            this = default(RaycastResult);
-        }
-
         public override string ToString()
         {
             return isValid ? "Name: " + m_GameObject.name : "";

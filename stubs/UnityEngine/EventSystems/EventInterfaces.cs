@@ -30,16 +30,4 @@ namespace UnityEngine.EventSystems
     {
         void OnPointerClick(PointerEventData eventData);
     }
-
-    public interface ISelectHandler : IEventSystemHandler
-    {
-    }
-
-    public interface IDeselectHandler : IEventSystemHandler
-    {
-    }
-
-    public interface ISubmitHandler : IEventSystemHandler
-    {
-    }
 }

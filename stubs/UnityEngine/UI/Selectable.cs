@@ -3,24 +3,11 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler, ISelectHandler, IDeselectHandler
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
     {
-        [SerializeField] private bool m_Interactable = true;
-
-        /// <summary>While false the control ignores clicks.</summary>
-        public bool interactable
-        {
-            get { return m_Interactable; }
-            set { m_Interactable = value; }
-        }
-
-        /// <summary>interactable, and no CanvasGroup above (up to one with ignoreParentGroups) switches interaction off.</summary>
+        /// <summary>True unless a CanvasGroup above (up to one with ignoreParentGroups) switches interaction off.</summary>
         public virtual bool IsInteractable()
         {
-            if (!m_Interactable)
-            {
-                return false;
-            }
             for (Transform t = transform; t != null; t = t.parent)
             {
                 CanvasGroup group = t.GetComponent<CanvasGroup>();
@@ -52,14 +39,6 @@ namespace UnityEngine.UI
         }
 
         public virtual void OnPointerExit(PointerEventData eventData)
-        {
-        }
-
-        public virtual void OnSelect(BaseEventData eventData)
-        {
-        }
-
-        public virtual void OnDeselect(BaseEventData eventData)
         {
         }
     }
