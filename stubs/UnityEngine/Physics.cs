@@ -6,8 +6,7 @@ namespace UnityEngine
     public enum ForceMode
     {
         Force = 0,
-        Impulse = 1,
-        VelocityChange = 2
+        Impulse = 1
     }
 
     [System.Flags]
@@ -20,8 +19,7 @@ namespace UnityEngine
     public enum QueryTriggerInteraction
     {
         UseGlobal = 0,
-        Ignore = 1,
-        Collide = 2
+        Ignore = 1
     }
 
     /// <summary>Keeps its settings; forces are recorded (LastForce, ForceCount), never integrated.</summary>
@@ -32,24 +30,10 @@ namespace UnityEngine
         public RigidbodyConstraints constraints { get; set; }
         public float mass { get; set; } = 1f;
 
-        public Vector3 position
-        {
-            get { return transform.position; }
-            set { transform.position = value; }
-        }
-
-        public Quaternion rotation
-        {
-            get { return transform.rotation; }
-            set { transform.rotation = value; }
-        }
-
         /// <summary>The last force or torque given (for tests), and how many were given.</summary>
         public Vector3 LastForce { get; private set; }
         public ForceMode LastForceMode { get; private set; }
         public int ForceCount { get; private set; }
-
-        bool m_Sleeping;
 
         public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
 
@@ -58,10 +42,8 @@ namespace UnityEngine
             LastForce = force;
             LastForceMode = mode;
             ForceCount++;
-            m_Sleeping = false;
         }
 
-        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
         public void AddTorque(Vector3 torque) => AddTorque(torque, ForceMode.Force);
 
         public void AddTorque(Vector3 torque, ForceMode mode)
@@ -70,12 +52,6 @@ namespace UnityEngine
             LastForceMode = mode;
             ForceCount++;
         }
-
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) =>
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force);
-
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) =>
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, upwardsModifier, ForceMode.Force);
 
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode)
         {
@@ -124,7 +100,6 @@ namespace UnityEngine
     {
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
-        public Collider thisCollider { get; internal set; }
         public Collider otherCollider { get; internal set; }
     }
 
@@ -141,20 +116,7 @@ namespace UnityEngine
             relativeVelocity = rb != null ? rb.velocity : Vector3.zero;
         }
 
-        /// <summary>Host API: a collision with the other collider (contact point halfway between the two).</summary>
-        public Collision(Collider self, Collider other)
-        {
-            collider = other;
-            Vector3 a = self.transform.position;
-            Vector3 b = other.transform.position;
-            contacts = new[] { new ContactPoint { point = (a + b) * 0.5f, normal = (a - b).normalized, thisCollider = self, otherCollider = other } };
-            Rigidbody ra = self.attachedRigidbody;
-            Rigidbody rb = other.attachedRigidbody;
-            relativeVelocity = (rb != null ? rb.velocity : Vector3.zero) - (ra != null ? ra.velocity : Vector3.zero);
-        }
-
         public Collider collider { get; }
-        public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
         public Vector3 relativeVelocity { get; }
         public ContactPoint[] contacts { get; }
