@@ -10,8 +10,8 @@ namespace UnityEngine
     ///   RunFrames(n)    n frames.
     ///   Quit()          OnApplicationQuit on every script, Application.quitting, then PlayerPrefs.Save().
     ///   Reset()         forgets every object (no messages), coroutines, pending destroys, Resources cache,
-    ///                   and resets Time, Input, Screen, Random, PlayerPrefs (reloaded lazily), Application
-    ///                   flags and its logMessageReceived subscribers, so a test can boot again.
+    ///                   and resets Time, Input, Screen, Random, PlayerPrefs (reloaded lazily) and
+    ///                   Application state (paths, flags, log and quit subscribers), so a test can boot again.
     /// </summary>
     public static class PlayerLoop
     {

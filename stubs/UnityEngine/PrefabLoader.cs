@@ -16,9 +16,8 @@ namespace UnityEngine
     /// Components are found by simple or full type name in the loaded assemblies (engine types first); Transform or
     /// RectTransform in the list configures (or replaces) the object's transform, and a type already added through
     /// [RequireComponent] is configured rather than added twice. Fields or settable properties (any
-    /// access level, inherited ones too) take: numbers, true/false, null, "text" (\" \\ \n \t escapes), #RRGGBB or
-    /// #RRGGBBAA, (x,y) (x,y,z) (x,y,z,w) for vectors, colours, Quaternion (3 = Euler angles) and Rect, enum member
-    /// names (A|B for flags), "Resources/path" for an asset-typed field
+    /// access level, inherited ones too) take: numbers, true/false, "text" (\" \\ \n \t escapes), #RRGGBB or
+    /// #RRGGBBAA colours, (x,y) (x,y,z) vectors and (r,g,b[,a]) colours, "Resources/path" for an asset-typed field
     /// (Material, Texture, Sprite, Font, RenderTexture, AudioClip...), @Path/Of/Child (from the prefab root; @ alone =
     /// the root) for a GameObject or a component of the field's type on that object, and [a, b, ...] for arrays and
     /// lists. References are resolved after the whole tree is built. Unset serialized fields of scripts get Unity's
@@ -255,7 +254,6 @@ namespace UnityEngine
         static object ParseValue(string text, Type type, GameObject root, string where)
         {
             text = text.Trim();
-            if (text == "null") return null;
             Type element = type.IsArray ? type.GetElementType()
                 : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
             if (element != null)
@@ -277,7 +275,6 @@ namespace UnityEngine
             {
                 string s = Unquote(text, where);
                 if (type == typeof(string) || type == typeof(object)) return s;
-                if (type.IsEnum) return Enum.Parse(type, s);
                 if (typeof(Object).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
                 {
                     Object asset = Resources.Load(s, type);
@@ -286,7 +283,7 @@ namespace UnityEngine
                 }
                 return ParseScalar(s, type, where);
             }
-            if (text.StartsWith("#")) return ToColorType(ParseHex(text, where), type);
+            if (text.StartsWith("#")) return ParseHex(text, where);
             if (text.StartsWith("(")) return ParseTuple(text, type, where);
             return ParseScalar(text, type, where);
         }
@@ -296,13 +293,6 @@ namespace UnityEngine
             CultureInfo inv = CultureInfo.InvariantCulture;
             if (type == typeof(bool)) return bool.Parse(text);
             if (type == typeof(string)) return text;
-            if (type.IsEnum)
-            {
-                if (long.TryParse(text, NumberStyles.Integer, inv, out long n)) return Enum.ToObject(type, n);
-                long bits = 0;
-                foreach (string part in text.Split('|')) bits |= Convert.ToInt64(Enum.Parse(type, part.Trim()), inv);
-                return Enum.ToObject(type, bits);
-            }
             if (type == typeof(float)) return float.Parse(text, inv);
             if (type == typeof(double)) return double.Parse(text, inv);
             if (type.IsPrimitive || type == typeof(decimal)) return Convert.ChangeType(decimal.Parse(text, NumberStyles.Float, inv), type, inv);
@@ -335,13 +325,6 @@ namespace UnityEngine
             return c;
         }
 
-        static object ToColorType(Color c, Type type)
-        {
-            if (type == typeof(Color32)) return (Color32)c;
-            if (type == typeof(Vector4)) return (Vector4)c;
-            return c;
-        }
-
         static object ParseTuple(string text, Type type, string where)
         {
             if (!text.EndsWith(")")) throw new FormatException(where + ": missing ')' in " + text);
@@ -351,11 +334,7 @@ namespace UnityEngine
             float Get(int i) => i < v.Length ? v[i] : 0f;
             if (type == typeof(Vector2)) return new Vector2(Get(0), Get(1));
             if (type == typeof(Vector3)) return new Vector3(Get(0), Get(1), Get(2));
-            if (type == typeof(Vector4)) return new Vector4(Get(0), Get(1), Get(2), Get(3));
-            if (type == typeof(Quaternion)) return v.Length == 4 ? new Quaternion(v[0], v[1], v[2], v[3]) : Quaternion.Euler(Get(0), Get(1), Get(2));
             if (type == typeof(Color)) return new Color(Get(0), Get(1), Get(2), v.Length > 3 ? v[3] : 1f);
-            if (type == typeof(Rect)) return new Rect(Get(0), Get(1), Get(2), Get(3));
-            if (type == typeof(Bounds)) return new Bounds(new Vector3(Get(0), Get(1), Get(2)), new Vector3(Get(3), Get(4), Get(5)));
             throw new FormatException(where + ": a tuple does not fit " + type.Name);
         }
 
