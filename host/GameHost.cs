@@ -140,6 +140,9 @@ namespace Host
                 case "release":
                     Touch(null, TouchPhase.Ended);
                     break;
+                case "drag":
+                    Drag(arg);
+                    break;
                 case "key":
                     Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
                     Frames(1);
@@ -313,18 +316,50 @@ namespace Host
             Frames(1);
         }
 
+        static Vector2 Point(string x, string y)
+        {
+            return new Vector2(float.Parse(x, CultureInfo.InvariantCulture), float.Parse(y, CultureInfo.InvariantCulture));
+        }
+
         void Touch(string arg, TouchPhase phase)
         {
             if (arg != null)
             {
                 var xy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                Input.SetTouch(new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture)), phase);
+                Input.SetTouch(Point(xy[0], xy[1]), phase);
             }
             else
             {
                 Input.SetTouch(Input.touchCount > 0 ? Input.GetTouch(0).position : Vector2.zero, phase);
             }
             Frames(1);
+        }
+
+        /// <summary>
+        /// A swipe on a UI object: finger 0 begins at the first point with a pointer down on the
+        /// object, moves to the second, and ends there with a pointer up on the object, a frame each;
+        /// meanwhile the pointer is over that object.
+        /// </summary>
+        void Drag(string arg)
+        {
+            var parts = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var go = Find(parts[0]);
+            if (go == null)
+            {
+                return;
+            }
+            var from = Point(parts[1], parts[2]);
+            var to = Point(parts[3], parts[4]);
+            EventSystem.HoveredObject = go;
+            Input.SetTouch(from, TouchPhase.Began);
+            var data = ExecuteEvents.PointerDown(go, from);
+            Frames(1);
+            Input.SetTouch(to, TouchPhase.Moved);
+            Frames(1);
+            Input.SetTouch(to, TouchPhase.Ended);
+            ExecuteEvents.PointerUp(data, to);
+            Frames(1);
+            EventSystem.HoveredObject = null;
         }
 
         void TypeText(string arg)
@@ -398,7 +433,7 @@ namespace Host
 
         /// <summary>
         /// A native message: the named method on every script of the named object, as
-        /// UnitySendMessage delivers SDK callbacks.
+        /// UnitySendMessage delivers SDK callbacks; a receiver's exception is logged, as Unity does.
         /// </summary>
         void Send(string arg)
         {
@@ -418,7 +453,14 @@ namespace Host
                 {
                     continue;
                 }
-                m.Invoke(behaviour, m.GetParameters().Length == 0 ? new object[0] : new object[] { text });
+                try
+                {
+                    m.Invoke(behaviour, m.GetParameters().Length == 0 ? new object[0] : new object[] { text });
+                }
+                catch (TargetInvocationException e)
+                {
+                    Debug.LogException(e.InnerException ?? e, behaviour);
+                }
                 delivered = true;
             }
             if (!delivered)

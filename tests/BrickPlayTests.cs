@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.Json.Nodes;
+using com.bribevex;
 using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Brick;
@@ -221,6 +222,25 @@ namespace Tests
         }
 
         [Fact]
+        public void MergeVibratesOnlyWhileTheSettingIsOn()
+        {
+            var vibrations = 0;
+            Application.LogCallback log = (text, trace, type) => vibrations += text == "AllSDKManager.Vibrate" ? 1 : 0;
+            Application.logMessageReceived += log;
+            var taken = new List<BrickCube>();
+            var pairs = new[] { DropPair(taken), DropPair(taken) };
+            Contact(pairs[0].Item1, pairs[0].Item2, "0");
+            _game.Run("frames 40");
+            Assert.Equal(1, vibrations);
+            _game.Run("click Panel/NoScale/ZhenDong");
+            Assert.False(ManagerMediator.GameRecord.System.IsShakeEffectOn);
+            Contact(pairs[1].Item1, pairs[1].Item2, "1");
+            _game.Run("frames 40", "click Panel/NoScale/ZhenDong");
+            Application.logMessageReceived -= log;
+            Assert.Equal(1, vibrations);
+        }
+
+        [Fact]
         public void ThreeMergesWithinHalfASecondShowTheComboAndGrantGold()
         {
             var taken = new List<BrickCube>();
@@ -268,8 +288,9 @@ namespace Tests
         {
             Model.AddItem(4, -Model.Boom);
             Model.AddItem(3, -Model.ColorBall);
-            Assert.False(IdiomSDKManager.isVideoReady());
+            IdiomSDKManager.VideoReady = false;
             _game.Run("click Panel/NoScale/Boom", "click Panel/NoScale/ColorBall");
+            IdiomSDKManager.VideoReady = true;
             Assert.Equal((0, 0), (Model.Boom, Model.ColorBall));
             Assert.False(Ready.isHammer || Ready.isColorfull);
 

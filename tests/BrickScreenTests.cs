@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json.Nodes;
 using com.bribevex;
 using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
+using com.bribevex.Context.Game.Activity;
 using com.bribevex.Context.Game.Brick;
 using com.bribevex.Context.UI;
 using com.bribevex.nativecode;
@@ -35,6 +39,8 @@ namespace Tests
                 Assert.Contains("Money/Value: text \"0元\"", first);
                 // No draw taken today: the phone badge offers one.
                 Assert.Contains("Phone/RedDot/Times: text \"1\"", first);
+                // A release build: no GotoLevel field.
+                Assert.DoesNotContain("GotoLevel", first);
 
                 var second = host.Run("frames 120", "tree " + NoScale + "/ZhenDong", "tree " + NoScale + "/Music",
                     "click Setting", "frames 30", "tree BrickSettingUIView(Clone)/Panel", "quit");
@@ -43,6 +49,22 @@ namespace Tests
                 Assert.Contains("Music: EventTriggerListener\n  Close: ", second);
                 // Settings: one mark each, the Close one.
                 Assert.Contains("  ZhenDong: EventTriggerListener\n    Close: \n  Music: EventTriggerListener\n    Close: ", second);
+            }
+        }
+
+        [Fact]
+        public void DevelopmentBuildShowsGotoLevelWhichPromptsOnEmptyOrZeroAndSavesTheStage()
+        {
+            using (var host = new HostProcess { DevelopmentBuild = true })
+            {
+                const string Field = NoScale + "/GotoLevel/LevelInputField";
+                const string Button = NoScale + "/GotoLevel/GotoLevelBtn";
+                var shows = host.Run("frames 120", "type " + Field, "click " + Button, "show", "type " + Field + " 0", "click " + Button, "show",
+                    "type " + Field + " 3", "click " + Button, "quit").Split("> show");
+                Assert.Contains("Prompt/Text: text \"请输入关卡等级！！！\"", shows[1]);
+                Assert.Contains("Prompt/Text: text \"请输入有效关卡，> 0\"", shows[2]);
+                var prefs = JsonNode.Parse(File.ReadAllText(Path.Combine(host.DataPath, "PlayerPrefs.json")));
+                Assert.Equal(3, (int)JsonNode.Parse(prefs["1"]["s"].GetValue<string>())["Stage"]);
             }
         }
     }
@@ -106,26 +128,6 @@ namespace Tests
         }
 
         [Fact]
-        public void GotoLevelPromptsOnEmptyOrZeroAndSetsTheStage()
-        {
-            var stage = Model.Stage;
-            var view = Shown<BrickMainUIView>();
-            // A debug build shows the field.
-            view.GoToLevel.SetActive(true);
-            const string Field = "BrickMainUIView(Clone)/Panel/NoScale/GotoLevel/LevelInputField";
-            const string Button = "BrickMainUIView(Clone)/Panel/NoScale/GotoLevel/GotoLevelBtn";
-
-            Assert.Contains("请输入关卡等级！！！", _game.Run("type " + Field, "click " + Button, "show"));
-            Assert.Contains("请输入有效关卡，> 0", _game.Run("type " + Field + " 0", "click " + Button, "show"));
-            Assert.Equal(stage, Model.Stage);
-            _game.Run("type " + Field + " 3", "click " + Button);
-            Assert.Equal(3, Model.Stage);
-
-            view.GoToLevel.SetActive(false);
-            Model.SaveStage(stage);
-        }
-
-        [Fact]
         public void SettingsTogglesOneMarkEachOpensLinksRestartsAndCloses()
         {
             var system = ManagerMediator.GameRecord.System;
@@ -156,11 +158,12 @@ namespace Tests
             Manager.GameRestart();
             _game.Run("frames 30", "touch 540 1500", "release", "frames 30");
             Assert.Contains(Cubes(), c => c.freedom);
-            _game.Run("click Setting", "frames 30", "click BrickSettingUIView(Clone)/Panel/Restart", "frames 30");
+            _game.Run("click Setting", "frames 30", "click BrickSettingUIView(Clone)/Panel/Restart", "frames 60");
             Assert.DoesNotContain(Cubes(), c => c.freedom);
             Assert.Equal(0, Model.CurrentScore);
+            Assert.Null(Shown<BrickSettingUIView>());
 
-            _game.Run("click BrickSettingUIView(Clone)/Bg", "frames 60");
+            _game.Run("click Setting", "frames 30", "click BrickSettingUIView(Clone)/Bg", "frames 60");
             Assert.Null(Shown<BrickSettingUIView>());
         }
 
@@ -180,7 +183,9 @@ namespace Tests
             Assert.Equal(2, videoGifts.Count(g => g.gameObject.activeSelf));
 
             // No video is ready: a video gift does nothing.
+            IdiomSDKManager.VideoReady = false;
             _game.Run("click BrickLevelUpUIView(Clone)/Panel/GiftInfo/" + videoGifts.First(g => g.gameObject.activeSelf).name, "frames 30");
+            IdiomSDKManager.VideoReady = true;
             Assert.NotNull(Shown<BrickLevelUpUIView>());
             Assert.Null(Shown<BrickGetSomethingSuccessUIView>());
 
@@ -266,10 +271,11 @@ namespace Tests
             Manager.GameRestart();
             _game.Run("frames 30", "touch 540 1500", "release", "frames 30");
             Assert.Contains(Cubes(), c => c.freedom);
-            _game.Run("click Panel/NoScale/Restart", "frames 30", "click BrickRestartUIView(Clone)/Panel/Start", "frames 30");
+            // Start restarts, then the dialog closes after its video.
+            _game.Run("click Panel/NoScale/Restart", "frames 30", "click BrickRestartUIView(Clone)/Panel/Start", "frames 60");
             Assert.DoesNotContain(Cubes(), c => c.freedom);
             Assert.Equal(1, Model.Stage);
-            _game.Run("click BrickRestartUIView(Clone)/Panel/Close", "frames 60");
+            Assert.Null(Shown<BrickRestartUIView>());
         }
 
         [Fact]
@@ -299,10 +305,16 @@ namespace Tests
             Assert.Null(Shown<BrickTableUIView>());
             Assert.Equal("skin0(Clone)", SkinName());
 
-            // A swipe to the right browses to the next table.
+            // A drag of a third of the width across the background browses: right to the next
+            // table, left to the previous; a shorter one does nothing.
             _game.Run("click ChangeTable", "frames 30");
             view = Shown<BrickTableUIView>();
-            Swipe(view.Quit.gameObject, 100, 700);
+            const string Bg = "drag BrickTableUIView(Clone)/Bg ";
+            _game.Run(Bg + "300 800 400 800");
+            Assert.Equal(names[0], view.Title.text);
+            _game.Run(Bg + "700 800 300 800");
+            Assert.Equal(names[names.Length - 1], view.Title.text);
+            _game.Run(Bg + "300 800 700 800", Bg + "300 800 700 800");
             Assert.Equal(names[1], view.Title.text);
             _game.Run("click " + Panel + "Open/UnLock");
             Assert.True(view.Opened.activeSelf);
@@ -325,13 +337,30 @@ namespace Tests
             return ((GameObject)field.GetValue(Manager)).name;
         }
 
-        static void Swipe(GameObject target, float fromX, float toX)
+        [Fact]
+        public void PhoneDrawKeepsEachChipPrizeInTheRoleRecord()
         {
-            Input.SetTouch(new Vector2(fromX, 800), TouchPhase.Began);
-            var data = ExecuteEvents.PointerDown(target, new Vector2(fromX, 800));
-            Input.SetTouch(new Vector2(toX, 800), TouchPhase.Ended);
-            ExecuteEvents.PointerUp(data, new Vector2(toX, 800));
-            Input.ClearTouches();
+            var (red, phone, gold) = (Model.RedPackChip, Model.PhoneChip, Model.Gold);
+            Singleton<ActivityModel>.Instance.HaveChouJiangTimes = 20;
+            _game.Run("click Panel/NoScale/Phone", "frames 30");
+            var view = Shown<ChipMainUIView>();
+            var prizes = new List<string>();
+            for (var i = 0; i < 20 && !(prizes.Contains("红包碎片") && prizes.Contains("手机碎片")); i++)
+            {
+                _game.Run("click ChipMainUIView(Clone)/Panel/Draw", "frames 1500");
+                prizes.Add(view.ResultText.text.Substring(2));
+            }
+            Assert.Contains("红包碎片", prizes);
+            Assert.Contains("手机碎片", prizes);
+            Assert.Equal(red + prizes.Count(p => p == "红包碎片"), Model.RedPackChip);
+            Assert.Equal(phone + prizes.Count(p => p == "手机碎片"), Model.PhoneChip);
+            Assert.Equal(gold + 100 * prizes.Count(p => p.StartsWith("金币")), Model.Gold);
+            Assert.Equal((Model.RedPackChip.ToString(), Model.PhoneChip.ToString()), (view.RedPackChip.text, view.PhoneChip.text));
+            Assert.Contains("\"RedPackChip\":" + Model.RedPackChip + ",\"PhoneChip\":" + Model.PhoneChip, PlayerPrefs.GetString("1"));
+
+            Singleton<ActivityModel>.Instance.HaveChouJiangTimes = 0;
+            _game.Run("click ChipMainUIView(Clone)/Panel/Close", "frames 60");
+            Model.AddItem(1, gold - Model.Gold);
         }
 
         [Fact]

@@ -16,6 +16,9 @@ namespace Tests
     {
         public readonly string DataPath = Path.Combine(Path.GetTempPath(), "brick-test-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>Starts the host as a development build (UNITY_DEVELOPMENT_BUILD=1).</summary>
+        public bool DevelopmentBuild;
+
         public static string RepoRoot => Path.GetDirectoryName(Path.GetDirectoryName(SourcePath()));
 
         static string SourcePath([CallerFilePath] string path = "")
@@ -35,6 +38,7 @@ namespace Tests
                 UseShellExecute = false,
             };
             start.Environment["UNITY_PERSISTENT_DATA_PATH"] = DataPath;
+            start.Environment["UNITY_DEVELOPMENT_BUILD"] = DevelopmentBuild ? "1" : "0";
             using (var process = Process.Start(start))
             {
                 var output = process.StandardOutput.ReadToEndAsync();

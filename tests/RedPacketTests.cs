@@ -23,18 +23,20 @@ namespace Tests
 {
     /// <summary>
     /// The server stand-in (stubs/Server, copied next to the tests) started on the port of the shipped
-    /// AppInfoConfig or the one given; its console lines ("action id=... -> reply") are kept.
+    /// AppInfoConfig or the one given, with a fresh state file; its console lines ("action id=... -> reply")
+    /// are kept. Seed 1 grants the first roll.
     /// </summary>
     sealed class StandInServer : IDisposable
     {
         public const int Port = 8765;
         readonly Process _process;
         readonly StringBuilder _log = new StringBuilder();
+        readonly string _stateFile = Path.Combine(Path.GetTempPath(), "brick-server-" + Guid.NewGuid().ToString("N") + ".json");
 
-        public StandInServer(int startCents = 0, int port = Port)
+        public StandInServer(int startCents = 0, int port = Port, int seed = 1)
         {
             AssertPortFree(port);
-            var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Server.dll") + " " + port + " 1 " + startCents)
+            var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Server.dll") + " " + port + " " + seed + " " + startCents + " " + _stateFile)
             {
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
@@ -102,6 +104,7 @@ namespace Tests
         {
             _process.Kill();
             _process.WaitForExit();
+            File.Delete(_stateFile);
         }
     }
 
@@ -144,19 +147,6 @@ namespace Tests
                 Assert.Contains("RedPacketButtonElementView/Icon: image", shows[0]);
                 Assert.DoesNotContain("redpacket", shows[0]);
                 Assert.Contains("redpacket", shows[1]);
-            }
-        }
-
-        [Fact]
-        public void OpenButtonWithoutVideoCreditsNothing()
-        {
-            using (var server = new StandInServer())
-            using (var host = new HostProcess())
-            {
-                var output = host.Run("wait 2", "click RedPacketButtonElementView", "click WaitOpen/Open", "wait 1", "show");
-                Assert.Contains("Prompt/Text: text \"视频加载中，请稍后再试\"", output);
-                Assert.Empty(server.Replies("redPackGain"));
-                Assert.Contains("BrickMainUIView(Clone)/Money/Value: text \"0元\"", output);
             }
         }
 
@@ -233,8 +223,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// Jobs that need a rewarded video (the ad stand-in set ready in this process) and the rules,
-    /// in the shared booted game.
+    /// Jobs that need a rewarded video (the ad stand-in has one ready; a no-video test turns it off)
+    /// and the rules, in the shared booted game.
     /// </summary>
     [Collection("game")]
     public class RedPacketGameTests : IDisposable
@@ -258,7 +248,7 @@ namespace Tests
 
         public void Dispose()
         {
-            IdiomSDKManager.VideoReady = false;
+            IdiomSDKManager.VideoReady = true;
             AllSDKManager.Reports.RemoveRange(_reportCount, AllSDKManager.Reports.Count - _reportCount);
             Rpm.isHaveRedCash = _hadRedCash;
             Rpm.SetPlayerMoney(_money);
@@ -326,11 +316,45 @@ namespace Tests
             {
                 Roll();
                 WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
-                IdiomSDKManager.VideoReady = true;
                 // The second click is held back until the reply.
                 _game.Run("click RedPacketButtonElementView", "click WaitOpen/Open", "click WaitOpen/Open");
                 WaitFor(() => !Rpm.isHaveRedCash && _game.Find("HaveOpen") != null, "no packet opened");
                 AssertCredited(server);
+            }
+        }
+
+        [Fact]
+        public void OpenButtonWithoutVideoCreditsNothing()
+        {
+            using (var server = new StandInServer())
+            {
+                Roll();
+                WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
+                IdiomSDKManager.VideoReady = false;
+                var output = _game.Run("click RedPacketButtonElementView", "click WaitOpen/Open", "wait 1", "show");
+                Assert.Contains("Prompt/Text: text \"视频加载中，请稍后再试\"", output);
+                Assert.Empty(server.Replies("redPackGain"));
+                Assert.True(Rpm.isHaveRedCash);
+                _game.Run("click WaitOpen/Close", "frames 30");
+            }
+        }
+
+        [Fact]
+        public void GetADOpensTheHeldPacketAndGetCashTheBalanceAndItsCashOut()
+        {
+            using (var server = new StandInServer())
+            {
+                Roll();
+                WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
+                _game.Run("click RedPacketManager/GetAD", "frames 30");
+                Assert.NotNull(_game.Find("WaitOpen/Open"));
+                _game.Run("click WaitOpen/Open");
+                WaitFor(() => !Rpm.isHaveRedCash && _game.Find("HaveOpen") != null, "no packet opened");
+                _game.Run("click HaveOpen/Close", "frames 30", "click RedPacketManager/GetCash", "frames 30");
+                Assert.Equal("余额：" + Rpm.playerMoney + "元", _game.TextOf("HaveOpen/Total"));
+                _game.Run("click HaveOpen/GetCash", "frames 30");
+                Assert.True(Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.RedPacketTiXian));
+                _game.Run("click RedPacketTiXianUIView(Clone)/Panel/Close", "frames 30");
             }
         }
 
@@ -341,7 +365,6 @@ namespace Tests
             {
                 Roll();
                 WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
-                IdiomSDKManager.VideoReady = true;
                 Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.BrickLevelUp });
                 _game.Run("frames 30", "click BrickLevelUpUIView(Clone)/Panel/GiftInfo/Gift3");
                 WaitFor(() => !Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.BrickLevelUp) && _game.Find("HaveOpen") != null, "gift not opened");
@@ -353,7 +376,6 @@ namespace Tests
         public void TurntableSpinLandsOnTheChosenSlotAndGrantsIt()
         {
             Rpm.isHaveRedCash = false;
-            IdiomSDKManager.VideoReady = true;
             _game.Run("click Panel/NoScale/Turn", "frames 30");
             int[] before = Items();
             _game.Run("click TurntableUIView(Clone)/Panel/Spin", "frames 300");
@@ -376,7 +398,6 @@ namespace Tests
                 var model = Singleton<BrickModel>.Instance;
                 Roll();
                 WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
-                IdiomSDKManager.VideoReady = true;
                 _game.Run("click Panel/NoScale/Turn", "frames 30");
                 // The slot is drawn at random; two of eight are red packets.
                 for (var i = 0; i < 40 && !model.IsTurnGetRed; i++)
@@ -420,23 +441,23 @@ namespace Tests
         [Fact]
         public void RollWaitsThirtySecondsAfterNoPacketAndFiftyAfterOne()
         {
-            using (var capture = new CaptureServer())
+            // Seed 2: the first roll answers no packet, the second grants one.
+            using (var server = new StandInServer(seed: 2))
             {
-                capture.Replies["redPackRand"] = "{\"redPackExist\":false}";
                 Roll();
-                WaitFor(() => capture.Bodies("redPackRand").Count == 1, "first roll not sent");
+                WaitFor(() => server.Replies("redPackRand").Count == 1, "first roll not answered");
+                Assert.Equal("{\"redPackExist\":false}", server.Replies("redPackRand")[0]);
                 _game.Run("wait 0.5");
                 Roll(29);
                 _game.Run("wait 0.5");
-                Assert.Single(capture.Bodies("redPackRand"));
-                capture.Replies["redPackRand"] = "{\"redPackExist\":true}";
+                Assert.Single(server.Replies("redPackRand"));
                 Roll(31);
                 WaitFor(() => Rpm.isHaveRedCash, "second roll not answered");
                 Roll(49);
                 _game.Run("wait 0.5");
-                Assert.Equal(2, capture.Bodies("redPackRand").Count);
+                Assert.Equal(2, server.Replies("redPackRand").Count);
                 Roll(51);
-                WaitFor(() => capture.Bodies("redPackRand").Count == 3, "third roll not sent");
+                WaitFor(() => server.Replies("redPackRand").Count == 3, "third roll not sent");
             }
         }
     }

@@ -387,6 +387,7 @@ namespace Tests
             Assert.Equal("一十 ", StringUtils.ArabNumberToChn(10));
             Assert.Equal("一十万零一十 ", StringUtils.ArabNumberToChn(100010));
             Assert.Equal("一千二百三十四 五角六分", StringUtils.ArabNumberToChn(1234.56m));
+            Assert.Equal("负七 ", StringUtils.ArabNumberToChn(-7));
         }
 
         [Fact]

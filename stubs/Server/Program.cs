@@ -1,4 +1,4 @@
-// Stand-in for the game's servers (red-packet server, log upload): one HTTP server on 127.0.0.1 with a balance, a held packet and the last withdrawal kept per id in memory.
+// Stand-in for the game's servers (red-packet server, log upload): one HTTP server on 127.0.0.1 with a balance, a held packet and the last withdrawal kept per id in a JSON file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +11,10 @@ namespace Server
 {
     /// <summary>
     /// Answers POST /redPack.htm?action=redPackInfo|redPackRand|redPackGain|redPackDraw|redPackDrawRecord
-    /// (JSON in, JSON out, money in cents) and POST .../log/upload. Usage: Server [port [seed [start balance in cents]]].
+    /// (JSON in, JSON out, money in cents) and POST .../log/upload. Usage: Server [port [seed [start balance in cents
+    /// [state file]]]]. The per-id state is read from the state file at start and written on each change; by default
+    /// it is players.json beside the uploaded logs. The default seed, 2, answers the first roll with no packet and the
+    /// next with one.
     /// </summary>
     public static class Program
     {
@@ -31,19 +34,26 @@ namespace Server
             public string RecordOrderId = "";
         }
 
-        static readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
+        static readonly JsonSerializerOptions StateOptions = new JsonSerializerOptions { IncludeFields = true };
+        static Dictionary<string, Player> Players = new Dictionary<string, Player>();
         static Random _random;
         static int _startBalance;
         static int _orderCount;
         static int _logCount;
         static string _logDir;
+        static string _stateFile;
 
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8765;
-            _random = new Random(args.Length > 1 ? int.Parse(args[1]) : 1);
+            _random = new Random(args.Length > 1 ? int.Parse(args[1]) : 2);
             _startBalance = args.Length > 2 ? int.Parse(args[2]) : 0;
             _logDir = Path.Combine(Path.GetTempPath(), "bribevex-server-logs");
+            _stateFile = args.Length > 3 ? args[3] : Path.Combine(_logDir, "players.json");
+            if (File.Exists(_stateFile))
+            {
+                Players = JsonSerializer.Deserialize<Dictionary<string, Player>>(File.ReadAllText(_stateFile), StateOptions);
+            }
             string prefix = "http://127.0.0.1:" + port + "/";
             var listener = new HttpListener();
             listener.Prefixes.Add(prefix);
@@ -109,6 +119,11 @@ namespace Server
                 }
             }
             Console.WriteLine(action + " id=" + id + " -> " + (status == 200 ? "" : status + " ") + result);
+            if (status == 200)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_stateFile)));
+                File.WriteAllText(_stateFile, JsonSerializer.Serialize(Players, StateOptions));
+            }
             Reply(context, status, result);
         }
 
@@ -127,9 +142,9 @@ namespace Server
                 case "redPackInfo":
                     return Json(new { redPackExist = p.Held, redPackTotal = p.Balance, id = id });
                 case "redPackRand":
-                    // Every roll grants a packet; it stays held until it is opened.
-                    p.Held = true;
-                    return Json(new { redPackExist = true });
+                    // A roll grants a packet at even odds; a held packet stays held until it is opened.
+                    p.Held = p.Held || _random.Next(2) == 0;
+                    return Json(new { redPackExist = p.Held });
                 case "redPackGain":
                     int amount = 0;
                     if (p.Held)

@@ -1,10 +1,10 @@
-// Stand-in for the Android channel SDK (outside service): vibration and store review do nothing; analytics reports are only listed.
+// Stand-in for the Android channel SDK (outside service): vibration prints a line; store review does nothing; analytics reports are only listed.
 using System.Collections.Generic;
 
 namespace com.bribevex.ChannelSDK
 {
     /// <summary>
-    /// Android SDK calls. No SDK is present, so calls are no-ops and the login state stays unset.
+    /// Android SDK calls. No SDK is present: the device vibration is a printed line, other calls are no-ops and the login state stays unset.
     /// </summary>
     public static class AllSDKManager
     {
@@ -22,6 +22,7 @@ namespace com.bribevex.ChannelSDK
 
         public static void Vibrate()
         {
+            UnityEngine.Debug.Log("AllSDKManager.Vibrate");
         }
 
         public static void RequestStoreReview()

@@ -1,18 +1,20 @@
-// Stand-in for the ad SDK (outside service): no ad is ever ready; videos fail, interstitials close at once.
+// Stand-in for the ad SDK (outside service): a rewarded video is always ready and counts as watched at once; no interstitial or banner is ready.
 using System;
 
 namespace com.bribevex.ChannelSDK
 {
     /// <summary>
-    /// Ad calls. No ad network is present: nothing is ready, a rewarded video calls its fail action,
-    /// an interstitial calls its close action. Tests may set VideoReady to make videos succeed.
+    /// Ad calls. No ad network is present: a rewarded video is ready and calls its ok action at once,
+    /// as a watched video would; interstitials and banners are never ready, an interstitial calls its
+    /// close action.
     /// </summary>
     public static class IdiomSDKManager
     {
         /// <summary>
-        /// Test-only switch: when true a rewarded video is ready and showVideo calls its ok action.
+        /// Switch: while true a rewarded video is ready and showVideo calls its ok action; a test of a
+        /// no-video branch sets it false with its own call and puts it back.
         /// </summary>
-        public static bool VideoReady = false;
+        public static bool VideoReady = true;
 
         public static bool isShowNative { get; set; } = false;
 

@@ -1,4 +1,4 @@
-// Stand-in for the native bridge (outside service): answers with the fixed package id and a release build.
+// Stand-in for the native bridge (outside service): answers with the fixed package id; a debug build exactly when the engine's Debug.isDebugBuild is set.
 namespace com.bribevex.nativecode
 {
     /// <summary>
@@ -15,7 +15,7 @@ namespace com.bribevex.nativecode
 
         public static bool IsDebug()
         {
-            return false;
+            return UnityEngine.Debug.isDebugBuild;
         }
     }
 }

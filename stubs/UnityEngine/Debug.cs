@@ -15,11 +15,13 @@ namespace UnityEngine
 
     /// <summary>
     /// Writes to the console (warnings and errors to stderr) and raises Application.logMessageReceived.
-    /// Host/test API: isDebugBuild is settable (default false); Quiet = true keeps Log lines off the console.
+    /// isDebugBuild is true when the environment variable UNITY_DEVELOPMENT_BUILD is 1 (a
+    /// development build), else false (a release build). Host/test API: Quiet = true keeps Log lines
+    /// off the console.
     /// </summary>
     public static class Debug
     {
-        public static bool isDebugBuild { get; set; }
+        public static bool isDebugBuild { get; } = Environment.GetEnvironmentVariable("UNITY_DEVELOPMENT_BUILD") == "1";
 
         /// <summary>When true, plain Log messages are not written to the console (still raised as events).</summary>
         public static bool Quiet { get; set; }

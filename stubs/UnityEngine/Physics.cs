@@ -123,10 +123,9 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Queries answer from collider positions (no simulation). Host/test API to deliver contacts the way the physics
-    /// engine would: SendTrigger(a, b, "Enter"|"Stay"|"Exit") and SendCollision(a, b, "Enter"|"Stay"|"Exit") call
-    /// OnTriggerX(Collider) / OnCollisionX(Collision) on the scripts of each collider's object and of its Rigidbody's
-    /// object (each side receives the other), as Unity does, disabled scripts included.
+    /// Queries answer from the enabled colliders of active objects and their positions (no simulation): OverlapSphere
+    /// lists those within the radius, by layer mask and trigger setting. Contacts are not found here; the host's
+    /// `contact` command delivers them.
     /// </summary>
     public static class Physics
     {

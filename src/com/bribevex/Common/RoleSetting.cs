@@ -129,6 +129,12 @@ namespace com.bribevex.Common
         public int Boom;
 
         /// <summary>
+        /// 红包碎片、手机碎片数量（手机抽奖所得）
+        /// </summary>
+        public int RedPackChip;
+        public int PhoneChip;
+
+        /// <summary>
         /// 最大的红包领取数量
         /// </summary>
         public int MaxRedTimes;

@@ -346,6 +346,8 @@ namespace com.bribevex.SDK.RedPacket
         {
             if (Instance != null)
                 return;
+            getAdButton.onClick.AddListener(() => GetADHandler(true));
+            getCashButton.onClick.AddListener(GetCashHandler);
             waitOpenClickButton.onClick.AddListener(WaitOpenHandler);
             waitOpenCloseButton.onClick.AddListener(CloseRedEnvelope);
 

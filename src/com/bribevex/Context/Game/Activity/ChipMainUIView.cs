@@ -19,9 +19,11 @@ namespace com.bribevex.Context.Game.Activity
         [AutoUIInject("Panel/Lottery/Item?/Name", 0, 7)] public Text[] ItemNames;
         [AutoUIInject("Panel/Result")] public GameObject Result;
         [AutoUIInject("Panel/Result/Text")] public Text ResultText;
+        [AutoUIInject("Panel/RedPackChip")] public Text RedPackChip;
+        [AutoUIInject("Panel/PhoneChip")] public Text PhoneChip;
 
         /// <summary>
-        /// 抽中金币时给的数量。
+        /// 抽中金币时给的数量；碎片每次一个。
         /// </summary>
         private const int GoldAmount = 100;
         private int _count;
@@ -42,6 +44,7 @@ namespace com.bribevex.Context.Game.Activity
             Lottery.Init(_count, DrawEnd);
             Result.SetActive(false);
             RefreshTimes();
+            RefreshChips();
         }
 
         /// <summary>
@@ -56,6 +59,12 @@ namespace com.bribevex.Context.Game.Activity
         private void RefreshTimes()
         {
             Times.text = RemainTimes().ToString();
+        }
+
+        private void RefreshChips()
+        {
+            RedPackChip.text = Singleton<BrickModel>.Instance.RedPackChip.ToString();
+            PhoneChip.text = Singleton<BrickModel>.Instance.PhoneChip.ToString();
         }
 
         /// <summary>
@@ -89,10 +98,8 @@ namespace com.bribevex.Context.Game.Activity
         private void DrawEnd(int index)
         {
             TableTemplatePhoneDrawShow prize = ManagerMediator.DataManager.GetTableDataByLine<TableTemplatePhoneDrawShow>(index);
-            if (prize.ItemType == ItemType.GOLD)
-            {
-                Singleton<BrickModel>.Instance.AddItem((int)ItemType.GOLD, GoldAmount);
-            }
+            Singleton<BrickModel>.Instance.AddItem((int)prize.ItemType, prize.ItemType == ItemType.GOLD ? GoldAmount : 1);
+            RefreshChips();
             ResultText.text = "获得" + prize.Name;
             Result.SetActive(true);
             Singleton<BrickSignalManager>.Instance.ViewSignalManager.PhoneRewardSignal.Dispatch();

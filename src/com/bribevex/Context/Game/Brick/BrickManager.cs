@@ -808,7 +808,8 @@ namespace com.bribevex.Context.Game.Brick
             {
                 var pbCube = cubeTransform.GetComponent<BrickCube>();
                 ManagerMediator.AudioManager.PlayAudio(AudioId.BrickTogethere, true);
-                AllSDKManager.Vibrate();
+                if (ManagerMediator.GameRecord.System.IsShakeEffectOn)
+                    AllSDKManager.Vibrate();
 
                 // After game over, merges still animate but add no score or progress.
                 if (!bGameOver)

@@ -116,6 +116,16 @@ namespace com.bribevex.Context.Game.Brick
             get { return Role.Boom; }
         }
 
+        public int RedPackChip
+        {
+            get { return Role.RedPackChip; }
+        }
+
+        public int PhoneChip
+        {
+            get { return Role.PhoneChip; }
+        }
+
         public int RemainTimesTurntable
         {
             get { return Role.RemainTimesTurntable; }
@@ -290,6 +300,12 @@ namespace com.bribevex.Context.Game.Brick
                     break;
                 case 4:
                     Role.Boom += count;
+                    break;
+                case 5:
+                    Role.RedPackChip += count;
+                    break;
+                case 6:
+                    Role.PhoneChip += count;
                     break;
             }
             SaveData();
