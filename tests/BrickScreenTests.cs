@@ -103,6 +103,13 @@ namespace Tests
             _game.Run("frames 30");
         }
 
+        void DropOneCubeInAFreshRound()
+        {
+            Manager.GameRestart();
+            _game.Run("frames 30", "touch 540 1500", "release", "frames 30");
+            Assert.Contains(Cubes(), c => c.freedom);
+        }
+
         string[] TableNames()
         {
             return ManagerMediator.TextDict.GetString(TextDictType.TableName).Split(',');
@@ -154,10 +161,8 @@ namespace Tests
             _game.Run("click BrickSettingUIView(Clone)/Panel/close", "frames 60");
             Assert.Null(Shown<BrickSettingUIView>());
 
-            // Drop one cube in a fresh round, then restart from the settings: the board empties.
-            Manager.GameRestart();
-            _game.Run("frames 30", "touch 540 1500", "release", "frames 30");
-            Assert.Contains(Cubes(), c => c.freedom);
+            // Restart from the settings: the board empties.
+            DropOneCubeInAFreshRound();
             _game.Run("click Setting", "frames 30", "click BrickSettingUIView(Clone)/Panel/Restart", "frames 60");
             Assert.DoesNotContain(Cubes(), c => c.freedom);
             Assert.Equal(0, Model.CurrentScore);
@@ -268,9 +273,7 @@ namespace Tests
             _game.Run("click Panel/NoScale/Restart", "frames 30", "click BrickRestartUIView(Clone)/Bg", "frames 60");
             Assert.Null(Shown<BrickRestartUIView>());
 
-            Manager.GameRestart();
-            _game.Run("frames 30", "touch 540 1500", "release", "frames 30");
-            Assert.Contains(Cubes(), c => c.freedom);
+            DropOneCubeInAFreshRound();
             // Start restarts, then the dialog closes after its video.
             _game.Run("click Panel/NoScale/Restart", "frames 30", "click BrickRestartUIView(Clone)/Panel/Start", "frames 60");
             Assert.DoesNotContain(Cubes(), c => c.freedom);

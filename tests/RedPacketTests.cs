@@ -297,6 +297,15 @@ namespace Tests
             Rpm.CheckRedPacket();
         }
 
+        /// <summary>
+        /// A roll that the server stand-in (seed 1) answers with a packet.
+        /// </summary>
+        void RollAPacket()
+        {
+            Roll();
+            WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
+        }
+
         void AssertCredited(StandInServer server)
         {
             var gain = JsonDocument.Parse(Assert.Single(server.Replies("redPackGain"))).RootElement;
@@ -314,8 +323,7 @@ namespace Tests
         {
             using (var server = new StandInServer())
             {
-                Roll();
-                WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
+                RollAPacket();
                 // The second click is held back until the reply.
                 _game.Run("click RedPacketButtonElementView", "click WaitOpen/Open", "click WaitOpen/Open");
                 WaitFor(() => !Rpm.isHaveRedCash && _game.Find("HaveOpen") != null, "no packet opened");
@@ -328,8 +336,7 @@ namespace Tests
         {
             using (var server = new StandInServer())
             {
-                Roll();
-                WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
+                RollAPacket();
                 IdiomSDKManager.VideoReady = false;
                 var output = _game.Run("click RedPacketButtonElementView", "click WaitOpen/Open", "wait 1", "show");
                 Assert.Contains("Prompt/Text: text \"视频加载中，请稍后再试\"", output);
@@ -344,8 +351,7 @@ namespace Tests
         {
             using (var server = new StandInServer())
             {
-                Roll();
-                WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
+                RollAPacket();
                 _game.Run("click RedPacketManager/GetAD", "frames 30");
                 Assert.NotNull(_game.Find("WaitOpen/Open"));
                 _game.Run("click WaitOpen/Open");
@@ -363,8 +369,7 @@ namespace Tests
         {
             using (var server = new StandInServer())
             {
-                Roll();
-                WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
+                RollAPacket();
                 Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.BrickLevelUp });
                 _game.Run("frames 30", "click BrickLevelUpUIView(Clone)/Panel/GiftInfo/Gift3");
                 WaitFor(() => !Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.BrickLevelUp) && _game.Find("HaveOpen") != null, "gift not opened");
@@ -396,8 +401,7 @@ namespace Tests
             using (var server = new StandInServer())
             {
                 var model = Singleton<BrickModel>.Instance;
-                Roll();
-                WaitFor(() => Rpm.isHaveRedCash, "no packet rolled");
+                RollAPacket();
                 _game.Run("click Panel/NoScale/Turn", "frames 30");
                 // The slot is drawn at random; two of eight are red packets.
                 for (var i = 0; i < 40 && !model.IsTurnGetRed; i++)

@@ -12,7 +12,7 @@ namespace Server
     /// <summary>
     /// Answers POST /redPack.htm?action=redPackInfo|redPackRand|redPackGain|redPackDraw|redPackDrawRecord
     /// (JSON in, JSON out, money in cents) and POST .../log/upload. Usage: Server [port [seed [start balance in cents
-    /// [state file]]]]. The per-id state is read from the state file at start and written on each change; by default
+    /// [state file]]]]. The per-id state is read from the state file at start and written after each answer; by default
     /// it is players.json beside the uploaded logs. The default seed, 2, answers the first roll with no packet and the
     /// next with one.
     /// </summary>
