@@ -228,6 +228,11 @@ public class CountDownTimeManager : Singleton<CountDownTimeManager>
       {
         needRemoveList[i].TimeCalcInt_Delegate((int) needRemoveList[i].OverTimeDuration - (int) GetCalcTime(needRemoveList[i].key));
       }
+
+      if (needRemoveList[i].IsOverTime)
+      {
+        TimeCalc.TimeCalcList.Remove(needRemoveList[i]);
+      }
     }
 
     _timeCalcLastTime = Time.realtimeSinceStartup;

@@ -15,7 +15,7 @@ using com.bribevex.ChannelSDK;
 
 public class IOSCallBack : MonoBehaviour
 {
-  private const string server = "http://login.supertank.example:61821/supertank/";
+  private const string server = "https://login.supertank.example:61821/supertank/";
 
   public void OnSDKCallBack(string result)
   {
@@ -59,11 +59,12 @@ public class IOSCallBack : MonoBehaviour
       HttpWebRequest wb = (HttpWebRequest)WebRequest.Create(_tempurl);
       wb.Method = "GET";
       wb.ContentType = "text/html;charset=UTF-8";
-      var stream = ((HttpWebResponse)wb.GetResponse()).GetResponseStream();
-      StreamReader jsonReader = new StreamReader(stream, System.Text.Encoding.GetEncoding("utf-8"));
-      jsonData = jsonReader.ReadToEnd();
-      jsonReader.Close();
-      stream.Close();
+      using (var response = (HttpWebResponse)wb.GetResponse())
+      using (var stream = response.GetResponseStream())
+      using (StreamReader jsonReader = new StreamReader(stream, System.Text.Encoding.GetEncoding("utf-8")))
+      {
+        jsonData = jsonReader.ReadToEnd();
+      }
       string[] verifyLogin_split = jsonData.Split(':');
       LogManager.LogWarning("sdkloginVerify,status", verifyLogin_split[0]);
       if (verifyLogin_split[0].Equals("ok"))

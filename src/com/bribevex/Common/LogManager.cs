@@ -642,7 +642,7 @@ namespace com.bribevex.Common
         /// <summary>
         /// Handler for every Unity log message, including those raised by this class, so each of
         /// Log, Warning, Error, Assert and Exception ends up in its own file under _logStorePath.
-        /// IO failures are re-logged as exceptions, which re-enter this handler.
+        /// IO failures are logged as exceptions with this handler detached, so they reach Unity only.
         /// </summary>
         private void OutPutLog(string condition, string stackTrace, LogType type)
         {
@@ -683,7 +683,10 @@ namespace com.bribevex.Common
             }
             catch (IOException e)
             {
+                // Logged with this handler detached, so a file that keeps failing is not re-entered.
+                Application.logMessageReceived -= OutPutLog;
                 LogException(e);
+                Application.logMessageReceived += OutPutLog;
             }
         }
 

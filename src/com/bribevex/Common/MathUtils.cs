@@ -427,9 +427,8 @@ namespace com.bribevex.Common
         [IDTag(2)]
         public static int MinMax(this int value, int left, int right)
         {
-            // This goes through float, so ints above 2^24 in magnitude may lose precision before
-            // clamping. For example, 16777217 becomes 16777216.
-            return (int)MinMax((float)value, left, right);
+            // Clamped in int, so values above 2^24 in magnitude keep every digit.
+            return Math.Clamp(value, Math.Min(left, right), Math.Max(left, right));
         }
         #endregion
 

@@ -5123,10 +5123,10 @@ namespace com.bribevex.Common
                 return path;
             }
 
-            // The last dot anywhere is used, so for "dir.v2/file" the cut happens inside the
-            // directory name. A path with no dot is returned unchanged.
+            // Only a dot in the last name counts, so "dir.v2/file" is returned unchanged, as is a
+            // path with no dot.
             int pointIndex = path.LastIndexOf('.');
-            if (pointIndex < 0 || pointIndex >= path.Length)
+            if (pointIndex < 0 || pointIndex >= path.Length || pointIndex < path.LastIndexOfAny(new[] { '/', '\\' }))
             {
                 return path;
             }

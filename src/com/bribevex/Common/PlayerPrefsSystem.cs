@@ -143,7 +143,7 @@ namespace com.bribevex.Common
         #region 泛型的Set_Get
         private void SetValue<T>(string key, T value, bool isSaveImmediately = true)
         {
-            var type = value.GetType();
+            var type = typeof(T);
             if (typeof(int) == type)
             {
                 PlayerPrefs.SetInt(key, (int)(object)value);

@@ -29,6 +29,7 @@ namespace com.bribevex.Common
         {
             get
             {
+                _lastServerId = 0;
                 if (ServerIds != null)
                 {
                     foreach (var id in ServerIds)

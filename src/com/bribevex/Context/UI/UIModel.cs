@@ -298,6 +298,7 @@ namespace com.bribevex.Context.UI
             if (!resourceLoader.IsSuccess)
             {
                 LogManager.LogError("无法加载预设", uiData.PrefabPath);
+                GameObjectHelper.Destroy(instantiateGo);
                 yield break;
             }
 
@@ -312,6 +313,8 @@ namespace com.bribevex.Context.UI
             if (null == uiView)
             {
                 LogManager.LogError("Can not get uiView of ui ", uiName, " of ", uiData.PrefabPath);
+                AbstractResourceLoader.Release(ref resourceLoader);
+                GameObjectHelper.Destroy(instantiateGo);
                 yield break;
             }
             uiLoadState.UIView = uiView;
@@ -529,7 +532,7 @@ namespace com.bribevex.Context.UI
         public T InitUIView<T>(string path, Transform parentTransform) where T: class
         {
             var instantiateGo = RInstancePrefabLoader.Load(path, true, parentTransform).InstanceAsset;
-            var instantiateInScene = AutoInjectUI.TouchAutoInjectUI(instantiateGo, typeof(T));
+            var instantiateInScene = null == instantiateGo ? null : AutoInjectUI.TouchAutoInjectUI(instantiateGo, typeof(T));
             var injector = instantiateInScene as T;
             if (null == injector)
             {

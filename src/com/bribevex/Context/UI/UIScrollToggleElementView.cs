@@ -97,7 +97,7 @@ namespace com.bribevex.Context.UI
             }
             else
             {
-                if (this.MultiSelected.Count >= this._maxMultiToggleCount && !this.MultiSelected.Contains(dataIndex))
+                if (this._maxMultiToggleCount > 0 && this.MultiSelected.Count >= this._maxMultiToggleCount && !this.MultiSelected.Contains(dataIndex))
                 {
                     return;
                 }

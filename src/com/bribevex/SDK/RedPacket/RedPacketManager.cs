@@ -940,7 +940,7 @@ namespace com.bribevex.SDK.RedPacket
             protected string Md5Key = "YOUR_SIGN_KEY";
             public void SendMessage(int timeout = 5000)
             {
-                if (!Instance.isConnectServer() && path != "login")
+                if (!Instance.isConnectServer() && path != "redPackInfo")
                 {
                     Instance.SendGetRedPackInfoMsg();
                 }

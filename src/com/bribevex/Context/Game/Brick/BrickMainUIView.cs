@@ -115,7 +115,7 @@ namespace com.bribevex.Context.Game.Brick
             SetTurnNum();
             SetBeginnerGuid(false,1);
             // Resets the panel to full scale, because it may have been left scaled down.
-            Panel.transform.localScale = Vector2.one;
+            Panel.transform.localScale = Vector3.one;
             GameObjectHelper.SetActiveSilent(NoScale,true);
 
             // OnHide and RestartEvent stop this check, so every show has to start it again.

@@ -58,6 +58,8 @@ namespace com.bribevex.Context.Game.Brick
         float lastComboTime;
         //连击次数
         int lastComboCount;
+        //正在显示的连击文字
+        IEnumerator cubeCombo;
         //数字文本
         TextMeshPro textMeshPro;
         //数字摄像机
@@ -833,8 +835,9 @@ namespace com.bribevex.Context.Game.Brick
                 if (Time.time - lastComboTime < 0.5f)
                 {
                     lastComboCount++;
-                    StopCoroutine(CubeCombo(lastComboCount));
-                    StartCoroutine(CubeCombo(lastComboCount));
+                    if (cubeCombo != null) StopCoroutine(cubeCombo);
+                    cubeCombo = CubeCombo(lastComboCount);
+                    StartCoroutine(cubeCombo);
                     if (lastComboCount == 3)
                     {
                         Singleton<BrickSignalManager>.Instance.ViewSignalManager.CommboGoldSignal.Dispatch();

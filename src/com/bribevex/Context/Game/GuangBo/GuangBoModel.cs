@@ -129,10 +129,12 @@ namespace com.bribevex.Context.Game.GuangBo
                 }
                 _currentPlayingGuangBoInfo = DefaultChannelGuangBoInfos[DefaultGuangBoInfoIndex];
                 // Skips client notices the player may turn off while the login setting hides them.
-                // If every notice is such a one, this loop never ends.
+                // If every notice is such a one, one pass over the list finds none and the cycle stops.
+                int skipped = 0;
                 while (!Singleton<LoginModel>.Instance.IsGuangBoShow && 
                        _currentPlayingGuangBoInfo.IsClientGuangBo && 
-                       _currentPlayingGuangBoInfo.IsCanControl)
+                       _currentPlayingGuangBoInfo.IsCanControl &&
+                       skipped++ < DefaultChannelGuangBoInfos.Count)
                 {
                     DefaultGuangBoInfoIndex++;
                     if (DefaultChannelGuangBoInfos.Count == DefaultGuangBoInfoIndex)
@@ -140,6 +142,12 @@ namespace com.bribevex.Context.Game.GuangBo
                         DefaultGuangBoInfoIndex = 0;
                     }
                     _currentPlayingGuangBoInfo = DefaultChannelGuangBoInfos[DefaultGuangBoInfoIndex];
+                }
+                if (skipped > DefaultChannelGuangBoInfos.Count)
+                {
+                    _currentPlayingGuangBoInfo = null;
+                    Singleton<CountDownTimeManager>.Instance.RemoveFromTimeCalc(this.ToString());
+                    return;
                 }
                 
                 content = _currentPlayingGuangBoInfo.Content;
