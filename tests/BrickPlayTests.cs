@@ -222,6 +222,19 @@ namespace Tests
         }
 
         [Fact]
+        public void MergesCountAgainAfterTheEndScreenContinues()
+        {
+            Manager.GameOver();
+            _game.Run("frames 30", "click BrickEndUIView(Clone)/Panel/Continue", "frames 30");
+            var (a, b) = DropPair(new List<BrickCube>());
+            int progress = Model.Progress + Model.Level * 1000;
+            Contact(a, b);
+            _game.Run("frames 40");
+            // Continue puts the game back in play, so the merge reaches the level bar (issue 18 #16).
+            Assert.NotEqual(progress, Model.Progress + Model.Level * 1000);
+        }
+
+        [Fact]
         public void MergeVibratesOnlyWhileTheSettingIsOn()
         {
             var vibrations = 0;

@@ -361,6 +361,14 @@ namespace Tests
             Assert.Equal((Model.RedPackChip.ToString(), Model.PhoneChip.ToString()), (view.RedPackChip.text, view.PhoneChip.text));
             Assert.Contains("\"RedPackChip\":" + Model.RedPackChip + ",\"PhoneChip\":" + Model.PhoneChip, PlayerPrefs.GetString("1"));
 
+            // Another StartTurn while it spins changes nothing of this draw (issue 16 #22).
+            Singleton<ActivityModel>.Instance.HaveChouJiangTimes = 1;
+            _game.Run("click ChipMainUIView(Clone)/Panel/Draw", "frames 5");
+            int drawn = (int)typeof(LotteryControl).GetField("_index", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view.Lottery);
+            view.Lottery.StartTurn(1, (drawn + 1) % view.Lottery.Selects.Length);
+            _game.Run("frames 1500");
+            Assert.Equal("获得" + ManagerMediator.DataManager.GetTableDataByLine<TableTemplatePhoneDrawShow>(drawn).Name, view.ResultText.text);
+
             Singleton<ActivityModel>.Instance.HaveChouJiangTimes = 0;
             _game.Run("click ChipMainUIView(Clone)/Panel/Close", "frames 60");
             Model.AddItem(1, gold - Model.Gold);

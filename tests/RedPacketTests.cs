@@ -17,6 +17,7 @@ using com.bribevex.Common;
 using com.bribevex.Context.Game.Brick;
 using com.bribevex.Context.UI;
 using com.bribevex.SDK.RedPacket;
+using Wintellect.PowerCollections;
 using Xunit;
 
 namespace Tests
@@ -230,6 +231,7 @@ namespace Tests
     public class RedPacketGameTests : IDisposable
     {
         static readonly FieldInfo LastCashADTime = typeof(RedPacketManager).GetField("LastCashADTime", BindingFlags.Instance | BindingFlags.NonPublic);
+        static readonly FieldInfo TaskGroups = typeof(TaskQueueManager).GetField("_groupDictionary", BindingFlags.Instance | BindingFlags.NonPublic);
         readonly BootedGame _game;
         readonly bool _hadRedCash;
         readonly int _reportCount;
@@ -272,6 +274,14 @@ namespace Tests
         static RedPacketManager Rpm
         {
             get { return RedPacketManager.Instance; }
+        }
+
+        /// <summary>
+        /// Whether BrickModel's red-packet check loop is scheduled.
+        /// </summary>
+        static bool CheckTimerRuns
+        {
+            get { return ((MultiDictionary<string, ulong>)TaskGroups.GetValue(ManagerMediator.TaskQueueManager)).ContainsKey("BrickCheckRedPackage"); }
         }
 
         /// <summary>
@@ -361,6 +371,24 @@ namespace Tests
                 _game.Run("click HaveOpen/GetCash", "frames 30");
                 Assert.True(Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.RedPacketTiXian));
                 _game.Run("click RedPacketTiXianUIView(Clone)/Panel/Close", "frames 30");
+                // Closing the balance popup restarts the check that GetCash stopped (issue 16 #18).
+                _game.Run("click RedPacketManager/GetCash", "frames 30");
+                Assert.False(CheckTimerRuns);
+                _game.Run("click HaveOpen/Close", "frames 30");
+                Assert.True(CheckTimerRuns);
+            }
+        }
+
+        [Fact]
+        public void MessageWithoutAPlayerIdAsksForTheInfoFirst()
+        {
+            using (var server = new StandInServer())
+            {
+                // As after an info reply without an id (issue 16 #21).
+                RedPacketManager.playerId = null;
+                Rpm.RequestCashRecord();
+                WaitFor(() => RedPacketManager.playerId != null && server.Replies("redPackDrawRecord").Count > 0, "info and record not answered");
+                Assert.NotEmpty(server.Replies("redPackInfo"));
             }
         }
 
@@ -383,9 +411,24 @@ namespace Tests
             Rpm.isHaveRedCash = false;
             _game.Run("click Panel/NoScale/Turn", "frames 30");
             int[] before = Items();
-            _game.Run("click TurntableUIView(Clone)/Panel/Spin", "frames 300");
-            float angle = _game.Find("TurntableUIView(Clone)/Panel/Wheel").transform.eulerAngles.z;
+            _game.Run("click TurntableUIView(Clone)/Panel/Spin");
+            var wheel = _game.Find("TurntableUIView(Clone)/Panel/Wheel").transform;
+            var control = wheel.GetComponent<ZhuanPanControl>();
+            int chosen = (int)typeof(ZhuanPanControl).GetField("_index", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            // Another StartTurn while it spins changes nothing of this spin (issue 16 #14).
+            control.StartTurn(3, (chosen + 1) % 8, 8);
+            // Three turns and the chosen slot, one segment a step with the eased angle, not a step a frame (#2).
+            int steps = 0;
+            for (var frame = 0; frame < 300; frame++)
+            {
+                float last = wheel.eulerAngles.z;
+                _game.Run("frames 1");
+                steps += wheel.eulerAngles.z != last ? 1 : 0;
+            }
+            Assert.InRange(steps, 24, 24 + chosen + 1);
+            float angle = wheel.eulerAngles.z;
             int index = ((int)Math.Round(-angle / 45f) % 8 + 8) % 8;
+            Assert.Equal(chosen, index);
             string slot = _game.TextOf("TurntableUIView(Clone)/Panel/Slots/Slot" + index);
             Assert.Equal("获得" + slot, _game.TextOf("TurntableUIView(Clone)/Panel/Result/Text"));
             int[] after = Items();

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using com.bribevex;
 using com.bribevex.Common;
+using com.bribevex.Context.Game.GuangBo;
+using com.bribevex.Context.Game.Login;
 using com.bribevex.Context.UI;
 using UnityEngine.UI;
 using Xunit;
@@ -155,6 +157,31 @@ namespace Tests
                     "UICanvas/Overlay/GuangBoColumn/Text: text \"玩游戏就有机会领取红包，快来试试手气吧！\"",
                     "UICanvas/Overlay/GuangBoColumn/Text: text \"合成的数字越大得分越高，挑战你的最高分！\"",
                 }, banner);
+            }
+        }
+
+        [Fact]
+        public void BannerStopsWhenTheSettingHidesEveryNotice()
+        {
+            var banner = Singleton<GuangBoModel>.Instance;
+            var shipped = banner.DefaultChannelGuangBoInfos.ToList();
+            banner.StopGuangBo();
+            banner.DefaultChannelGuangBoInfos.Clear();
+            banner.DefaultChannelGuangBoInfos.AddRange(shipped.Select((info, i) => new GuangBoInfo(true, i + 1, true)));
+            Singleton<LoginModel>.Instance.IsGuangBoShow = false;
+            try
+            {
+                // Every notice may be turned off and the setting hides them: none shows (issue 18 #17).
+                banner.PlayGuangBo();
+                _game.Run("frames 600");
+                Assert.False(Model.GuangBoColumn.activeSelf);
+            }
+            finally
+            {
+                Singleton<LoginModel>.Instance.IsGuangBoShow = true;
+                banner.DefaultChannelGuangBoInfos.Clear();
+                banner.DefaultChannelGuangBoInfos.AddRange(shipped);
+                banner.PlayGuangBo();
             }
         }
 

@@ -394,6 +394,9 @@ namespace Tests
         public void MathUtilsClampsDividesAndAddsSafely()
         {
             Assert.Equal(3, 5.MinMax(3, 0));
+            // Ints are clamped without going through float (issue 17 #19).
+            Assert.Equal(16777217, 16777217.MinMax(0, int.MaxValue));
+            Assert.Equal(int.MaxValue, int.MaxValue.MinMax(0, int.MaxValue));
             Assert.Equal(2.5f, 2.5f.MinMax(0f, 10f));
             Assert.Equal(2L, 7L.SafeDivideLong(3));
             Assert.Equal(0L, 7L.SafeDivideLong(0));
