@@ -82,8 +82,8 @@ namespace com.bribevex.Context.UI
         {
             base.InitAfterShow();
             // Without a parameter the box falls back to the Warning topic.
-            var p0 = ShowParams.GetParam<MessageTextBoxType>(0, MessageTextBoxType.Warning);
-            SetText(p0);
+            var type = ShowParams.GetParam<MessageTextBoxType>(0, MessageTextBoxType.Warning);
+            SetText(type);
         }
 
         public void SetText(MessageTextBoxType type)

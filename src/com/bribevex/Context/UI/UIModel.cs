@@ -114,9 +114,9 @@ namespace com.bribevex.Context.UI
         /// </summary>
         public void Clear()
         {
-            foreach (var activeUIView in CachedUIViewDict.Values)
+            foreach (var cachedUIView in CachedUIViewDict.Values)
             {
-                activeUIView.UILoadState?.DoDispose();
+                cachedUIView.UILoadState?.DoDispose();
             }
 
             if (null != SceneLoadingUILoadState)

@@ -76,7 +76,7 @@ namespace com.bribevex.Context.Game.Brick
         /// Step index of the wheel light, kept in 0..23. Each step is 15 degrees, so 24 steps make
         /// one full turn.
         /// </summary>
-        private int isShineRotate;  
+        private int shineRotateStep;  
         /// <summary>
         /// The broadcast column's y before the notch shift; static, so a recreated view keeps it.
         /// </summary>
@@ -93,9 +93,9 @@ namespace com.bribevex.Context.Game.Brick
             // notch. The shift is taken from the original y, so repeated shows do not add up.
             if(ManagerMediator.ScreenDevice.IsNotchInScreen)
             {
-                float v = ManagerMediator.ConfigManager.ClientConfig.LiuHaiScreenEdgeDistance;
+                float liuHaiScreenEdgeDistance = ManagerMediator.ConfigManager.ClientConfig.LiuHaiScreenEdgeDistance;
                 _guangBoColumnY = _guangBoColumnY ?? Singleton<UIModel>.Instance.GuangBoColumn.gameObject.transform.localPosition.y;
-                Singleton<UIModel>.Instance.GuangBoColumn.gameObject.transform.localPosition = new Vector3(0,_guangBoColumnY.Value-v,0);
+                Singleton<UIModel>.Instance.GuangBoColumn.gameObject.transform.localPosition = new Vector3(0,_guangBoColumnY.Value-liuHaiScreenEdgeDistance,0);
             }
             // The money, pass red packet, phone and wheel controls are hidden whenever
             // IsNextVersion is true.
@@ -143,13 +143,13 @@ namespace com.bribevex.Context.Game.Brick
             // name "LightMainAni" is what OnHide stops. Both strings must stay the same.
             ManagerMediator.TaskQueueManager.LoopAction(() =>
             {
-                RotateLight(isShineRotate * 15);
-                isShineRotate += 1;
+                RotateLight(shineRotateStep * 15);
+                shineRotateStep += 1;
                 // Wraps after 345 degrees, so the angle stays in 0..345 and never grows without
                 // bound.
-                if (isShineRotate >= 24)
+                if (shineRotateStep >= 24)
                 {
-                    isShineRotate = 0;
+                    shineRotateStep = 0;
                 }
             }, 0.1f, false, "LightMainAni");
         }

@@ -91,10 +91,10 @@ namespace com.bribevex.Context.Game.Brick
 
         private void Awake()
         {
-            RInstancePrefabLoader.Load(PathUtils.BrickCameraResourcePath, true, transform, (ok2, go2) => {
-                if (ok2)
+            RInstancePrefabLoader.Load(PathUtils.BrickCameraResourcePath, true, transform, (ok, go) => {
+                if (ok)
                 {
-                    camera = (GameObject)go2;
+                    camera = (GameObject)go;
                 }
             });
 
@@ -622,8 +622,8 @@ namespace com.bribevex.Context.Game.Brick
 
                             // A cube's level is its number relative to the stage minimum, which
                             // keeps level and number consistent after a stage shift.
-                            int level1 = number - GamePoint.NumberMin;
-                            temp.Prefab.transform.GetComponent<BrickCube>().SetCube(this, level1, number, GamePoint.NumberMin, true);
+                            int level = number - GamePoint.NumberMin;
+                            temp.Prefab.transform.GetComponent<BrickCube>().SetCube(this, level, number, GamePoint.NumberMin, true);
                             temp.Prefab.GetComponent<BrickCube>().freedom = true;
                             temp.Prefab.GetComponent<Rigidbody>().isKinematic = false;
                             CubeListAdd(temp);
@@ -1297,8 +1297,8 @@ namespace com.bribevex.Context.Game.Brick
         {
             for (int i = cubeList.Count - 1; i >= 0; i--)
             {
-                int epg = 7;
-                if (cubeList[i].CubeInfo.level < epg)
+                int levelLimit = 7;
+                if (cubeList[i].CubeInfo.level < levelLimit)
                 {
                     cubeList[i].CubeInfo.Box.Find("Trigger").localScale = Vector3.one * 10;
                 }
