@@ -136,18 +136,18 @@ namespace com.bribevex.Context.Game.Brick
 		/// </summary>
 		public void GiftEvent(int type)
 		{
-			int number = 0;
-			float gold = 0;
+			int itemId = 0;
+			float amount = 0;
 			
 			if(type == 0)
 			{
-				number = 1;
-				gold = 20;
+				itemId = 1;
+				amount = 20;
 				bribevex.Common.Singleton<Context.UI.UISignalManager>.Instance.CloseUISignal.Dispatch(this.UIName);
 				bribevex.Common.Singleton<Context.UI.UISignalManager>.Instance.OpenUISignal.Dispatch(new Context.UI.OpenUICommand.CommandParam
 				{
 					UIName = Context.UI.UIDefine.Name.BrickGetSomethingSuccess,
-					ShowParams = new object[]{number,gold},
+					ShowParams = new object[]{itemId,amount},
 				});
 				return;
 			}
@@ -158,22 +158,22 @@ namespace com.bribevex.Context.Game.Brick
 		
 		public void OpenGift(int type)
 		{
-			int number = 0;
-			float gold = 0;
+			int itemId = 0;
+			float amount = 0;
 			
-			// Passes number and gold to BrickGetSomethingSuccess as ShowParams. Type 1 uses number
-			// 1 with random gold, type 2 uses random values for both, and unknown types fall back
+			// Passes itemId and amount to BrickGetSomethingSuccess as ShowParams. Type 1 uses itemId
+			// 1 with random amount, type 2 uses random values for both, and unknown types fall back
 			// to 1 and 20.
 			switch(type)
 			{
 				case 1://奖励金币
-					number = 1;
-					gold = bribevex.Common.MathUtils.Random(150,201);
+					itemId = 1;
+					amount = bribevex.Common.MathUtils.Random(150,201);
 					bribevex.ChannelSDK.AllSDKManager.RewardReport("rewardSuccess", "openLevelUpGolds");
 					break;
 				case 2://随机道具
-					number = bribevex.Common.MathUtils.Random(3,5);
-					gold = bribevex.Common.MathUtils.Random(1,3);
+					itemId = bribevex.Common.MathUtils.Random(3,5);
+					amount = bribevex.Common.MathUtils.Random(1,3);
 					bribevex.ChannelSDK.AllSDKManager.RewardReport("rewardSuccess", "openLevelUpTools");
 					break;
 				// Returns before the success screen: the red packet result arrives later from the
@@ -189,14 +189,14 @@ namespace com.bribevex.Context.Game.Brick
 					}
 					return;
 				default:
-					number = 1;
-					gold = 20;
+					itemId = 1;
+					amount = 20;
 					break;
 			}
 			bribevex.Common.Singleton<Context.UI.UISignalManager>.Instance.OpenUISignal.Dispatch(new Context.UI.OpenUICommand.CommandParam
 			{
 				UIName = Context.UI.UIDefine.Name.BrickGetSomethingSuccess,
-				ShowParams = new object[]{number,gold},
+				ShowParams = new object[]{itemId,amount},
 			});
 			
 			// Closes this screen only after the success screen's open signal has been dispatched.
