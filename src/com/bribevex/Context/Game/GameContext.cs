@@ -94,7 +94,7 @@ namespace com.bribevex.Context.Game {
             yield return ChannelSDKInterfaceGlobal.FeiDouGetData();
             LogManager.Log("getdata success");
             if (!ManagerMediator.GameRecord.System.IsSoundEffectOn) {
-                ManagerMediator.AudioManager.StopAudio(AudioManager.AudioSetType.Short, (AudioManager.AudioTypeSource) null);
+                ManagerMediator.AudioManager.StopAudio(AudioManager.AudioSetType.Short, null);
             }
             yield return null;
             // Activity messages start only once the red packet manager reports success; until then

@@ -47,14 +47,14 @@ namespace com.bribevex.Context.Game.Brick
             Quit.OnDownDelegate = (go, data) =>
             {
                 isDown = true;
-                startPos = (Vector3)InputDevice.Instance.GetPosition();
+                startPos = InputDevice.Instance.GetPosition();
             };
             Quit.OnUpDelegate = (go, data) =>
             {
                 if (isDown)
                 {
                     isDown = false;
-                    Vector3 endPos = (Vector3)InputDevice.Instance.GetPosition();
+                    Vector3 endPos = InputDevice.Instance.GetPosition();
                     // Example: on a 1080-wide screen the drag must cover 360 pixels; shorter drags
                     // do nothing.
                     if (Mathf.Abs(startPos.x - endPos.x) >= Screen.width / 3)

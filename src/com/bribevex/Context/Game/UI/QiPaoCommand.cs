@@ -19,7 +19,7 @@ namespace com.bribevex.Context.Game.UI {
                 if (null == contentT)
                     return;
                 contentT.text = Content;
-            }, (System.Action<GameObject>) null);
+            }, null);
         }
     }
 }
