@@ -94,7 +94,7 @@ namespace com.bribevex.Context.Game {
             yield return ChannelSDKInterfaceGlobal.FeiDouGetData();
             LogManager.Log("getdata success");
             if (!ManagerMediator.GameRecord.System.IsSoundEffectOn) {
-                ManagerMediator.AudioManager.StopAudio(AudioManager.AudioSetType.Short, (AudioManager.AudioTypeSource) null);
+                ManagerMediator.AudioManager.StopAudio(AudioManager.AudioSetType.Short, null);
             }
             yield return null;
             // Activity messages start only once the red packet manager reports success; until then
@@ -313,81 +313,5 @@ namespace com.bribevex.Context.Game {
     public abstract class GameBaseUIView : UIView {
         [Inject]
         public GameSignalManager SignalManager { get; set; }
-    }
-}
-
-namespace com.bribevex.Context.Game.ZhenYing {
-    public class ZiYuanKuangBuilder : UnitySingletonPersistent<ZiYuanKuangBuilder> {
-        public void Init() {
-        }
-    }
-}
-
-namespace com.bribevex.Context.Game.FuBen {
-    public class UIBoxProgressElement : AutoInjectUI {
-        [AutoUIInject]
-        public Image Box;
-
-        [AutoUIInject("Box")]
-        public EventTriggerListener Click;
-
-        [AutoUIInject]
-        public Text Count;
-
-        [AutoUIInject("UIFX_ChouKa_BaoXiang_1")]
-        public GameObject ZhaoMuJiFenEffect;
-
-        /// <summary>
-        /// The click delegate is replaced on each refresh, so only the latest clickBox runs.
-        /// </summary>
-        public void Refresh(SpriteId boxSpriteId, bool isShowEffect, string showText, Action clickBox) {
-            Click.OnClickDelegate = delegate {
-                clickBox();
-            };
-            RSpriteLoader.SetSprite(Box, boxSpriteId);
-            Count.text = showText;
-            GameObjectHelper.SetActiveSilent(ZhaoMuJiFenEffect, isShowEffect);
-            // The sort order is set only while the effect is shown.
-            if (isShowEffect) {
-                ZhaoMuJiFenEffect.GetComponent<SetOrderInLayerComponent>().AutoSet();
-            }
-        }
-    }
-}
-
-namespace com.bribevex.Context.Game.UI {
-    public class QiPaoCommand : UIBaseCommand {
-        [Inject]
-        public string Content { get; set; }
-
-        [Inject]
-        public Transform Parent { get; set; }
-
-        public override void Execute() {
-            // The callback gives up quietly when the view or its first Text child is missing.
-            ManagerMediator.UIDynamicEffectManager.Open(UIDynamicEffectName.QiPao, Parent).Play(delegate (GameObject viewGameObject) {
-                if (null == viewGameObject)
-                    return;
-                var contentT = viewGameObject.GetComponentInChildren<Text>();
-                if (null == contentT)
-                    return;
-                contentT.text = Content;
-            }, (System.Action<GameObject>) null);
-        }
-    }
-}
-
-namespace com.bribevex.Context.Game.Scene {
-    public abstract class SceneBaseCommand : CommandBase {
-        [Inject]
-        public SceneModel Model { get; set; }
-
-        [Inject]
-        public SceneSignalManager SignalManager { get; set; }
-    }
-
-    public abstract class SceneBaseMessageHandleCommand : SceneBaseCommand, IMessageHandleCommand {
-        [Inject]
-        public object MessageContent { get; set; }
     }
 }
