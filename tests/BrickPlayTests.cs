@@ -230,7 +230,7 @@ namespace Tests
             int progress = Model.Progress + Model.Level * 1000;
             Contact(a, b);
             _game.Run("frames 40");
-            // Continue puts the game back in play, so the merge reaches the level bar (issue 18 #16).
+            // Continue puts the game back in play, so the merge reaches the level bar.
             Assert.NotEqual(progress, Model.Progress + Model.Level * 1000);
         }
 

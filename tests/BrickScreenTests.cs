@@ -361,7 +361,7 @@ namespace Tests
             Assert.Equal((Model.RedPackChip.ToString(), Model.PhoneChip.ToString()), (view.RedPackChip.text, view.PhoneChip.text));
             Assert.Contains("\"RedPackChip\":" + Model.RedPackChip + ",\"PhoneChip\":" + Model.PhoneChip, PlayerPrefs.GetString("1"));
 
-            // Another StartTurn while it spins changes nothing of this draw (issue 16 #22).
+            // Another StartTurn while it spins changes nothing of this draw.
             Singleton<ActivityModel>.Instance.HaveChouJiangTimes = 1;
             _game.Run("click ChipMainUIView(Clone)/Panel/Draw", "frames 5");
             int drawn = (int)typeof(LotteryControl).GetField("_index", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view.Lottery);

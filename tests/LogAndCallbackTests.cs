@@ -73,7 +73,7 @@ namespace Tests
                 again.SaveRole();
                 Assert.Equal(77, new GameRecord { RoleId = 9001 }.Role.Gold);
 
-                // A saved last server that the server list no longer has gives the default server (issue 17 #6).
+                // A saved last server that the server list no longer has gives the default server.
                 Assert.Equal(1, JsonUtility.FromJson<SystemSetting>("{\"_lastServerId\":99,\"ServerIds\":[99]}").LastServerId);
             }
             finally

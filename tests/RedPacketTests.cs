@@ -371,7 +371,7 @@ namespace Tests
                 _game.Run("click HaveOpen/GetCash", "frames 30");
                 Assert.True(Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.RedPacketTiXian));
                 _game.Run("click RedPacketTiXianUIView(Clone)/Panel/Close", "frames 30");
-                // Closing the balance popup restarts the check that GetCash stopped (issue 16 #18).
+                // Closing the balance popup restarts the check that GetCash stopped.
                 _game.Run("click RedPacketManager/GetCash", "frames 30");
                 Assert.False(CheckTimerRuns);
                 _game.Run("click HaveOpen/Close", "frames 30");
@@ -384,7 +384,7 @@ namespace Tests
         {
             using (var server = new StandInServer())
             {
-                // As after an info reply without an id (issue 16 #21).
+                // As after an info reply without an id.
                 RedPacketManager.playerId = null;
                 Rpm.RequestCashRecord();
                 WaitFor(() => RedPacketManager.playerId != null && server.Replies("redPackDrawRecord").Count > 0, "info and record not answered");
@@ -415,7 +415,7 @@ namespace Tests
             var wheel = _game.Find("TurntableUIView(Clone)/Panel/Wheel").transform;
             var control = wheel.GetComponent<ZhuanPanControl>();
             int chosen = (int)typeof(ZhuanPanControl).GetField("_index", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
-            // Another StartTurn while it spins changes nothing of this spin (issue 16 #14).
+            // Another StartTurn while it spins changes nothing of this spin.
             control.StartTurn(3, (chosen + 1) % 8, 8);
             // Three turns and the chosen slot, one segment a step with the eased angle, not a step a frame (#2).
             int steps = 0;

@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Screens of the UI context (issue 3): the start screen, a pop-up, message boxes, prompt,
+    /// Screens of the UI context: the start screen, a pop-up, message boxes, prompt,
     /// bubble, banner and red dots, and the rules they rest on.
     /// </summary>
     [Collection("game")]
@@ -171,7 +171,7 @@ namespace Tests
             Singleton<LoginModel>.Instance.IsGuangBoShow = false;
             try
             {
-                // Every notice may be turned off and the setting hides them: none shows (issue 18 #17).
+                // Every notice may be turned off and the setting hides them: none shows.
                 banner.PlayGuangBo();
                 _game.Run("frames 600");
                 Assert.False(Model.GuangBoColumn.activeSelf);

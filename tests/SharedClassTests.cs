@@ -107,7 +107,7 @@ namespace Tests
             Assert.Equal(new[] { 1, 2, 3 }, ints);
             Assert.Equal(new[] { 0.5f, 1f }, floats);
             Assert.Equal(new Vector3(1, 2, 3), vector);
-            // P13: a colour cell is opaque.
+            // A colour cell is opaque.
             Assert.Equal(new Color(1f, 128f / 255f, 0f, 1f), colour);
         }
 
@@ -256,7 +256,7 @@ namespace Tests
         [Fact]
         public void CountDownTicksEveryWholeSecond()
         {
-            // A clock that reaches each whole second exactly: every second is counted (P8).
+            // A clock that reaches each whole second exactly: every second is counted.
             float t = (float)Math.Ceiling(Time.realtimeSinceStartup) + 1;
             var seen = new List<int>();
             Time.realtimeSinceStartup = t;
@@ -394,7 +394,7 @@ namespace Tests
         public void MathUtilsClampsDividesAndAddsSafely()
         {
             Assert.Equal(3, 5.MinMax(3, 0));
-            // Ints are clamped without going through float (issue 17 #19).
+            // Ints are clamped without going through float.
             Assert.Equal(16777217, 16777217.MinMax(0, int.MaxValue));
             Assert.Equal(int.MaxValue, int.MaxValue.MinMax(0, int.MaxValue));
             Assert.Equal(2.5f, 2.5f.MinMax(0f, 10f));
