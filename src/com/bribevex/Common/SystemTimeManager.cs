@@ -83,7 +83,7 @@ namespace com.bribevex.Common
         {
             // Each call truncates to whole milliseconds, so fractions are lost per frame. A
             // 0.01667 s frame adds 16, not 16.67.
-            _currentRunTime = _currentRunTime + (long)(deltaTimeInSecond * 1000);
+            _currentRunTime = _currentRunTime + (long)(deltaTimeInSecond * MilliSecondsPerSecond);
         }
 
         private void ResetTime()
@@ -119,12 +119,12 @@ namespace com.bribevex.Common
 
         public long GetMilliSeconds()
         {
-            return (long)((DateTime.Now.Ticks - _beginTime.Ticks) * SecondsPerTicks * 1000);
+            return (long)((DateTime.Now.Ticks - _beginTime.Ticks) * SecondsPerTicks * MilliSecondsPerSecond);
         }
 
         public long GetMicroSeconds()
         {
-            return (long)((DateTime.Now.Ticks - _beginTime.Ticks) * SecondsPerTicks * 1000000);
+            return (long)((DateTime.Now.Ticks - _beginTime.Ticks) * SecondsPerTicks * MicroSecondsPerSecond);
         }
 
         /// <summary> 返回距离该时间戳过去的秒数 </summary>
@@ -151,9 +151,9 @@ namespace com.bribevex.Common
             DateTime dateTime = ConvertUTCDateTime(utc);
             // Strips the time of day field by field instead of building a new date. For example,
             // 10:30:15.250 removes 37,815,250 ms.
-            utc -= dateTime.Hour * SecondsPerHour * 1000;
-            utc -= dateTime.Minute * SecondsPerMinute * 1000;
-            utc -= dateTime.Second * 1000;
+            utc -= dateTime.Hour * SecondsPerHour * MilliSecondsPerSecond;
+            utc -= dateTime.Minute * SecondsPerMinute * MilliSecondsPerSecond;
+            utc -= dateTime.Second * MilliSecondsPerSecond;
             utc -= dateTime.Millisecond;
             return utc;
         }
@@ -163,10 +163,10 @@ namespace com.bribevex.Common
         {
             DateTime dateTime = ConvertUTCDateTime(utc);
             // GetDayOfWeek runs from Monday = 1 to Sunday = 7, so the week starts on Monday.
-            utc -= (GetDayOfWeek(utc) - 1) * SecondsPerDay * 1000;
-            utc -= dateTime.Hour * SecondsPerHour * 1000;
-            utc -= dateTime.Minute * SecondsPerMinute * 1000;
-            utc -= dateTime.Second * 1000;
+            utc -= (GetDayOfWeek(utc) - 1) * SecondsPerDay * MilliSecondsPerSecond;
+            utc -= dateTime.Hour * SecondsPerHour * MilliSecondsPerSecond;
+            utc -= dateTime.Minute * SecondsPerMinute * MilliSecondsPerSecond;
+            utc -= dateTime.Second * MilliSecondsPerSecond;
             utc -= dateTime.Millisecond;
             return utc;
         }
@@ -176,10 +176,10 @@ namespace com.bribevex.Common
         {
             DateTime dateTime = ConvertUTCDateTime(utc);
             // Goes back (Day - 1) whole days to the 1st of the month.
-            utc -= (dateTime.Day - 1) * SecondsPerDay * 1000;
-            utc -= dateTime.Hour * SecondsPerHour * 1000;
-            utc -= dateTime.Minute * SecondsPerMinute * 1000;
-            utc -= dateTime.Second * 1000;
+            utc -= (dateTime.Day - 1) * SecondsPerDay * MilliSecondsPerSecond;
+            utc -= dateTime.Hour * SecondsPerHour * MilliSecondsPerSecond;
+            utc -= dateTime.Minute * SecondsPerMinute * MilliSecondsPerSecond;
+            utc -= dateTime.Second * MilliSecondsPerSecond;
             utc -= dateTime.Millisecond;
             return utc;
         }
@@ -189,10 +189,10 @@ namespace com.bribevex.Common
         {
             DateTime dateTime = ConvertUTCDateTime(utc);
             // DayOfYear is 1 on January 1, so (DayOfYear - 1) days land on that date.
-            utc -= (dateTime.DayOfYear - 1) * SecondsPerDay * 1000;
-            utc -= dateTime.Hour * SecondsPerHour * 1000;
-            utc -= dateTime.Minute * SecondsPerMinute * 1000;
-            utc -= dateTime.Second * 1000;
+            utc -= (dateTime.DayOfYear - 1) * SecondsPerDay * MilliSecondsPerSecond;
+            utc -= dateTime.Hour * SecondsPerHour * MilliSecondsPerSecond;
+            utc -= dateTime.Minute * SecondsPerMinute * MilliSecondsPerSecond;
+            utc -= dateTime.Second * MilliSecondsPerSecond;
             utc -= dateTime.Millisecond;
             return utc;
         }
@@ -224,7 +224,7 @@ namespace com.bribevex.Common
         {
             // Uses only the Hours, Minutes and Seconds parts. The Days and Milliseconds parts are
             // dropped, so 1.02:00:00 counts as 02:00 today.
-            return (GetStartTimeOfThisDay(ServerTime) + timeSpan.Hours * SecondsPerHour * 1000 + timeSpan.Minutes * SecondsPerMinute * 1000 + timeSpan.Seconds * 1000);
+            return (GetStartTimeOfThisDay(ServerTime) + timeSpan.Hours * SecondsPerHour * MilliSecondsPerSecond + timeSpan.Minutes * SecondsPerMinute * MilliSecondsPerSecond + timeSpan.Seconds * MilliSecondsPerSecond);
         }
 
         /// <summary> 本周几的timespan </summary>
@@ -232,7 +232,7 @@ namespace com.bribevex.Common
         {
             // weekDay runs from 1 = Monday to 7 = Sunday, measured from the Monday that starts
             // this week.
-            return (GetStartTimeOfThisWeek(ServerTime) + (weekDay - 1) * SecondsPerDay * 1000 + timeSpan.Hours * SecondsPerHour * 1000 + timeSpan.Minutes * SecondsPerMinute * 1000 + timeSpan.Seconds * 1000);
+            return (GetStartTimeOfThisWeek(ServerTime) + (weekDay - 1) * SecondsPerDay * MilliSecondsPerSecond + timeSpan.Hours * SecondsPerHour * MilliSecondsPerSecond + timeSpan.Minutes * SecondsPerMinute * MilliSecondsPerSecond + timeSpan.Seconds * MilliSecondsPerSecond);
         }
 
         [IFix.Core.IDTagAttribute(2)]
@@ -309,7 +309,7 @@ namespace com.bribevex.Common
         {
             // Seconds until this week's target. If it has passed, a week is added. Example: a
             // target 3600 s ago gives -3600 + 604,800 = 601,200.
-            var res = MathUtils.SafeDivideLong(GetThisWeekTargerTime(weekDay, timeSpan) - ServerTime, 1000);
+            var res = MathUtils.SafeDivideLong(GetThisWeekTargerTime(weekDay, timeSpan) - ServerTime, MilliSecondsPerSecond);
             if (res >= 0)
             {
                 return res;
@@ -475,7 +475,7 @@ namespace com.bribevex.Common
                 res += MilliSecondsPerDay;
             }
             // Integer division truncates toward zero, as in the TimeSpan overload.
-            return (int)(res / 1000);
+            return (int)(res / MilliSecondsPerSecond);
         }
 
         public int GetDayOfWeek(long utc)
@@ -575,11 +575,11 @@ namespace com.bribevex.Common
             // Hours appear only from one hour up. 3725 gives 01:02:05 and 125 gives 02:05.
             if (seconds / SecondsPerHour > 0)
             {
-                return string.Format("{0:D2}:{1:D2}:{2:D2}", seconds / SecondsPerHour, (seconds % SecondsPerHour) / 60, (seconds % SecondsPerHour) % 60);
+                return string.Format("{0:D2}:{1:D2}:{2:D2}", seconds / SecondsPerHour, (seconds % SecondsPerHour) / SecondsPerMinute, (seconds % SecondsPerHour) % SecondsPerMinute);
             }
             else
             {
-                return string.Format("{0:D2}:{1:D2}", (seconds % SecondsPerHour) / 60, (seconds % SecondsPerHour) % 60);
+                return string.Format("{0:D2}:{1:D2}", (seconds % SecondsPerHour) / SecondsPerMinute, (seconds % SecondsPerHour) % SecondsPerMinute);
             }
         }
 
@@ -604,27 +604,27 @@ namespace com.bribevex.Common
 
         public static string GetTimeDayMinuteSecondFormat(long seconds)
         {
-            if (seconds < 60)
+            if (seconds < SecondsPerMinute)
             {
-                return string.Format("{0:D2}秒", seconds % 60);
+                return string.Format("{0:D2}秒", seconds % SecondsPerMinute);
             }
             if (seconds < SecondsPerHour)
             {
-                return string.Format("{0:D2}分{1:D2}秒", seconds / 60, seconds % 60);
+                return string.Format("{0:D2}分{1:D2}秒", seconds / SecondsPerMinute, seconds % SecondsPerMinute);
             }
             else if (seconds < SecondsPerDay)
             {
-                return string.Format("{0:D2}时{1:D2}分{2:D2}秒", seconds / (SecondsPerHour), (seconds / 60) % 60, seconds % 60);
+                return string.Format("{0:D2}时{1:D2}分{2:D2}秒", seconds / (SecondsPerHour), (seconds / SecondsPerMinute) % MinutesPerHour, seconds % SecondsPerMinute);
             }
             else
             {
-                return string.Format("{0:D2}天{1:D2}时{2:D2}分{3:D2}秒", seconds / SecondsPerDay, (seconds / SecondsPerHour) % HoursPerDay, (seconds / 60) % 60, seconds % 60);
+                return string.Format("{0:D2}天{1:D2}时{2:D2}分{3:D2}秒", seconds / SecondsPerDay, (seconds / SecondsPerHour) % HoursPerDay, (seconds / SecondsPerMinute) % MinutesPerHour, seconds % SecondsPerMinute);
             }
         }
 
         public static string GetDayHourMinuteSecondFormat(long seconds)
         {
-            return string.Format("{0:D2}天{1:D2}时{2:D2}分{3:D2}秒", seconds / SecondsPerDay, (seconds / SecondsPerHour) % HoursPerDay, (seconds / 60) % 60, seconds % 60);
+            return string.Format("{0:D2}天{1:D2}时{2:D2}分{3:D2}秒", seconds / SecondsPerDay, (seconds / SecondsPerHour) % HoursPerDay, (seconds / SecondsPerMinute) % MinutesPerHour, seconds % SecondsPerMinute);
 
         }
 
@@ -633,16 +633,16 @@ namespace com.bribevex.Common
             if (seconds < SecondsPerHour)
             {
                 // Below an hour, (seconds / 60) is under 60, so the modulo never changes it.
-                return string.Format("{0:D2}:{1:D2}", (seconds / 60) % SecondsPerHour, seconds % 60);
+                return string.Format("{0:D2}:{1:D2}", (seconds / SecondsPerMinute) % SecondsPerHour, seconds % SecondsPerMinute);
             }
             else if (seconds < SecondsPerDay)
             {
-                return string.Format("{0:D2}:{1:D2}:{2:D2}", seconds / (SecondsPerHour), (seconds / 60) % 60, seconds % 60);
+                return string.Format("{0:D2}:{1:D2}:{2:D2}", seconds / (SecondsPerHour), (seconds / SecondsPerMinute) % MinutesPerHour, seconds % SecondsPerMinute);
             }
             else
             {
                 // The day count has no padding. The other parts are two digits.
-                return string.Format("{0}天{1:D2}:{2:D2}:{3:D2}", seconds / SecondsPerDay, (seconds / SecondsPerHour) % HoursPerDay, (seconds / 60) % 60, seconds % 60);
+                return string.Format("{0}天{1:D2}:{2:D2}:{3:D2}", seconds / SecondsPerDay, (seconds / SecondsPerHour) % HoursPerDay, (seconds / SecondsPerMinute) % MinutesPerHour, seconds % SecondsPerMinute);
             }
         }
 
@@ -696,8 +696,8 @@ namespace com.bribevex.Common
             _temptimesec = mTime % (int)SecondsPerMinute;
             _temptimemin = mTime / (int)SecondsPerMinute;
             // Parts are not zero-padded: 3725 gives 1:2:5.
-            _temptimehour = _temptimemin / (int)SecondsPerMinute;
-            _temptimemin = _temptimemin % (int)SecondsPerMinute;
+            _temptimehour = _temptimemin / (int)MinutesPerHour;
+            _temptimemin = _temptimemin % (int)MinutesPerHour;
             if (_temptimehour > 0 )
                 return StringUtils.LinkText(_temptimehour.ToString(), ":",_temptimemin.ToString(),":",_temptimesec.ToString());
             else
