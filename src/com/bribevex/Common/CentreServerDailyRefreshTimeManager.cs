@@ -91,7 +91,7 @@ namespace com.bribevex.Common
         {
             // Three seconds after midnight, so the refresh comes after the server's own midnight
             // reset.
-            return AddObserver("00:00:03", refreshAction, lastRefreshTimeFunc);
+            return AddObserver(SystemTimeManager.ZeroRefreshTime, refreshAction, lastRefreshTimeFunc);
         }
         public void Tick()
         {

@@ -80,7 +80,7 @@ namespace com.bribevex.Common
         public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
         {
             // Exactly midnight on the main server clock.
-            return AddObserver("00:00:00", refreshAction, lastRefreshTimeFunc);
+            return AddObserver(SystemTimeManager.ZeroTime, refreshAction, lastRefreshTimeFunc);
         }
         public void Tick()
         {
