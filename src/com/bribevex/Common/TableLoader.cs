@@ -135,7 +135,7 @@ namespace com.bribevex.Common
                                         continue;
                                     }
 
-                                    var kvp = new KeyValuePair<int, IData>(tempTableTemplate.TemplateId, (IData)tempTableTemplate);
+                                    var kvp = new KeyValuePair<int, IData>(tempTableTemplate.TemplateId, tempTableTemplate);
                                     orderTables.Add(kvp);
                                 }
                             }
