@@ -269,22 +269,22 @@ namespace com.bribevex.Common
         {
             string appVersion = Version.GetAndroidAppVersion();
 
-            string curVersion = ConfigManager.AppInfoConfig.GetAppNextVersion();
-            string curVersions = ConfigManager.AppInfoConfig.GetAppNextVersions();
-            bool flag = false;
+            string nextVersion = ConfigManager.AppInfoConfig.GetAppNextVersion();
+            string nextVersions = ConfigManager.AppInfoConfig.GetAppNextVersions();
+            bool isNextVersion = false;
             // A match with NextVersion comes first. After that, NextVersions is split on commas
             // and only a whole entry matches, so "1.0.1" does not match "1.0.10".
-            if (appVersion.Equals(curVersion))
+            if (appVersion.Equals(nextVersion))
             {
-                flag = true;
+                isNextVersion = true;
             }
-            else if (Array.Exists(curVersions.Split(StringUtils.CommaChar), v => v.Trim() == appVersion))
+            else if (Array.Exists(nextVersions.Split(StringUtils.CommaChar), v => v.Trim() == appVersion))
             {
-                flag = true;
+                isNextVersion = true;
             }
 
-            LogManager.LogWarning("next version : " + curVersion + ", nexts : " + curVersions + ", f : " + flag);
-            return flag;
+            LogManager.LogWarning("next version : " + nextVersion + ", nexts : " + nextVersions + ", f : " + isNextVersion);
+            return isNextVersion;
         }
 
         public bool IsAndroidNextVersion()

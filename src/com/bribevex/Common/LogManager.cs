@@ -927,13 +927,13 @@ namespace com.bribevex.Common
 
                 }
             }
-            string atliasNameList1 = string.Empty;
+            string joinedAtlasNames = string.Empty;
             foreach (string atliasName in atliasNameList)
             {
-                atliasNameList1 = atliasNameList1 + "+++" + atliasName;
+                joinedAtlasNames = joinedAtlasNames + "+++" + atliasName;
             }
 
-            string message = "预设体名字:" + gameObject + "图集数量:" + atliasNameList.Count + "图集的名字:" + atliasNameList1;
+            string message = "预设体名字:" + gameObject + "图集数量:" + atliasNameList.Count + "图集的名字:" + joinedAtlasNames;
             _watchLogList.Add(message);
 
             if (!UIDefine.NameDefineDict.TryGetValue(name, out var value))
@@ -1040,11 +1040,11 @@ namespace com.bribevex.Common
             if (objFileList == null || objFileList?.Count <= 0) { LogError("一个预设都没找到"); return; }
             foreach (string objName in objFileList)
             {
-                GameObject t = Resources.Load(PathUtils.GetPathWithoutExtension(PathUtils.GetResourcePathFromFullPath(objName))) as GameObject;
-                if (t != null)
+                GameObject prefab = Resources.Load(PathUtils.GetPathWithoutExtension(PathUtils.GetResourcePathFromFullPath(objName))) as GameObject;
+                if (prefab != null)
                 {
                     // includeInactive true means that hidden Images count as used.
-                    Image[] components = t.GetComponentsInChildren<Image>(true);
+                    Image[] components = prefab.GetComponentsInChildren<Image>(true);
                     foreach (Image image in components)
                     {
                         if (image.sprite != null && !string.IsNullOrEmpty(image.sprite.name))
@@ -1055,11 +1055,11 @@ namespace com.bribevex.Common
                                 List<string> objNameList = null;
                                 if (SpriteCollectionDict.TryGetValue(spriteId.ToString(), out objNameList))
                                 {
-                                    if (!objNameList.Contains(t.name)) objNameList.Add(t.name);
+                                    if (!objNameList.Contains(prefab.name)) objNameList.Add(prefab.name);
                                 }
                                 else
                                 {
-                                    objNameList = new List<string>() { t.name };
+                                    objNameList = new List<string>() { prefab.name };
                                     SpriteCollectionDict.Add(spriteId.ToString(), objNameList);
                                 }
                                 //使用过的移除
@@ -1085,9 +1085,9 @@ namespace com.bribevex.Common
                 }
                 string atlasName = (con.AtlasResourcePath.Split('/'))[2];
                 string str = atlasName + "\t" + item.Key + "\t" + item.Value.Count;
-                foreach (string ss in item.Value)
+                foreach (string prefabName in item.Value)
                 {
-                    str = str + "\t" + ss;
+                    str = str + "\t" + prefabName;
                 }
                 stringBuilder.AppendLine(str);
             }
@@ -1138,9 +1138,9 @@ namespace com.bribevex.Common
             string fpsStr = "本帧时间\t帧率\n";
             // Rows are written newest first. The two lists are always appended together, so their
             // indexes match.
-            for (int num = _playCombatFpsData.Count - 1; num > -1; num--)
+            for (int i = _playCombatFpsData.Count - 1; i > -1; i--)
             {
-                fpsStr = fpsStr + _palyComboatFpsTime[num] + "\t" + _playCombatFpsData[num] + "\n";
+                fpsStr = fpsStr + _palyComboatFpsTime[i] + "\t" + _playCombatFpsData[i] + "\n";
             }
             FileUtils.WriteAllText(_watchLogPath + "playCombatFpsData.csv", fpsStr);
 
@@ -1153,12 +1153,12 @@ namespace com.bribevex.Common
             if (objFileList == null || objFileList?.Count <= 0) { LogError("一个预设都没找到"); return; }
             foreach (string objName in objFileList)
             {
-                GameObject t = Resources.Load(PathUtils.GetPathWithoutExtension(PathUtils.GetResourcePathFromFullPath(objName))) as GameObject;
-                if (t != null)
+                GameObject prefab = Resources.Load(PathUtils.GetPathWithoutExtension(PathUtils.GetResourcePathFromFullPath(objName))) as GameObject;
+                if (prefab != null)
                 {
                     // Unlike the sprite report, inactive children are skipped here, so atlases
                     // used only by hidden Images are not counted.
-                    Image[] components = t.GetComponentsInChildren<Image>();
+                    Image[] components = prefab.GetComponentsInChildren<Image>();
                     foreach (Image image in components)
                     {
                         if (image.sprite != null && !string.IsNullOrEmpty(image.sprite.name))
@@ -1178,11 +1178,11 @@ namespace com.bribevex.Common
                                 List<string> objNameList = null;
                                 if (AtlasCollectionDict.TryGetValue(atlasName, out objNameList))
                                 {
-                                    if (!objNameList.Contains(t.name)) objNameList.Add(t.name);
+                                    if (!objNameList.Contains(prefab.name)) objNameList.Add(prefab.name);
                                 }
                                 else
                                 {
-                                    objNameList = new List<string>() { t.name };
+                                    objNameList = new List<string>() { prefab.name };
                                     AtlasCollectionDict.Add(atlasName, objNameList);
                                 }
 
@@ -1198,9 +1198,9 @@ namespace com.bribevex.Common
             foreach (var item in AtlasCollectionDict)
             {
                 string str = item.Key + "\t" + item.Value.Count;
-                foreach (string ss in item.Value)
+                foreach (string prefabName in item.Value)
                 {
-                    str = str + "\t" + ss;
+                    str = str + "\t" + prefabName;
                 }
                 stringBuilder.AppendLine(str);
             }
