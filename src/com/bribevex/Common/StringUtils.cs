@@ -210,12 +210,12 @@ namespace com.bribevex.Common
             string numberStr = number.ToString();
             // Counts characters of the formatted number, so a leading '-' on negative values
             // counts toward the length.
-            if ((!isTenWan && numberStr.Length < 5) || (isTenWan && numberStr.Length < 6))
+            if ((!isTenWan && numberStr.Length < Wlenght) || (isTenWan && numberStr.Length < TWlenght))
             {
                 return numberStr;
             }
             // Strings of 5 to 8 characters take the "W" unit, and 9 or more take "Y".
-            if (numberStr.Length < 9)
+            if (numberStr.Length < YLimit)
             {
                 // Both branches of the ternary subtract 4, so isTenWan only changes the threshold
                 // above, not the cut. For example, 123456 becomes "12W".
@@ -225,7 +225,7 @@ namespace com.bribevex.Common
             {
                 // Keeps Length - 8 leading digits before "Y". For example, 1234567890 (10 digits)
                 // becomes "12Y".
-                return numberStr.Substring(0, numberStr.Length - 9+1) + "Y";
+                return numberStr.Substring(0, numberStr.Length - YLimit+1) + "Y";
             }
         }
 
