@@ -247,7 +247,7 @@ namespace com.bribevex.Common
         /// <param name="a"></param>
         /// <param name="b"></param>
         /// <returns></returns>
-        [MethodImpl(256)]
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static bool IsShortAddOverflow(this Int16 a, Int16 b)
         {
             var result = (short)(a + b);
@@ -277,7 +277,7 @@ namespace com.bribevex.Common
         /// <param name="a"></param>
         /// <param name="b"></param>
         /// <returns></returns>
-        [MethodImpl(256)]
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static bool IsIntAddOverflow(this int a, int b)
         {
             var result = a + b;
@@ -306,7 +306,7 @@ namespace com.bribevex.Common
         /// <param name="a"></param>
         /// <param name="b"></param>
         /// <returns></returns>
-        [MethodImpl(256)]
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static bool IsLongAddOverflow(this Int64 a, Int64 b)
         {
             var result = a + b;
@@ -519,7 +519,7 @@ namespace com.bribevex.Common
         {
             // The input angle is in degrees and is converted to radians. For example, 90 degrees
             // gives π/2, so 2f.Sin(90) returns 2.
-            double radian = (Math.PI * angle) / 180.0;
+            double radian = (Math.PI * angle) / HalfCircleDegree;
             return (float)(value * Math.Sin(radian));
         }
 
@@ -530,7 +530,7 @@ namespace com.bribevex.Common
         /// <param name="angle">角度</param>
         public static float Cos(this float value, float angle)
         {
-            double radian = (Math.PI * angle) / 180.0;
+            double radian = (Math.PI * angle) / HalfCircleDegree;
             return (float)(value * Math.Cos(radian));
         }
 
@@ -544,7 +544,7 @@ namespace com.bribevex.Common
         {
             // The result is in degrees within (-180, 180], measured counterclockwise from +x. For
             // example, (0,0) to (0,1) gives 90. Identical points give 0.
-            return (Math.Atan2(endPos.y - startPos.y, endPos.x - startPos.x) * 180.0 / Math.PI);
+            return (Math.Atan2(endPos.y - startPos.y, endPos.x - startPos.x) * HalfCircleDegree / Math.PI);
         }
         #endregion
     }
