@@ -668,7 +668,7 @@ namespace com.bribevex.Common
                         // bytes) by one entry before it is renamed. Example: Error.log reaching
                         // 1048600 bytes is moved to Error_0.log, the next rollover goes to
                         // Error_1.log, and so on.
-                        if (logFile.Length > 1024 * 1024)
+                        if (logFile.Length > MathUtils.BytesPerMb)
                         {
                             // The rotated file sits beside it as "Error_0.log". The counter restarts
                             // at zero only after a successful compression pass, so an existing
