@@ -43,9 +43,9 @@ namespace com.bribevex.Common
         private readonly Dictionary<string, RefreshData> _observers = new Dictionary<string, RefreshData>();
         public void OnHumanLogout()
         {
-            foreach (var t in _observers)
+            foreach (var observer in _observers)
             {
-                t.Value.OnHumanLogout();
+                observer.Value.OnHumanLogout();
             }
         }
 
@@ -97,25 +97,25 @@ namespace com.bribevex.Common
         {
             foreach (var item in _observers)
             {
-                var timeSpans = item.Value;
-                if (!timeSpans.Valid)
+                var refreshData = item.Value;
+                if (!refreshData.Valid)
                 {
                     continue;
                 }
 
-                foreach (var timeSpan in timeSpans.TimeSpans.Elements)
+                foreach (var timeSpan in refreshData.TimeSpans.Elements)
                 {
-                    foreach (var actionPairs in timeSpans.ActionPairs)
+                    foreach (var refreshAction in refreshData.ActionPairs)
                     {
                         // Weekly entries need both a weekday and a time of day to pass; daily
                         // entries need only the time of day.
-                        if (timeSpan.IsWeek && !ManagerMediator.CentreServerSystemTimeManager.NeedReset(timeSpan.WeekDay, timeSpan.TimeSpan,actionPairs.LastRefreshTime)) 
+                        if (timeSpan.IsWeek && !ManagerMediator.CentreServerSystemTimeManager.NeedReset(timeSpan.WeekDay, timeSpan.TimeSpan,refreshAction.LastRefreshTime)) 
                             continue;
-                        if (!timeSpan.IsWeek && !ManagerMediator.CentreServerSystemTimeManager.NeedReset(timeSpan.TimeSpan, actionPairs.LastRefreshTime))
+                        if (!timeSpan.IsWeek && !ManagerMediator.CentreServerSystemTimeManager.NeedReset(timeSpan.TimeSpan, refreshAction.LastRefreshTime))
                             continue;
-                        actionPairs.Action();
+                        refreshAction.Action();
                         // Storing the current server time makes each action fire once per reset.
-                        actionPairs.LastRefreshTime = ManagerMediator.CentreServerSystemTimeManager.ServerTime;
+                        refreshAction.LastRefreshTime = ManagerMediator.CentreServerSystemTimeManager.ServerTime;
                     }
                 }
             }
@@ -132,11 +132,11 @@ namespace com.bribevex.Common
             foreach (var timeSpan in refreshData.TimeSpans.Elements)
             {
                 var lastResetServerTime = ManagerMediator.CentreServerSystemTimeManager.GetLastResetTime(timeSpan.TimeSpan);
-                foreach (var row in refreshData.ActionPairs)
+                foreach (var refreshAction in refreshData.ActionPairs)
                 {
                     // Gives the last reset time only if it came after some action's last refresh
                     // and before now, meaning a refresh is still owed.
-                    if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime < ManagerMediator.CentreServerSystemTimeManager.ServerTime)
+                    if (lastResetServerTime > refreshAction.LastRefreshTime && lastResetServerTime < ManagerMediator.CentreServerSystemTimeManager.ServerTime)
                     {
                         return lastResetServerTime;
                     }
@@ -157,9 +157,9 @@ namespace com.bribevex.Common
             {
                 if(ManagerMediator.CentreServerSystemTimeManager.TryGetTodayResetTime(timeSpan.TimeSpan, out var lastResetServerTime))
                 {
-                    foreach (var row in refreshData.ActionPairs)
+                    foreach (var refreshAction in refreshData.ActionPairs)
                     {
-                        if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime > ManagerMediator.CentreServerSystemTimeManager.ServerTime)
+                        if (lastResetServerTime > refreshAction.LastRefreshTime && lastResetServerTime > ManagerMediator.CentreServerSystemTimeManager.ServerTime)
                             return (lastResetServerTime - ManagerMediator.CentreServerSystemTimeManager.ServerTime) / SystemTimeManager.MilliSecondsPerSecond;
                     }
                 }

@@ -36,9 +36,9 @@ namespace com.bribevex.Common
         private readonly Dictionary<string, RefreshData> _observers = new Dictionary<string, RefreshData>();
         public void OnHumanLogout()
         {
-            foreach (var t in _observers)
+            foreach (var observer in _observers)
             {
-                t.Value.OnHumanLogout();
+                observer.Value.OnHumanLogout();
             }
         }
         /// <summary>
@@ -86,24 +86,24 @@ namespace com.bribevex.Common
         {
             foreach (var item in _observers)
             {
-                var timeSpans = item.Value;
-                if (!timeSpans.Valid)
+                var refreshData = item.Value;
+                if (!refreshData.Valid)
                 {
                     continue;
                 }
 
-                foreach (var timeSpan in timeSpans.TimeSpans.Elements)
+                foreach (var timeSpan in refreshData.TimeSpans.Elements)
                 {
-                    foreach (var actionPairs in timeSpans.ActionPairs)
+                    foreach (var refreshAction in refreshData.ActionPairs)
                     {
-                        if (timeSpan.IsWeek && !ManagerMediator.SystemTimeManager.NeedReset(timeSpan.WeekDay, timeSpan.TimeSpan,actionPairs.LastRefreshTime)) 
+                        if (timeSpan.IsWeek && !ManagerMediator.SystemTimeManager.NeedReset(timeSpan.WeekDay, timeSpan.TimeSpan,refreshAction.LastRefreshTime)) 
                             continue;
-                        if (!timeSpan.IsWeek && !ManagerMediator.SystemTimeManager.NeedReset(timeSpan.TimeSpan, actionPairs.LastRefreshTime))
+                        if (!timeSpan.IsWeek && !ManagerMediator.SystemTimeManager.NeedReset(timeSpan.TimeSpan, refreshAction.LastRefreshTime))
                             continue;
                         // Runs before the timestamp is stored, so if the action throws, it will be
                         // tried again on the next tick.
-                        actionPairs.Action();
-                        actionPairs.LastRefreshTime = ManagerMediator.SystemTimeManager.ServerTime;
+                        refreshAction.Action();
+                        refreshAction.LastRefreshTime = ManagerMediator.SystemTimeManager.ServerTime;
                     }
                 }
             }
@@ -120,10 +120,10 @@ namespace com.bribevex.Common
             {
                 if(ManagerMediator.SystemTimeManager.TryGetTodayResetTime(timeSpan.TimeSpan, out var lastResetServerTime))
                 {
-                    foreach (var row in refreshData.ActionPairs)
+                    foreach (var refreshAction in refreshData.ActionPairs)
                     {
                         // Seconds until today's reset, which is still ahead.
-                        if (lastResetServerTime > row.LastRefreshTime && lastResetServerTime > ManagerMediator.SystemTimeManager.ServerTime)
+                        if (lastResetServerTime > refreshAction.LastRefreshTime && lastResetServerTime > ManagerMediator.SystemTimeManager.ServerTime)
                             return (lastResetServerTime - ManagerMediator.SystemTimeManager.ServerTime) / SystemTimeManager.MilliSecondsPerSecond;
                     }
                 }
