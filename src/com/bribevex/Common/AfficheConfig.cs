@@ -32,13 +32,13 @@ namespace com.bribevex.Common
             {
                 // A new list is built on every read, so changing the result leaves the
                 // configuration untouched.
-                List<NoticeInfo> _afferLoginInfos = new List<NoticeInfo>();
+                List<NoticeInfo> beforeLoginInfos = new List<NoticeInfo>();
                 for (int i = 0; i < _loginNoticeinfos.Count; i++)
                 {
                     if (_loginNoticeinfos[i].IsBeforeLogin == 1)
-                        _afferLoginInfos.Add(_loginNoticeinfos[i]);
+                        beforeLoginInfos.Add(_loginNoticeinfos[i]);
                 }
-                return _afferLoginInfos;
+                return beforeLoginInfos;
             }
         }
         /// <summary>
@@ -48,15 +48,15 @@ namespace com.bribevex.Common
         {
             get
             {
-                List<NoticeInfo> _afferLoginInfos = new List<NoticeInfo>();
+                List<NoticeInfo> afterLoginInfos = new List<NoticeInfo>();
                 for (int i = 0; i < _loginNoticeinfos.Count; i++)
                 {
                     // Only an IsBeforeLogin of exactly 0 counts as after login. Values other than
                     // 0 and 1 appear in neither list.
                     if (_loginNoticeinfos[i].IsBeforeLogin == 0)
-                        _afferLoginInfos.Add(_loginNoticeinfos[i]);
+                        afterLoginInfos.Add(_loginNoticeinfos[i]);
                 }
-                return _afferLoginInfos;
+                return afterLoginInfos;
             }
         }
     }
