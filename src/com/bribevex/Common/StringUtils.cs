@@ -361,18 +361,18 @@ namespace com.bribevex.Common
         {
             // The width is delivered through the callback, never by return value. If the font
             // fails to load, the callback still runs, with 0.
-            SDK.RFontLoader.Load(fontPath, delegate (bool isOk, Font obj)
+            SDK.RFontLoader.Load(fontPath, delegate (bool isOk, Font font)
             {
                 int count = 0;
-                if (isOk && null != obj)
+                if (isOk && null != font)
                 {
                     // Glyphs must be requested into the font texture before GetCharacterInfo can
                     // return their advance at this size.
-                    obj.RequestCharactersInTexture(sourceText, fontSize, FontStyle.Normal);
+                    font.RequestCharactersInTexture(sourceText, fontSize, FontStyle.Normal);
                     for (int i = 0; i < sourceText.Length; ++i)
                     {
                         CharacterInfo info;
-                        obj.GetCharacterInfo(sourceText[i], out info, fontSize);
+                        font.GetCharacterInfo(sourceText[i], out info, fontSize);
                         // Sums the horizontal advance per UTF-16 char, so a surrogate pair
                         // contributes two lookups.
                         count += info.advance;
