@@ -81,7 +81,7 @@ public class Camera_FollowPlayer : MonoBehaviour
 				_touch = Input.GetTouch(0);
 				if (_touch.phase == TouchPhase.Began)
 				{
-                    _mousePos = (Vector3)_touch.position;
+                    _mousePos = _touch.position;
                     _isAutoRote = false;
 				}
 

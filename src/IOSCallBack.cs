@@ -139,7 +139,7 @@ public class IOSCallBack : MonoBehaviour
 
   public void onExit()
   {
-    MessageBoxDictType msgType = (MessageBoxDictType) (MessageBoxDictType.ExitTishi);
+    MessageBoxDictType msgType = MessageBoxDictType.ExitTishi;
     TableTemplateMessageBox data = ManagerMediator.DataManager.GetTableData<TableTemplateMessageBox>((int) msgType);
     Singleton<UISignalManager>.Instance.OpenMessageBoxSignal.Dispatch(
       new OpenMessageBoxCommand.CommandParam(msgType, () => { Application.Quit(); }, null, data.Title, data.Content1,
