@@ -206,32 +206,32 @@ public class CountDownTimeManager : Singleton<CountDownTimeManager>
       return;
     }
 
-    List<TimeCalc> needRemoveList = new List<TimeCalc>();
+    List<TimeCalc> runningList = new List<TimeCalc>();
 
     foreach (var timeCalc in TimeCalc.TimeCalcList)
     {
       if (timeCalc.DelegateMode == 1 && timeCalc.StartTime >= 0.0 &&
           !timeCalc.IsOverTime)
       {
-        needRemoveList.Add(timeCalc);
+        runningList.Add(timeCalc);
       }
     }
 
-    for (int i = 0; i < needRemoveList.Count; i++)
+    for (int i = 0; i < runningList.Count; i++)
     {
-      if (Time.realtimeSinceStartup - needRemoveList[i].StartTime > needRemoveList[i].OverTimeDuration)
+      if (Time.realtimeSinceStartup - runningList[i].StartTime > runningList[i].OverTimeDuration)
       {
-        needRemoveList[i].IsOverTime = true;
+        runningList[i].IsOverTime = true;
       }
 
-      if (null != needRemoveList[i].TimeCalcInt_Delegate)
+      if (null != runningList[i].TimeCalcInt_Delegate)
       {
-        needRemoveList[i].TimeCalcInt_Delegate((int) needRemoveList[i].OverTimeDuration - (int) GetCalcTime(needRemoveList[i].key));
+        runningList[i].TimeCalcInt_Delegate((int) runningList[i].OverTimeDuration - (int) GetCalcTime(runningList[i].key));
       }
 
-      if (needRemoveList[i].IsOverTime)
+      if (runningList[i].IsOverTime)
       {
-        TimeCalc.TimeCalcList.Remove(needRemoveList[i]);
+        TimeCalc.TimeCalcList.Remove(runningList[i]);
       }
     }
 
