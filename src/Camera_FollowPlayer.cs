@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using com.bribevex.Common;
 
 public class Camera_FollowPlayer : MonoBehaviour
 {
@@ -243,10 +244,10 @@ public class Camera_FollowPlayer : MonoBehaviour
     /// </summary>
     public static float ClampAngle(float angle, float min, float max)
     {
-        if (angle < -360F)
-            angle += 360F;
-        if (angle > 360F)
-            angle -= 360F;
+        if (angle < -MathUtils.CircleDegree)
+            angle += MathUtils.CircleDegree;
+        if (angle > MathUtils.CircleDegree)
+            angle -= MathUtils.CircleDegree;
         return Mathf.Clamp(angle, min, max);
     }
 

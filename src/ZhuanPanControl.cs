@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System;
 using System.Security.Cryptography;
 using DG.Tweening;
+using com.bribevex.Common;
 
 public class ZhuanPanControl : MonoBehaviour
 {
@@ -37,10 +38,10 @@ public class ZhuanPanControl : MonoBehaviour
         }
         _index = index;
         _count = count;
-        _everyAngle = 360f / count;
+        _everyAngle = MathUtils.CircleDegree / count;
         // randomTime is both the number of full turns and the spin time. With count 8, each
         // segment is 45 degrees, and randomTime 3 with index 2 gives -1080 - 90 = -1170.
-        float overAngle = -360 * randomTime - index * _everyAngle;
+        float overAngle = -MathUtils.CircleDegree * randomTime - index * _everyAngle;
 
         StartCoroutine(SpinTheWheel(randomTime, overAngle));
     }
