@@ -52,20 +52,20 @@ public class IOSCallBack : MonoBehaviour
     LogManager.LogWarning("sdkloginVerify,uid", uid);
     try
     {
-      string jsonData = "";
-      string _tempurl = _loginVerifyURL + param;
+      string responseText = "";
+      string url = _loginVerifyURL + param;
       LogManager.LogWarning("php sdk", "loginVerify:" + _loginVerifyURL);
 
-      HttpWebRequest wb = (HttpWebRequest)WebRequest.Create(_tempurl);
+      HttpWebRequest wb = (HttpWebRequest)WebRequest.Create(url);
       wb.Method = "GET";
       wb.ContentType = "text/html;charset=UTF-8";
       using (var response = (HttpWebResponse)wb.GetResponse())
       using (var stream = response.GetResponseStream())
-      using (StreamReader jsonReader = new StreamReader(stream, System.Text.Encoding.GetEncoding("utf-8")))
+      using (StreamReader reader = new StreamReader(stream, System.Text.Encoding.GetEncoding("utf-8")))
       {
-        jsonData = jsonReader.ReadToEnd();
+        responseText = reader.ReadToEnd();
       }
-      string[] verifyLogin_split = jsonData.Split(':');
+      string[] verifyLogin_split = responseText.Split(':');
       LogManager.LogWarning("sdkloginVerify,status", verifyLogin_split[0]);
       if (verifyLogin_split[0].Equals("ok"))
       {
