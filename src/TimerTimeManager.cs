@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 
 public class TimerTimeManager : Singleton<TimerTimeManager>
 {
-  public delegate void TimeCalcIntDelegate(int x);
+  public delegate void TimeCalcIntDelegate(int seconds);
 
   private float _timeCalcLastTime = 0;
 
