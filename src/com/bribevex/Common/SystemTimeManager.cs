@@ -452,18 +452,18 @@ namespace com.bribevex.Common
             if (timeSpans == null)
                 return TimeSpan.MinValue;
 
-            TimeSpan rhs = TimeSpan.MaxValue;
+            TimeSpan nearestTime = TimeSpan.MaxValue;
             foreach (var timeSpan in timeSpans)
             {
                 if (!IsArriveTargerTime(timeSpan))
                 {
-                    if (rhs > timeSpan)
+                    if (nearestTime > timeSpan)
                     {
-                        rhs = timeSpan;
+                        nearestTime = timeSpan;
                     }
                 }
             }
-            return rhs;
+            return nearestTime;
         }
 
         /// <summary>获取当天时间到指定时间的间隔秒数</summary>
@@ -526,9 +526,9 @@ namespace com.bribevex.Common
 
         public bool IsMaxSencondTime(long secondT)
         {
-            long differT = GetStartTimeOfThisDay(ServerTime);
+            long todayStartT = GetStartTimeOfThisDay(ServerTime);
             long secondStartT = GetStartTimeOfThisDay(secondT);
-            return differT > secondStartT;
+            return todayStartT > secondStartT;
         }
 
         /// <summary>发送时间距离现在相差天数</summary>
