@@ -155,12 +155,12 @@ namespace com.bribevex.Common
 
             foreach (var timeSpan in refreshData.TimeSpans.Elements)
             {
-                if(ManagerMediator.CentreServerSystemTimeManager.TryGetTodayResetTime(timeSpan.TimeSpan, out var lastResetServerTime))
+                if(ManagerMediator.CentreServerSystemTimeManager.TryGetTodayResetTime(timeSpan.TimeSpan, out var todayResetServerTime))
                 {
                     foreach (var refreshAction in refreshData.ActionPairs)
                     {
-                        if (lastResetServerTime > refreshAction.LastRefreshTime && lastResetServerTime > ManagerMediator.CentreServerSystemTimeManager.ServerTime)
-                            return (lastResetServerTime - ManagerMediator.CentreServerSystemTimeManager.ServerTime) / SystemTimeManager.MilliSecondsPerSecond;
+                        if (todayResetServerTime > refreshAction.LastRefreshTime && todayResetServerTime > ManagerMediator.CentreServerSystemTimeManager.ServerTime)
+                            return (todayResetServerTime - ManagerMediator.CentreServerSystemTimeManager.ServerTime) / SystemTimeManager.MilliSecondsPerSecond;
                     }
                 }
             }

@@ -118,13 +118,13 @@ namespace com.bribevex.Common
 
             foreach (var timeSpan in refreshData.TimeSpans.Elements)
             {
-                if(ManagerMediator.SystemTimeManager.TryGetTodayResetTime(timeSpan.TimeSpan, out var lastResetServerTime))
+                if(ManagerMediator.SystemTimeManager.TryGetTodayResetTime(timeSpan.TimeSpan, out var todayResetServerTime))
                 {
                     foreach (var refreshAction in refreshData.ActionPairs)
                     {
                         // Seconds until today's reset, which is still ahead.
-                        if (lastResetServerTime > refreshAction.LastRefreshTime && lastResetServerTime > ManagerMediator.SystemTimeManager.ServerTime)
-                            return (lastResetServerTime - ManagerMediator.SystemTimeManager.ServerTime) / SystemTimeManager.MilliSecondsPerSecond;
+                        if (todayResetServerTime > refreshAction.LastRefreshTime && todayResetServerTime > ManagerMediator.SystemTimeManager.ServerTime)
+                            return (todayResetServerTime - ManagerMediator.SystemTimeManager.ServerTime) / SystemTimeManager.MilliSecondsPerSecond;
                     }
                 }
             }
