@@ -154,10 +154,10 @@ namespace com.bribevex.Common
             //玩家等级
             public string RoleLevel;
 
-            public AccountServerData(string roleName, string value)
+            public AccountServerData(string roleName, string roleLevel)
             {
                 RoleName = roleName;
-                RoleLevel = value;
+                RoleLevel = roleLevel;
             }
         }
     }
