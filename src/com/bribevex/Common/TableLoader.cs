@@ -48,16 +48,16 @@ namespace com.bribevex.Common
         /// <summary>
         /// Returns null, after logging, when the name is not registered.
         /// </summary>
-        public static Type TableTemplate(string keys)
+        public static Type TableTemplate(string tableName)
         {
-            Type template = null;
+            Type templateType = null;
 
-            if (!s_TableDefines.TryGetValue(keys, out template))
+            if (!s_TableDefines.TryGetValue(tableName, out templateType))
             {
                 LogManager.LogError("find table error");
             }
 
-            return template;
+            return templateType;
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace com.bribevex.Common
                                 continue;
                             }
 
-                            Wintellect.PowerCollections.OrderedDictionary<int, IData> orderTables = new Wintellect.PowerCollections.OrderedDictionary<int, IData>();
+                            Wintellect.PowerCollections.OrderedDictionary<int, IData> orderedTable = new Wintellect.PowerCollections.OrderedDictionary<int, IData>();
                             for (int line = 0; line < rowCount; line++)
                             {
                                 if(tableContent != null && line >= 0 && tableSerializer.CheckRow(line))
@@ -115,8 +115,8 @@ namespace com.bribevex.Common
                                     // Each template type must have a constructor taking the int
                                     // line index, because the row is built by reflection with that
                                     // single argument.
-                                    var tempTableTemplate = ReflectionUtils.New(s_TableDefines[tableName], new object[] { line }) as ITableTemplateBase;
-                                    if (tempTableTemplate == null)
+                                    var tableTemplate = ReflectionUtils.New(s_TableDefines[tableName], new object[] { line }) as ITableTemplateBase;
+                                    if (tableTemplate == null)
                                     {
                                         LogManager.LogError("没有注册表格", tableName);
                                         continue;
@@ -125,21 +125,21 @@ namespace com.bribevex.Common
                                     // MapData reads fields in column order, so each template's
                                     // Parse and SkipField sequence must match the table's column
                                     // layout exactly.
-                                    tempTableTemplate.MapData(tableSerializer);
+                                    tableTemplate.MapData(tableSerializer);
 
                                     // A repeated TemplateId keeps the first row and drops later
                                     // ones after logging.
-                                    if (orderTables.ContainsKey(tempTableTemplate.TemplateId))
+                                    if (orderedTable.ContainsKey(tableTemplate.TemplateId))
                                     {
-                                        LogManager.LogError("表格存在相同Id table :", tableName, "  Id: ", tempTableTemplate.TemplateId);
+                                        LogManager.LogError("表格存在相同Id table :", tableName, "  Id: ", tableTemplate.TemplateId);
                                         continue;
                                     }
 
-                                    var kvp = new KeyValuePair<int, IData>(tempTableTemplate.TemplateId, tempTableTemplate);
-                                    orderTables.Add(kvp);
+                                    var kvp = new KeyValuePair<int, IData>(tableTemplate.TemplateId, tableTemplate);
+                                    orderedTable.Add(kvp);
                                 }
                             }
-                            loadedTables.Add(templateType, orderTables);
+                            loadedTables.Add(templateType, orderedTable);
                         }
                     }
                 }
@@ -164,9 +164,9 @@ namespace com.bribevex.Common
                 //先执行完所有表的导入数据
                 foreach (var pair in loadedTables)
                 {
-                    foreach (var idata in pair.Value)
+                    foreach (var row in pair.Value)
                     {
-                        idata.Value.PostImportData();
+                        row.Value.PostImportData();
                     }
                 }
                 
