@@ -12,7 +12,7 @@ namespace com.bribevex.Common
     /// </summary>
     public class TableSerializer : ITableSerializer
     {
-        private string _fileName;
+        private string _tableName;
         /// <summary>
         /// One list per row, one cache index per column. Row zero sets the expected column count
         /// for every row.
@@ -51,9 +51,9 @@ namespace com.bribevex.Common
             }
         }
 
-        public TableSerializer(string fileName, List<List<ushort>> tableContent, List<string> stringCashe)
+        public TableSerializer(string tableName, List<List<ushort>> tableContent, List<string> stringCashe)
         {
-            _fileName = fileName;
+            _tableName = tableName;
             _fieldStrings = tableContent;
             // One cursor per row, sized once here. Row indices passed in later must stay below
             // this count.
@@ -181,7 +181,7 @@ namespace com.bribevex.Common
             {
                 // This check has to run before the cursor reset below, or a bad index would throw
                 // instead of being logged.
-                LogManager.LogError("table[", _fileName, "] _fieldStrings[", lineIndex,
+                LogManager.LogError("table[", _tableName, "] _fieldStrings[", lineIndex,
                                 "][", 0, "], max row count[",
                                 _fieldStrings.Count, "]");
                 return false;
@@ -191,7 +191,7 @@ namespace com.bribevex.Common
 
             if (_fieldStrings[lineIndex].Count != ColumnCount)
             {
-                LogManager.LogError("table[", _fileName, "] row[", lineIndex,
+                LogManager.LogError("table[", _tableName, "] row[", lineIndex,
                     "], column count[", _fieldStrings[lineIndex].Count, "], max column count[", ColumnCount, "]");
                 EndParseColumn(lineIndex);
                 return false;
@@ -210,7 +210,7 @@ namespace com.bribevex.Common
             if (_currentColumns[lineIndex] < 0 || _currentColumns[lineIndex] >= ColumnCount
                 || _currentColumns[lineIndex] >= _fieldStrings[lineIndex].Count)
             {
-                LogManager.LogError("table[", _fileName, "] id[", GetRowId(lineIndex), "] line[", lineIndex
+                LogManager.LogError("table[", _tableName, "] id[", GetRowId(lineIndex), "] line[", lineIndex
                     , "], column[", _currentColumns[lineIndex], "], max column count[", ColumnCount, "]");
                 return false;
             }
@@ -245,7 +245,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -272,7 +272,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -292,7 +292,7 @@ namespace com.bribevex.Common
                 string strResult = string.Empty;
                 if (!PreSetCheckEmpty(lineIndex, ref strResult))
                 {
-                    LogManager.LogError("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                    LogManager.LogError("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                         lineIndex, "][", _currentColumns[lineIndex],
                         "] string:", strResult);
                     value = false;
@@ -303,7 +303,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -330,7 +330,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -354,7 +354,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -378,7 +378,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -405,7 +405,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -428,7 +428,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -457,7 +457,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -482,7 +482,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -511,7 +511,7 @@ namespace com.bribevex.Common
                 {
                     if (string.IsNullOrEmpty(strings[i]))
                     {
-                        LogManager.LogError("table[", _fileName, "] id[", GetRowId(lineIndex),
+                        LogManager.LogError("table[", _tableName, "] id[", GetRowId(lineIndex),
                             " has invalid value in _fieldStrings[", lineIndex, "][", _currentColumns[lineIndex], "]");
                     }
 
@@ -520,7 +520,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -546,7 +546,7 @@ namespace com.bribevex.Common
                 var strings = strResult.Split("|".ToCharArray());
                 if( 2 != strings.Length )
                 {
-                    LogManager.LogError("table[", _fileName, "] id[", GetRowId(lineIndex),
+                    LogManager.LogError("table[", _tableName, "] id[", GetRowId(lineIndex),
                          " is not a Vector2 in _fieldStrings[", lineIndex, "][", _currentColumns[lineIndex] + "]");
                     value = Vector2.zero;
                     return;
@@ -556,7 +556,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -584,7 +584,7 @@ namespace com.bribevex.Common
                 var strings = strResult.Split("|".ToCharArray());
                 if (3 != strings.Length)
                 {
-                    LogManager.LogError("table[", _fileName, "] id[", GetRowId(lineIndex),
+                    LogManager.LogError("table[", _tableName, "] id[", GetRowId(lineIndex),
                          " is not a Vector3 in _fieldStrings[", lineIndex, "][", _currentColumns[lineIndex] + "]");
                     value = Vector3.zero;
                     return;
@@ -594,7 +594,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -622,7 +622,7 @@ namespace com.bribevex.Common
                 var strings = strResult.Split("|".ToCharArray());
                 if (4 != strings.Length)
                 {
-                    LogManager.LogError("table[", _fileName, "] id[", GetRowId(lineIndex),
+                    LogManager.LogError("table[", _tableName, "] id[", GetRowId(lineIndex),
                          " is not a Vector4 in _fieldStrings[", lineIndex, "][", _currentColumns[lineIndex] + "]");
                     value = Vector4.zero;
                     return;
@@ -632,7 +632,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -665,7 +665,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
         }
@@ -694,7 +694,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
@@ -735,7 +735,7 @@ namespace com.bribevex.Common
 
                     if (string.IsNullOrEmpty(strings[i]))
                     {
-                        LogManager.LogError("table[", _fileName, "] id[", GetRowId(lineIndex),
+                        LogManager.LogError("table[", _tableName, "] id[", GetRowId(lineIndex),
                             " has invalid value in _fieldStrings[", lineIndex, "][", _currentColumns[lineIndex], "]");
                     }
                     else
@@ -746,7 +746,7 @@ namespace com.bribevex.Common
             }
             catch (Exception ex)
             {
-                LogManager.LogException("table[", _fileName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
+                LogManager.LogException("table[", _tableName, "] id[", GetRowId(lineIndex), "] has invalid value in _fieldStrings[",
                     lineIndex, "][", _currentColumns[lineIndex], "] because of ", ex);
             }
             finally
