@@ -423,8 +423,8 @@ namespace com.bribevex.Common
         /// <returns></returns>
         public static string FilterSpaceStr(string sourcestr)
         {
-            Regex Str = new Regex(@"\s{1,}", RegexOptions.IgnoreCase);
-            return Str.Replace(sourcestr, string.Empty).Trim();
+            Regex whiteSpaceRegex = new Regex(@"\s{1,}", RegexOptions.IgnoreCase);
+            return whiteSpaceRegex.Replace(sourcestr, string.Empty).Trim();
         }
         public static string UITextToUnity(this string outputText)
         {
@@ -948,7 +948,7 @@ namespace com.bribevex.Common
 			// gives -2.5.
 			float result = 0.0f;
 			bool isPositive = true;
-			float iDivideNumber = 0.0f;
+			float fractionWeight = 0.0f;
 			for (int i = 0; i < str.Length; ++i)
 			{
 				if (str[i] == '-')
@@ -966,7 +966,7 @@ namespace com.bribevex.Common
 				else if (str[i] == '.')
 				{
 					// A second '.' restarts the weight at 0.1 instead of failing.
-					iDivideNumber = 0.1f;
+					fractionWeight = 0.1f;
 				}
 				else
 				{
@@ -975,15 +975,15 @@ namespace com.bribevex.Common
 					{
 						return -1.0f;
 					}
-					if (MathUtils.IsEqual(iDivideNumber, 0.0f))
+					if (MathUtils.IsEqual(fractionWeight, 0.0f))
 					{
 						result = result * 10.0f + difference;
 					}
 					else
 					{
-						result += difference * iDivideNumber;
-						iDivideNumber = iDivideNumber * 0.1f;
-						if (iDivideNumber < 0.000001f)
+						result += difference * fractionWeight;
+						fractionWeight = fractionWeight * 0.1f;
+						if (fractionWeight < 0.000001f)
 						{
 							break;
 						}
