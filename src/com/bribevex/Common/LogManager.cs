@@ -899,9 +899,8 @@ namespace com.bribevex.Common
                 GetObjAtlas(item, name);
             }
         }
-        public void GetObjAtlas(GameObject t, UIDefine.Name name)
+        public void GetObjAtlas(GameObject gameObject, UIDefine.Name name)
         {
-            GameObject gameObject = t;
             Image[] components = gameObject.GetComponentsInChildren<Image>();
             List<string> atliasNameList = new List<string>();
             foreach (Image image in components)
@@ -947,13 +946,13 @@ namespace com.bribevex.Common
             {
                 report.AtliasNameList = atliasNameList;
                 report.AtlasCount = atliasNameList.Count;
-                report.GameObjectName = t.name;
+                report.GameObjectName = gameObject.name;
             }
             else
             {
                 report = new StopWatchPrefabPerReport()
                 {
-                    GameObjectName = t.name,
+                    GameObjectName = gameObject.name,
                     AtliasNameList = atliasNameList,
                     AtlasCount = atliasNameList.Count
                 };
