@@ -4522,13 +4522,13 @@ namespace com.bribevex.Common
         /// <summary>
         /// 从资源路径转换为预设路径
         /// </summary>
-        public static string GetPrefabPathFromResourcePath(string assetPath)
+        public static string GetPrefabPathFromResourcePath(string resourcePath)
         {
-            // Despite the parameter name, this expects a resource path starting with "Prefabs".
+            // This expects a resource path starting with "Prefabs".
             // Example: "Prefabs/UIs/X.prefab" gives "UIs/X".
-            if (assetPath.StartsWith(PrefabsResourcePath))
+            if (resourcePath.StartsWith(PrefabsResourcePath))
             {
-                return Path.ChangeExtension(assetPath, null).Substring(PrefabsResourcePath.Length).TrimStart('/');
+                return Path.ChangeExtension(resourcePath, null).Substring(PrefabsResourcePath.Length).TrimStart('/');
             }
 
             return string.Empty;
