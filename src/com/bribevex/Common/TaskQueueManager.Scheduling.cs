@@ -150,13 +150,13 @@ namespace com.bribevex.Common
         /// </summary>
         private TaskQueue Create(ulong guid, string groupName)
         {
-            TaskQueue obj = new TaskQueue(guid, groupName);
-            Add(obj);
+            TaskQueue queue = new TaskQueue(guid, groupName);
+            Add(queue);
             if (!string.IsNullOrEmpty(groupName))
             {
-                _groupDictionary.Add(groupName, obj.Guid);
+                _groupDictionary.Add(groupName, queue.Guid);
             }
-            return obj;
+            return queue;
         }
     }
 }
