@@ -53,7 +53,7 @@ namespace com.bribevex.Common
         /// Each call makes a fresh observer name and returns it, so the branch that adds to an
         /// existing entry is never reached. Passing Int32.MaxValue for the last refresh time means "now".
         /// </summary>
-        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        public string AddObserver(string timeString, Action refreshAction, long initialLastRefreshTime = Int32.MaxValue)
         {
             string observerName = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
             // Int32.MaxValue as server time means the server time has not been set yet, so
@@ -64,7 +64,7 @@ namespace com.bribevex.Common
                 return null;
             }
 
-            long lastRefreshTime = lastRefreshTimeFunc != Int32.MaxValue ? lastRefreshTimeFunc : ManagerMediator.CentreServerSystemTimeManager.ServerTime;
+            long lastRefreshTime = initialLastRefreshTime != Int32.MaxValue ? initialLastRefreshTime : ManagerMediator.CentreServerSystemTimeManager.ServerTime;
             // Throws a FormatException if the string is not a valid time span, such as "00:00:03".
             TimeSpan refreshTimeSpan = TimeSpan.Parse(timeString);
             var timeSpanArray = new TimeSpanOfDayArray(new List<TimeSpanOfDayArrayElement>
@@ -87,11 +87,11 @@ namespace com.bribevex.Common
             return observerName;
         }
 
-        public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        public string AddZeroObserver(Action refreshAction, long initialLastRefreshTime = Int32.MaxValue)
         {
             // Three seconds after midnight, so the refresh comes after the server's own midnight
             // reset.
-            return AddObserver(SystemTimeManager.ZeroRefreshTime, refreshAction, lastRefreshTimeFunc);
+            return AddObserver(SystemTimeManager.ZeroRefreshTime, refreshAction, initialLastRefreshTime);
         }
         public void Tick()
         {

@@ -45,7 +45,7 @@ namespace com.bribevex.Common
         /// A new observer name is made and returned on every call, and a Int32.MaxValue last refresh
         /// time means the current server time.
         /// </summary>
-        public string AddObserver(string timeString, Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        public string AddObserver(string timeString, Action refreshAction, long initialLastRefreshTime = Int32.MaxValue)
         {
             string observerName = ManagerMediator.GuidGenerator.GenerateGUID(ObjectType.Observer).ToString();
             // Int32.MaxValue as server time means the server time is not set yet, so registering
@@ -56,7 +56,7 @@ namespace com.bribevex.Common
                 return null;
             }
 
-            long lastRefreshTime = lastRefreshTimeFunc != Int32.MaxValue ? lastRefreshTimeFunc : ManagerMediator.SystemTimeManager.ServerTime;
+            long lastRefreshTime = initialLastRefreshTime != Int32.MaxValue ? initialLastRefreshTime : ManagerMediator.SystemTimeManager.ServerTime;
             TimeSpan refreshTimeSpan = TimeSpan.Parse(timeString);
             var timeSpanArray = new TimeSpanOfDayArray(new List<TimeSpanOfDayArrayElement>
             {
@@ -77,10 +77,10 @@ namespace com.bribevex.Common
             _observers[observerName].ActionPairs.Add(action);
             return observerName;
         }
-        public string AddZeroObserver(Action refreshAction, long lastRefreshTimeFunc = Int32.MaxValue)
+        public string AddZeroObserver(Action refreshAction, long initialLastRefreshTime = Int32.MaxValue)
         {
             // Exactly midnight on the main server clock.
-            return AddObserver(SystemTimeManager.ZeroTime, refreshAction, lastRefreshTimeFunc);
+            return AddObserver(SystemTimeManager.ZeroTime, refreshAction, initialLastRefreshTime);
         }
         public void Tick()
         {
