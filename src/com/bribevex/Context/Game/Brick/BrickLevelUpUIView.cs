@@ -8,8 +8,6 @@ namespace com.bribevex.Context.Game.Brick
 	/// </summary>
 	public class BrickLevelUpUIView : BrickBaseUIView
 	{
-		public BrickLevelUpUIView() : base()
-		{}
 		[bribevex.Common.AutoUIInject("Panel/LevelInfo/Text/Level/Value")]
 		public UnityEngine.UI.Text Level;
 		[bribevex.Common.AutoUIInject("Panel/LevelInfo/Text/Score/Value")]

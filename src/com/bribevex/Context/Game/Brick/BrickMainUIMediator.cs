@@ -9,8 +9,6 @@ namespace com.bribevex.Context.Game.Brick
 	/// </summary>
 	public class BrickMainUIMediator : BrickBaseUIMediator
 	{
-		public BrickMainUIMediator() : base()
-		{}
 		[Inject]
 		public BrickMainUIView View { get; set; }
 
