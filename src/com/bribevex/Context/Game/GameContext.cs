@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityEngine.UI;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
 using strange.extensions.injector.api;
