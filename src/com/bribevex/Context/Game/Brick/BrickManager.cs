@@ -309,7 +309,7 @@ namespace com.bribevex.Context.Game.Brick
         public void BallDatasReset()
         {
             Singleton<BrickModel>.Instance.ResetBallData();
-            List<int> temp = new List<int>();
+            List<int> ballDatas = new List<int>();
             foreach (var item in cubeList)
             {
                 // Only cubes below the stage top value are saved, as seven ints per cube: number,
@@ -318,20 +318,20 @@ namespace com.bribevex.Context.Game.Brick
                 if (item.CubeInfo.level > 0 && item.CubeInfo.number < GamePoint.NumberMax)
                 {
                     Vector3 pos = item.CubeInfo.transform.position;
-                    temp.Add(item.CubeInfo.number);
+                    ballDatas.Add(item.CubeInfo.number);
                     // Casting to int truncates, so restored positions and angles can differ from
                     // the saved ones by up to 0.01.
-                    temp.Add((int)(pos.x * 100));
-                    temp.Add((int)((pos.y - cubeContain.transform.localPosition.y) * 100));
-                    temp.Add((int)(pos.z * 100));
+                    ballDatas.Add((int)(pos.x * 100));
+                    ballDatas.Add((int)((pos.y - cubeContain.transform.localPosition.y) * 100));
+                    ballDatas.Add((int)(pos.z * 100));
 
                     Vector3 rot = item.CubeInfo.transform.localEulerAngles;
-                    temp.Add((int)(rot.x * 100));
-                    temp.Add((int)(rot.y * 100));
-                    temp.Add((int)(rot.z * 100));
+                    ballDatas.Add((int)(rot.x * 100));
+                    ballDatas.Add((int)(rot.y * 100));
+                    ballDatas.Add((int)(rot.z * 100));
                 }
             }
-            Singleton<BrickModel>.Instance.SaveBallData(temp);
+            Singleton<BrickModel>.Instance.SaveBallData(ballDatas);
         }
 
         void BallDatasResetAuto()
@@ -444,9 +444,9 @@ namespace com.bribevex.Context.Game.Brick
                     // Past suffix index 6 the letter is taken from this string with (type-6)
                     // modulo its length, so very large groups wrap around instead of going out of
                     // range.
-                    string str = "siondulcqajbfhrvxwzy";
-                    int index = (type - 6) % str.Length;
-                    strNext = str[index] + "";
+                    string suffixLetters = "siondulcqajbfhrvxwzy";
+                    int index = (type - 6) % suffixLetters.Length;
+                    strNext = suffixLetters[index] + "";
                 }
                 strResult = strHead + strNext;
             }
@@ -559,10 +559,10 @@ namespace com.bribevex.Context.Game.Brick
                 var cubeLevel = readyCube.Value.Prefab.transform.GetComponent<BrickCube>().level;
                 // The drag limit shrinks as the cube level grows, so bigger cubes stay inside the
                 // walls. Example: level 1 gives 4.3, level 5 gives 3.96.
-                var modify = 4.3f - (cubeLevel - 1) * 0.085f;
+                var dragLimit = 4.3f - (cubeLevel - 1) * 0.085f;
 
-                x = x > modify ? modify : x;
-                x = x < -modify ? -modify : x;
+                x = x > dragLimit ? dragLimit : x;
+                x = x < -dragLimit ? -dragLimit : x;
                 //让暂设的方块的x等于世界的x值
                 readyCube.Value.Prefab.transform.position = new Vector3(x, readyCube.Value.Prefab.transform.position.y, readyCube.Value.Prefab.transform.position.z);
                 cubeContain.transform.Find("Line").localPosition = new Vector3(x, cubeContain.transform.Find("Line").localPosition.y, cubeContain.transform.Find("Line").localPosition.z);
@@ -615,18 +615,18 @@ namespace com.bribevex.Context.Game.Brick
                     RInstancePrefabLoader.Load(PathUtils.BrickCubeResourcePath, true, transform, (ok, go) => {
                         if (ok)
                         {
-                            Cube temp = new Cube((GameObject)go, 1, 2);
-                            temp.Prefab.transform.parent = transform;
-                            temp.Prefab.transform.localPosition = new Vector3(posx, posy, posz);
-                            temp.Prefab.transform.localEulerAngles = new Vector3(rotx, roty, rotz);
+                            Cube cube = new Cube((GameObject)go, 1, 2);
+                            cube.Prefab.transform.parent = transform;
+                            cube.Prefab.transform.localPosition = new Vector3(posx, posy, posz);
+                            cube.Prefab.transform.localEulerAngles = new Vector3(rotx, roty, rotz);
 
                             // A cube's level is its number relative to the stage minimum, which
                             // keeps level and number consistent after a stage shift.
                             int level = number - GamePoint.NumberMin;
-                            temp.Prefab.transform.GetComponent<BrickCube>().SetCube(this, level, number, GamePoint.NumberMin, true);
-                            temp.Prefab.GetComponent<BrickCube>().freedom = true;
-                            temp.Prefab.GetComponent<Rigidbody>().isKinematic = false;
-                            CubeListAdd(temp);
+                            cube.Prefab.transform.GetComponent<BrickCube>().SetCube(this, level, number, GamePoint.NumberMin, true);
+                            cube.Prefab.GetComponent<BrickCube>().freedom = true;
+                            cube.Prefab.GetComponent<Rigidbody>().isKinematic = false;
+                            CubeListAdd(cube);
                         }
                     });
                 }
@@ -669,9 +669,9 @@ namespace com.bribevex.Context.Game.Brick
             }
         }
 
-        public void setIsPause(bool bol)
+        public void setIsPause(bool pause)
         {
-            isPause = bol;
+            isPause = pause;
         }
 
         public void ChangeHammerCube()
@@ -783,8 +783,8 @@ namespace com.bribevex.Context.Game.Brick
             int number = 0;
             if (cubeTransform != null)
             {
-                var pbCube = cubeTransform.GetComponent<BrickCube>();
-                pbCube.EnterDeadLine = Time.time;
+                var brickCube = cubeTransform.GetComponent<BrickCube>();
+                brickCube.EnterDeadLine = Time.time;
                 // During the upgrade tween the cube is frozen and its collider turned off, so it
                 // cannot merge or be pushed until the checks below turn physics back on.
                 cubeTransform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
@@ -808,7 +808,7 @@ namespace com.bribevex.Context.Game.Brick
             yield return new WaitForSeconds(0.2f);
             if (cubeTransform != null)
             {
-                var pbCube = cubeTransform.GetComponent<BrickCube>();
+                var brickCube = cubeTransform.GetComponent<BrickCube>();
                 ManagerMediator.AudioManager.PlayAudio(AudioId.BrickTogethere, true);
                 if (ManagerMediator.GameRecord.System.IsShakeEffectOn)
                     AllSDKManager.Vibrate();
@@ -816,7 +816,7 @@ namespace com.bribevex.Context.Game.Brick
                 // After game over, merges still animate but add no score or progress.
                 if (!bGameOver)
                 {
-                    Singleton<BrickModel>.Instance.SaveScore(pbCube.number - 2);
+                    Singleton<BrickModel>.Instance.SaveScore(brickCube.number - 2);
                     localProgress = localProgress + 1;
                     SavePrgress();
                 }
