@@ -162,7 +162,7 @@ namespace com.bribevex.Context.Game.Brick
                 Touch touch = Input.GetTouch(0);
 
                 //当手指碰到屏幕时且当前没有按下屏幕，且没有按下暂停界面时
-                if (touch.phase == TouchPhase.Began && !isPress && !isPause && IsPointerOnUI() && readyCube != null)
+                if (touch.phase == TouchPhase.Began && !isPress && !isPause && IsPointerOffUI() && readyCube != null)
                 {
                     isPress = true;
                     //调出线
@@ -280,7 +280,7 @@ namespace com.bribevex.Context.Game.Brick
         }
 
 
-        private bool IsPointerOnUI()
+        private bool IsPointerOffUI()
         {
             return !EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId);
         }
@@ -972,11 +972,11 @@ namespace com.bribevex.Context.Game.Brick
             RInstancePrefabLoader.Load(PathUtils.BrickPrefabResourcePath + boomName, true, transform, (ok, go) => {
                 if (ok)
                 {
-                    var cube = (GameObject)go;
-                    cube.transform.position = position + new Vector3(0, 0, zpos);
-                    var main = cube.transform.GetComponent<ParticleSystem>().main;
+                    var effect = (GameObject)go;
+                    effect.transform.position = position + new Vector3(0, 0, zpos);
+                    var main = effect.transform.GetComponent<ParticleSystem>().main;
                     main.startColor = color;
-                    Destroy(cube, 2);
+                    Destroy(effect, 2);
                     if (isRedPacket)
                     {
                         StartCoroutine("ShowRedPacket");
@@ -1037,11 +1037,11 @@ namespace com.bribevex.Context.Game.Brick
             RInstancePrefabLoader.Load(PathUtils.BrickPrefabResourcePath + "RedPacketTogether", true, transform, (ok, go) => {
                 if (ok)
                 {
-                    var cube = (GameObject)go;
-                    cube.transform.position = position + new Vector3(0, 0, -3);
-                    var main = cube.transform.GetComponent<ParticleSystem>().main;
+                    var effect = (GameObject)go;
+                    effect.transform.position = position + new Vector3(0, 0, -3);
+                    var main = effect.transform.GetComponent<ParticleSystem>().main;
                     main.startColor = color;
-                    Destroy(cube, 2);
+                    Destroy(effect, 2);
                 }
             });
         }
