@@ -294,18 +294,18 @@ namespace com.bribevex.Context.UI
                 // NameDefineDict after this point are not reflected here; the cache is never
                 // rebuilt.
                 _typeNameDict = new System.Collections.Generic.Dictionary<System.Type, Name>();
-                foreach (var temp in NameDefineDict)
+                foreach (var nameDefine in NameDefineDict)
                 {
-                    if (_typeNameDict.ContainsKey(temp.Value.Key))
+                    if (_typeNameDict.ContainsKey(nameDefine.Value.Key))
                     {
                         // A type mapped to two names is logged and skipped, so the reverse lookup
                         // keeps the first name met while enumerating NameDefineDict and a lookup
                         // by that type never returns the later name.
-                        Common.LogManager.LogError(temp.Value.Key);
+                        Common.LogManager.LogError(nameDefine.Value.Key);
                         continue;
                     }
 
-                    _typeNameDict.Add(temp.Value.Key, temp.Key);
+                    _typeNameDict.Add(nameDefine.Value.Key, nameDefine.Key);
                 }
 
                 return _typeNameDict;

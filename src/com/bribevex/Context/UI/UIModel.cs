@@ -158,7 +158,7 @@ namespace com.bribevex.Context.UI
 
         public UILoadState GetActiveUILoadState(UIDefine.Name id)
         {
-            return ActiveUIViews.Find(tempUILoadState => tempUILoadState.UIName == id);
+            return ActiveUIViews.Find(uiLoadState => uiLoadState.UIName == id);
         }
 
         public UIView GetActiveUI(UIDefine.Name id)

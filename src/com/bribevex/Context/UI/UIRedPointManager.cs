@@ -93,7 +93,7 @@ namespace com.bribevex.Context.UI
             }
             else
             {
-                var tempRedPoint = new RedPoint
+                var newRedPoint = new RedPoint
                 {
                     LastId = lastNode,
                     SelfId = id,
@@ -102,10 +102,10 @@ namespace com.bribevex.Context.UI
                 };
                 if (nodeId > 0)
                 {
-                    tempRedPoint.NodeIdList.Add(nodeId);
+                    newRedPoint.NodeIdList.Add(nodeId);
                 }
 
-                RedPointsDictionary.Add(id, tempRedPoint);
+                RedPointsDictionary.Add(id, newRedPoint);
             }
         }
 
@@ -114,9 +114,9 @@ namespace com.bribevex.Context.UI
         /// </summary>
         public void Clear()
         {
-            foreach (var value in RedPointsDictionary)
+            foreach (var entry in RedPointsDictionary)
             {
-                value.Value.IsShow = false;
+                entry.Value.IsShow = false;
             }
         }
 
