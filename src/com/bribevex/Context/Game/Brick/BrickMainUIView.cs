@@ -263,9 +263,9 @@ namespace com.bribevex.Context.Game.Brick
             // Example: 30 / 120 gives 0.25.
             LevelProgress.fillAmount = Current / Max;
 
-            int current = Model.Level;
-            CurrentLevel.text = current.ToString();
-            NextLevel.text = (current + 1).ToString();
+            int level = Model.Level;
+            CurrentLevel.text = level.ToString();
+            NextLevel.text = (level + 1).ToString();
         }
 
         public void SetScore()
